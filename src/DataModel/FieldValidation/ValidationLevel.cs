@@ -1,0 +1,24 @@
+using DevExpress.Xpo;
+using HomeBase.DataModel.MetaData;
+using HomeBase.DataModel.Xpo;
+using DevExpress.Data.Filtering;
+using HomeBase.DataModel;
+using Spring.Objects.Factory.Config;
+using Common.Logging;
+using Spring.Context;
+
+
+namespace HomeBase.DataModel.FieldValidation
+{
+    /// <summary>
+    /// Declared in rising severity, so reordering changes how levels compare by value.
+    /// </summary>
+    public enum ValidationLevel
+    {
+        NoError,
+        Info,
+        Warn,
+        Error,
+        Critical
+    }
+}

@@ -1,0 +1,11 @@
+namespace HomeBase.UI.Filter
+{
+    /// <summary>
+    /// UnCategorized is the default value.
+    /// </summary>
+    public enum CustomRowFilterType
+    {
+        UnCategorized,
+        SpecificValue
+    }
+}
