@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using HomeBase.DataModel.Xpo;
-using HomeBase.DataModel.Filters;
 using HomeBase.DomainModel;
 using HomeBase.Utilities;
 
@@ -232,12 +231,11 @@ namespace HomeBase.DataModel
                         #region other fields
                         l.InventoryId = MakeRandomString(r, 3, 3) + i;
                         l.Keywords = MakeRandomString(r, 0, 200);
-                        l.MfgCity = MakeRandomString(r, 0, 80);
+                        l.MfgPlace = MakeRandomString(r, 0, 80);
                         if (r.Next(10) < 2)
                         {
-                            l.MfgProvState = MakeRandomString(r, 0, 25);
+                            l.MfgPlace += ", " + MakeRandomString(r, 0, 25);
                         }
-                        l.MfgCountry = RandomDataGenerator.MakeRandomItem(r, _lookupServ.CountryList);
                         if (r.Next(10) < 5)
                             l.MfgName = MakeRandomString(r, 10, 50);
                         else
@@ -250,7 +248,7 @@ namespace HomeBase.DataModel
                         }
                         else if (r.Next(10) < 2)
                         {
-                            l.MfgYearText = MakeRandomString(r, 4, 20);
+                            l.MfgPlace += " " + MakeRandomString(r, 4, 20);
                         }
                         if (r.Next(10) < 6)
                             l.PrimaryCreator = MakeRandomString(r, 13, 25);
@@ -261,7 +259,7 @@ namespace HomeBase.DataModel
                         else
                             l.PrimaryName = MakeRandomString(r, 5, 300);
                         if (r.Next(100) < 5)
-                            l.Editor = MakeRandomString(r, 10, 98);
+                            l.Illustrator = MakeRandomString(r, 10, 98);
                         if (r.Next(100) < 8)
                             l.Illustrator = MakeRandomString(r, 7, 66);
                         if (r.Next(100) < 4)
@@ -276,13 +274,11 @@ namespace HomeBase.DataModel
                         // and sold quantities of 0..2.
                         if (r.Next(10) < 7)
                         {
-                            l.QuantityAvailable = r.Next(5);
+                            l.Quantity = r.Next(5);
                         }
                         else
                         {
-                            l.QuantityAvailable = r.Next(5);
-                            l.QuantityHeld = r.Next(3);
-                            l.QuantitySold = r.Next(3);
+                            l.Quantity = r.Next(5) + r.Next(3);
                         }
                         if (r.Next(10) < 1)
                         {
@@ -298,20 +294,19 @@ namespace HomeBase.DataModel
                         if (l.BelravelInclude == true &&
                             r.Next(10) < 3)
                         {
-                            l.BelravelListingId = r.Next(10000000);
                             l.BelravelTrackAdded = DateTime.Now.Subtract(new TimeSpan(r.Next(180), r.Next(24), r.Next(60), r.Next(60)));
                             l.BelravelTrackUpdated = l.BelravelTrackAdded.Value.Add(new TimeSpan(r.Next(3), r.Next(60), r.Next(60)));
                             if (r.Next(100) <= 2)
                                 l.BelravelForceUpdate = true;
                             else
                                 l.BelravelForceUpdate = false;
-                            l.BelravelUploadStatus = XPOUploadableBase.BelravelUploadStates.Success;
+                            l.BelravelUploadLastStatus = XPOUploadableBase.BelravelUploadStates.Success;
                             l.BelravelValidationStatus = XPOUploadableBase.BelravelValidationStates.Valid;
                         }
                         else if (l.BelravelInclude == true)
                         {
                             if (r.Next(100) <= 5)
-                                l.BelravelUploadStatus = XPOUploadableBase.BelravelUploadStates.Failure;
+                                l.BelravelUploadLastStatus = XPOUploadableBase.BelravelUploadStates.Failure;
                             if (r.Next(100) <= 10)
                             {
                                 l.BelravelValidationStatus = XPOUploadableBase.BelravelValidationStates.Invalid;
@@ -402,7 +397,6 @@ namespace HomeBase.DataModel
                         #region other fields
                         l.WantId = MakeRandomString(r, 3, 3) + i;
                         l.Keywords = MakeRandomString(r, 0, 200);
-                        l.MfgCountry = RandomDataGenerator.MakeRandomItem(r, _lookupServ.CountryList);
                         if (r.Next(10) < 5)
                             l.MfgName = MakeRandomString(r, 10, 50);
                         else
@@ -444,13 +438,13 @@ namespace HomeBase.DataModel
                                 l.BelravelForceUpdate = true;
                             else
                                 l.BelravelForceUpdate = false;
-                            l.BelravelUploadStatus = XPOUploadableBase.BelravelUploadStates.Success;
+                            l.BelravelUploadLastStatus = XPOUploadableBase.BelravelUploadStates.Success;
                             l.BelravelValidationStatus = XPOUploadableBase.BelravelValidationStates.Valid;
                         }
                         else if (l.BelravelInclude == true)
                         {
                             if (r.Next(100) <= 5)
-                                l.BelravelUploadStatus = XPOUploadableBase.BelravelUploadStates.Failure;
+                                l.BelravelUploadLastStatus = XPOUploadableBase.BelravelUploadStates.Failure;
                             if (r.Next(100) <= 10)
                             {
                                 l.BelravelValidationStatus = XPOUploadableBase.BelravelValidationStates.Invalid;

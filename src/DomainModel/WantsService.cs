@@ -31,7 +31,7 @@ namespace HomeBase.DomainModel
         /// </summary>
         public Want GetWantByWantID(string wantid)
         {
-            CriteriaOperator criteria = new BinaryOperator(Want.Fields.WantId.PropertyName, wantid);
+            CriteriaOperator criteria = new BinaryOperator(Want.FIELD_WantId, wantid);
             XPCollection<Want> wantCol = new XPCollection<Want>(Session, criteria);
 
             if (wantCol.Count > 0)
@@ -66,20 +66,20 @@ namespace HomeBase.DomainModel
             // Wants updated since their last tracked update
             CriteriaOperator pullUpdatedWants = CriteriaOperator.Parse(string.Format(
                 "{0} > {1}",
-                Want.Fields.TrackUpdated.PropertyName,
-                Want.Fields.BelravelTrackUpdated.PropertyName));
+                Want.FIELD_TrackUpdated,
+                Want.FIELD_BelravelTrackUpdated));
 
             // .. and are valid..
             CriteriaOperator dontPullInvalidWants =
-                new BinaryOperator(Want.Fields.BelravelValidationStatus.PropertyName, Want.BelravelValidationStates.Valid);
+                new BinaryOperator(Want.FIELD_BelravelValidationStatus, Want.BelravelValidationStates.Valid);
 
             // .. and have been marked for Belravel
             CriteriaOperator pullIncludedWants =
-                new BinaryOperator(Want.Fields.BelravelInclude.PropertyName, true);
+                new BinaryOperator(Want.FIELD_BelravelInclude, true);
 
             // ...or Wants that are forced to update
             CriteriaOperator pullForcedWants =
-                new BinaryOperator(Want.Fields.BelravelForceUpdate.PropertyName, true);
+                new BinaryOperator(Want.FIELD_BelravelForceUpdate, true);
 
             // Resulting query combines the forced wants with the updated wants
             CriteriaOperator queryForUpload =
@@ -103,7 +103,7 @@ namespace HomeBase.DomainModel
         public int GetNumberOfInvalidWants()
         {
             CriteriaOperator invalidList = 
-                new BinaryOperator(Want.Fields.BelravelValidationStatus.PropertyName, Want.BelravelValidationStates.Invalid);
+                new BinaryOperator(Want.FIELD_BelravelValidationStatus, Want.BelravelValidationStates.Invalid);
 
             XPCollection<Want> invalidWants =
                 new XPCollection<Want>(Session, RawItems, invalidList);
@@ -163,13 +163,13 @@ namespace HomeBase.DomainModel
             switch (lookupListType.ListTypeBelravelCode.Value)
             {
                 case (int) LookupListType.BelravelListTypes.BelravelBindingList:
-                    return Want.Fields.BindingType.FieldName;
+                    return Want.FIELD_BindingType;
                 case (int) LookupListType.BelravelListTypes.BelravelCountryList:
-                    return Want.Fields.MfgCountry.FieldName;
+                    return Want.FIELD_MfgCountry;
                 case (int) LookupListType.BelravelListTypes.BelravelLanguageList:
-                    return Want.Fields.Language.FieldName;
+                    return Want.FIELD_Language;
                 case (int) LookupListType.BelravelListTypes.ListingType:
-                    return Want.Fields.ListingType.FieldName;
+                    return Want.FIELD_ListingType;
                 default:
                     return string.Empty; // Not exported
             }
@@ -177,7 +177,7 @@ namespace HomeBase.DomainModel
 
         protected override bool IsExistingVendorId(string idToCheck)
         {
-            CriteriaOperator idListCriteria = new BinaryOperator(Want.Fields.WantId.PropertyName, idToCheck);
+            CriteriaOperator idListCriteria = new BinaryOperator(Want.FIELD_WantId, idToCheck);
             XPCollection<Want> idList = new XPCollection<Want>(PersistentCriteriaEvaluationBehavior.InTransaction,
                                                                 Session, idListCriteria);
 

@@ -6,6 +6,8 @@ namespace HomeBase.Events
     public enum LookupListItemChangedAction {
         Updated,
         Added,
-        Removed
+        Removed,
+        Edited,
+        Changed
     }
 }

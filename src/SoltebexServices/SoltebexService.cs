@@ -1,7 +1,4 @@
 using System;
-using Spring.Context;
-using Spring.Context.Support;
-using Spring.Proxy;
 
 using HomeBase.SoltebexServices.WantsWebService;
 using HomeBase.DataModel.Xpo;

@@ -1,6 +1,5 @@
 using HomeBase.DataModel.Xpo;
 using HomeBase.Utilities;
-using HomeBaseApp.Model;
 
 namespace HomeBase.Conversion.ExportWizard
 {

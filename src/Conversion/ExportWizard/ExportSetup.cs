@@ -7,7 +7,6 @@ using HomeBase.Conversion.Export.Writers;
 using HomeBase.Conversion.Export.Formats;
 using HomeBase.DataModel.Xpo;
 using HomeBase.Utilities;
-using HomeBaseApp.Model;
 using Common.Logging;
 
 namespace HomeBase.Conversion.ExportWizard
@@ -97,15 +96,15 @@ namespace HomeBase.Conversion.ExportWizard
       // All uses DateTime.MinValue as the change date so nothing is excluded by date.
       if (FilterType == ExportFilterType.All) 
       {
-        exportRecords = Listings.GetItemsForExport(DateTime.MinValue);
+        exportRecords = HomeBaseApp.Model.Listings.GetItemsForExport(DateTime.MinValue);
       }
       else if (FilterType == ExportFilterType.ByDate) 
       {
-        exportRecords = Listings.GetItemsForExport(changedSinceDate);
+        exportRecords = HomeBaseApp.Model.Listings.GetItemsForExport(changedSinceDate);
       }
       else 
       {
-        exportRecords = Listings.GetListingsForExport(_catalogIdList);
+        exportRecords = HomeBaseApp.Model.Listings.GetListingsForExport(_catalogIdList);
       }
       ExportWriter<Listing> exportWriter = ExportWriterFactory.CreateListingsExportWriter(_exportFileFormat);
       // No export happens when the factory returns no writer for the chosen format.
@@ -136,11 +135,11 @@ namespace HomeBase.Conversion.ExportWizard
       // Wants have no catalog filter: every non-All filter uses the change date.
       if (FilterType == ExportFilterType.All) 
       {
-        exportRecords = Wants.GetItemsForExport(DateTime.MinValue);
+        exportRecords = HomeBaseApp.Model.Wants.GetItemsForExport(DateTime.MinValue);
       }
       else 
       {
-        exportRecords = Wants.GetItemsForExport(changedSinceDate);
+        exportRecords = HomeBaseApp.Model.Wants.GetItemsForExport(changedSinceDate);
       }
       ExportWriter<Want> exportWriter = ExportWriterFactory.CreateWantsExportWriter(_exportFileFormat);
       if (exportWriter != null)
@@ -159,11 +158,11 @@ namespace HomeBase.Conversion.ExportWizard
       // Any non-All filter, including by catalog, uses the change date here.
       if (FilterType == ExportFilterType.All) 
       {
-        exportRecords = Lists.GetCatalogsForExport(DateTime.MinValue);
+        exportRecords = HomeBaseApp.Model.Lists.GetCatalogsForExport(DateTime.MinValue);
       }
       else 
       {
-        exportRecords = Lists.GetCatalogsForExport(changedSinceDate);
+        exportRecords = HomeBaseApp.Model.Lists.GetCatalogsForExport(changedSinceDate);
       }
       ExportWriter<LookupListItem> exportWriter = ExportWriterFactory.CreateCatalogsExportWriter(_exportFileFormat);
       if (exportWriter != null)
@@ -184,11 +183,11 @@ namespace HomeBase.Conversion.ExportWizard
       ICollection<Client> exportRecords;
       if (FilterType == ExportFilterType.All) 
       {
-        exportRecords = Clients.GetItemsForExport(DateTime.MinValue);
+        exportRecords = HomeBaseApp.Model.Clients.GetItemsForExport(DateTime.MinValue);
       }
       else 
       {
-        exportRecords = Clients.GetItemsForExport(changedSinceDate);
+        exportRecords = HomeBaseApp.Model.Clients.GetItemsForExport(changedSinceDate);
       }
       ExportWriter<Client> exportWriter = ExportWriterFactory.CreateClientsExportWriter(_exportFileFormat);
       if (exportWriter != null)
@@ -210,11 +209,11 @@ namespace HomeBase.Conversion.ExportWizard
       ICollection<Invoice> exportRecords;
       if (FilterType == ExportFilterType.All) 
       {
-        exportRecords = Invoices.GetItemsForExport(DateTime.MinValue);
+        exportRecords = HomeBaseApp.Model.Invoices.GetItemsForExport(DateTime.MinValue);
       }
       else 
       {
-        exportRecords = Invoices.GetItemsForExport(changedSinceDate);
+        exportRecords = HomeBaseApp.Model.Invoices.GetItemsForExport(changedSinceDate);
       }
       ExportWriter<Invoice> exportWriter = ExportWriterFactory.CreateInvoicesExportWriter(_exportFileFormat);
       if (exportWriter != null)

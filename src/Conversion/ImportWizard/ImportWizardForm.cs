@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Divelements.WizardFramework;
 using HomeBase.UI.LookupLists;
-using HomeBaseApp.Model;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;
 using HomeBase.Utilities.FileEncoding;
@@ -1504,7 +1503,7 @@ namespace HomeBase.Conversion.ImportWizard
         /// </summary>
         private void OnImportFileWorkerDoWork(object sender, DoWorkEventArgs e)
         {
-            ImportStatistics.StartImportSession();
+            HomeBaseApp.Model.ImportStatistics.StartImportSession();
             var fileType = (ImportFileType) e.Argument;
             // The file type was passed in when the worker started, so later UI changes cannot
             // alter which importer runs.
@@ -1553,7 +1552,7 @@ namespace HomeBase.Conversion.ImportWizard
                     ImportData(fileType, (BackgroundWorkerHB) sender);
                     break;
             }
-            ImportStatistics.EndImportSession();
+            HomeBaseApp.Model.ImportStatistics.EndImportSession();
         }
 
         /// <summary>
@@ -1563,7 +1562,7 @@ namespace HomeBase.Conversion.ImportWizard
         private void mapBindingPage_BeforeDisplay(object sender, EventArgs e)
         {
             //these should all be set from the merge and purge page, or from AttemptPreMappingOfAllLists() in mergeorzapPage_BeforeMoveNext
-            bindingListMappingControl.InitializeForListType(Lists.BindingList, _listItemMappingHelper.BindingList);
+            bindingListMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.BindingList, _listItemMappingHelper.BindingList);
         }
 
         /// <summary>
@@ -1580,22 +1579,22 @@ namespace HomeBase.Conversion.ImportWizard
 
         private void mapBookConditionPage_BeforeDisplay(object sender, EventArgs e)
         {
-            bookConditionMappingControl.InitializeForListType(Lists.BookConditionList, _listItemMappingHelper.ConditionList);
+            bookConditionMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.BookConditionList, _listItemMappingHelper.ConditionList);
         }
 
         private void mapJacketConditionPage_BeforeDisplay(object sender, EventArgs e)
         {
-            jacketConditionMappingControl.InitializeForListType(Lists.JacketConditionList, _listItemMappingHelper.JackedConditionList);
+            jacketConditionMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.JacketConditionList, _listItemMappingHelper.JackedConditionList);
         }
 
         private void mapEditionPage_BeforeDisplay(object sender, EventArgs e)
         {
-            editionMappingControl.InitializeForListType(Lists.EditionList, _listItemMappingHelper.EditionList);
+            editionMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.EditionList, _listItemMappingHelper.EditionList);
         }
 
         private void mapPrintingPage_BeforeDisplay(object sender, EventArgs e)
         {
-            printingMappingControl.InitializeForListType(Lists.PrintingList, _listItemMappingHelper.PrintingList);
+            printingMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.PrintingList, _listItemMappingHelper.PrintingList);
         }
 
         /// <summary>
@@ -1615,7 +1614,7 @@ namespace HomeBase.Conversion.ImportWizard
 
         private void mapSignaturePage_BeforeDisplay(object sender, EventArgs e)
         {
-            signatureMappingControl.InitializeForListType(Lists.SignatureList, _listItemMappingHelper.SignedList);
+            signatureMappingControl.InitializeForListType(HomeBaseApp.Model.Lists.SignatureList, _listItemMappingHelper.SignedList);
         }
 
         private void UpdateReadProgressBar(object sender, int status)

@@ -3,9 +3,7 @@ using HomeBase.DataModel.MetaData;
 using HomeBase.DataModel.Xpo;
 using DevExpress.Data.Filtering;
 using HomeBase.DataModel;
-using Spring.Objects.Factory.Config;
 using Common.Logging;
-using Spring.Context;
 
 
 namespace HomeBase.DataModel.FieldValidation

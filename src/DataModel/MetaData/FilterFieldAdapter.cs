@@ -6,7 +6,6 @@ using HomeBase.UI.EditControls;
 
 using DevExpress.XtraEditors;
 
-using HomeBaseApp.Model;
 
 namespace HomeBase.DataModel.MetaData
 {
@@ -91,7 +90,7 @@ namespace HomeBase.DataModel.MetaData
                 ListItemDropDownEdit lu = (ListItemDropDownEdit)FilterControl;
                 // The field must carry a lookup type, because LookupTypeBelravelCode reads its value
                 // directly.
-                lu.SetInitialListType(Lists.getListTypeByBelravelCode(Field.LookupTypeBelravelCode));
+                lu.SetInitialListType(HomeBaseApp.Model.Lists.getListTypeByBelravelCode(Field.LookupTypeBelravelCode));
                 lu.EditValueChanged += new EventHandler(OnFilterControlEditValueChanged);
             }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DevExpress.Xpo;
-using HomeBaseUtilities.ProgressEvent;
 using HomeBase.Utilities;
 
 namespace HomeBase.DataModel.Xpo

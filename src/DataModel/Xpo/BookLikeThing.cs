@@ -1,7 +1,5 @@
 using DevExpress.Xpo;
-using HomeBase.Staff;
 using HomeBase.ResourceFiles;
-using HomeBase.Utility;
 
 namespace HomeBase.DataModel.Xpo {
 	[NonPersistent]

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
-using HomeBaseUtilities.ProgressEvent;
 using System.Collections.Generic;
 using HomeBase.Utilities;
 

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.Xpo;
 using HomeBase.Utilities;
-using HomeBaseUtilities.ProgressEvent;
 
 namespace HomeBase.DataModel.Xpo
 {

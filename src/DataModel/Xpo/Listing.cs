@@ -1,8 +1,6 @@
 using DevExpress.Xpo;
 using HomeBase.DomainModel;
-using HomeBase.Modules;
 using HomeBase.Utilities;
-using HomeBaseApp.Model;
 using System.Collections.Generic;
 
 namespace HomeBase.DataModel.Xpo
@@ -1146,14 +1144,14 @@ namespace HomeBase.DataModel.Xpo
             if (isNew)
             {
                 // A new listing counts only as new, never also as edited, even in the same save.
-                SessionStatistics.RegisterNewListing();
+                HomeBaseApp.Model.SessionStatistics.RegisterNewListing();
             }
             else if (!IsDeleted && !LogicalDelete)
             {
                 // Edits are counted only for listings that are neither physically nor logically
                 // deleted, so a save that carries a logical delete does not show up as an edit.
                 // The Oid is passed so the statistics can tell which listing was edited.
-                SessionStatistics.RegisterEditedListing(this.Oid);
+                HomeBaseApp.Model.SessionStatistics.RegisterEditedListing(this.Oid);
             }
         }
 

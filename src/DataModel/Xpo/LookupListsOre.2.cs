@@ -12,6 +12,28 @@ namespace HomeBase.DataModel.Xpo
     [PersistentAttribute("LookupListType")]
     public class LookupListType : XPOEventFiringBase
     {
+        /// <summary>
+        /// Marketplace (Belravel) codes of the list types, the values of the LookupListService
+        /// LOOKUPLIST_ABETYPECODE_* constants.
+        /// </summary>
+        public enum BelravelListTypes
+        {
+            BelravelLanguageList = LookupListService.LOOKUPLIST_ABETYPECODE_LANGUAGE,
+            BelravelCountryList = LookupListService.LOOKUPLIST_ABETYPECODE_COUNTRY,
+            ListingType = LookupListService.LOOKUPLIST_ABETYPECODE_LISTINGTYPE,
+            BelravelBindingList = LookupListService.LOOKUPLIST_ABETYPECODE_BINDING
+        }
+
+        public enum ListTypeEnum
+        {
+            Signature = LookupListService.LOOKUPLIST_ABETYPECODE_SIGNATURE,
+            JacketCondition = LookupListService.LOOKUPLIST_ABETYPECODE_JACKET_CONDITION,
+            BookCondition = LookupListService.LOOKUPLIST_ABETYPECODE_BOOK_CONDITION,
+            Printing = LookupListService.LOOKUPLIST_ABETYPECODE_PRINTING,
+            Edition = LookupListService.LOOKUPLIST_ABETYPECODE_EDITION,
+            Binding = LookupListService.LOOKUPLIST_ABETYPECODE_BINDING
+        }
+
         public const string FIELD_IsExtendableByUser = "IsExtendableByUser";
         [PersistentAttribute("isExtendableByUser")]
         bool _isExtendableByUser;

@@ -4,7 +4,7 @@ using System.Linq;
 using HomeBase.DomainModel;
 using System.Windows.Forms;
 using HomeBase.ResourceFiles;
-using HomeBase.Soltebex.WebServices.Listings;
+using Listing = HomeBase.DataModel.Xpo.Listing;
 using HomeBase.Utilities;
 using HomeBase.DataModel.Xpo;
 using DevExpress.Xpo;

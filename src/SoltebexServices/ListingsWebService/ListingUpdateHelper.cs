@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using DevExpress.Xpo;
 using HomeBase.DataModel;
-using HomeBase.DataModel.Iso3166;
 using HomeBase.DataModel.Xpo;
 using HomeBase.Utilities;
 using HomeBase.Events;

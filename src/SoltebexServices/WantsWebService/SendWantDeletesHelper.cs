@@ -4,7 +4,6 @@ using Common.Logging;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using HomeBase.Soltebex.Services.Wants;
-using HomeBase.DataModel.DAL;
 using HomeBase.DataModel.Xpo;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;

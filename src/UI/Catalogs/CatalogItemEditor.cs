@@ -137,17 +137,17 @@ namespace HomeBase.UI.Catalogs
             LookupListItem modelItem = HomeBaseApp.Model.Lists.CreateLookupListItem();
 
             modelItem.ListType = HomeBaseApp.Model.Lists.CatalogList;
-            modelItem.WelneRexOwned = false;
-            modelItem.WelneRexActive = true;
+            modelItem.IsBelravelOwned = false;
+            modelItem.IsBelravelActive = true;
             modelItem.IsLeaf = true;
             modelItem.IsRoot = false;
-            modelItem.ValbeVioCode = null;
+            modelItem.ItemBelravelCode = null;
             modelItem.Label = "";
             modelItem.Summary = "";
             modelItem.Mapping = null;
             modelItem.Parent = null;
-            modelItem.ParentValbeVioCode = null;
-            modelItem.TorveTraSequence = null;
+            modelItem.ParentItemBelravelCode = null;
+            modelItem.BelravelSortSequence = null;
             // Places the new catalog after the existing ones in the user's sort order.
             modelItem.UserSortSequence = DomainModel.LookupListService.GetNextAvailableSeqNumberForListtype(HomeBaseApp.Model.Lists.CatalogList);
 

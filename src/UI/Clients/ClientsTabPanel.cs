@@ -178,7 +178,7 @@ namespace HomeBase.UI.Clients
         {
             // Reuses the grid's current filter as the where clause, so the returned collection
             // matches what the grid shows.
-            string whereClause = this.resultsGrid1.GetFilterCriteria();
+            DevExpress.Data.Filtering.CriteriaOperator whereClause = this.resultsGrid1.GetFilterCriteria();
             return HomeBaseApp.Model.Clients.GetFilteredList(whereClause);
         }
 

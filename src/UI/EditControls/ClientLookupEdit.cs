@@ -13,7 +13,6 @@ using DevExpress.XtraEditors.Controls;
 using HomeBase.DataModel.Xpo;
 using HomeBase.Events;
 using HomeBase.UI.MetaModel;
-using HomeBase.UI.MetaModel.Fields;
 
 namespace HomeBase.UI.EditControls
 {

@@ -7,11 +7,9 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 using HomeBase.DataModel.MetaData;
-using HomeBase.DataModel.Utilities;
 using HomeBase.DataModel.Xpo;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;
-using HomeBaseApp.Model;
 using log4net;
 
 namespace HomeBase.UI.EditControls
@@ -56,7 +54,7 @@ namespace HomeBase.UI.EditControls
             // The list opens with a blank entry, so a value can be cleared; its caption is set
             // above.
             dropDownEdit.FirstItemBlank = true;
-            dropDownEdit.SetInitialListType(Lists.getListTypeByBelravelCode(field.LookupTypeBelravelCode), true);
+            dropDownEdit.SetInitialListType(HomeBaseApp.Model.Lists.getListTypeByBelravelCode(field.LookupTypeBelravelCode), true);
 
             // Both flags follow ReadOnlyInUI. SetEditable later changes only Enabled and leaves
             // ReadOnly as set here.

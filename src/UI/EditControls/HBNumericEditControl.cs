@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 using HomeBase.DataModel.MetaData;
-using HomeBase.DataModel.Utilities;
 using HomeBase.Utilities;
 using log4net;
 

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 
 using HomeBase.DataModel.MetaData;
-using HomeBase.DataModel.Utilities;
 using HomeBase.ResourceFiles;
 using log4net;
 

@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList.Nodes;
 using HomeBase.DataModel.Xpo;
 using HomeBase.DomainModel;
 using HomeBase.Events;
-using HomeBaseApp.Model;
 using HomeBase.ResourceFiles;
 
 namespace HomeBase.UI.EditControls
@@ -178,7 +177,7 @@ namespace HomeBase.UI.EditControls
 			treeListSource.LookupList = _listType;
 
 			// The manage button is only offered for the catalog list itself.
-			if(_listType == Lists.CatalogList)
+			if(_listType == HomeBaseApp.Model.Lists.CatalogList)
 			{
 				btnManageCatalogs.Visible = true;
 			}

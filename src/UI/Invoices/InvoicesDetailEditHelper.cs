@@ -7,7 +7,6 @@ using HomeBase.DataModel.MetaData;
 using HomeBase.UI.MetaModel;
 using HomeBase.Utilities;
 using HomeBase.DataModel;
-using HomeBase.DataModel.MetaModel;
 using HomeBase.DomainModel;
 namespace HomeBase.UI.Invoices {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.XtraEditors.Controls;
-using HomeBase.DataModel.Interfaces.Service;
 using HomeBase.DataModel.Xpo;
 using HomeBase.UI.EditControls;
 using HomeBase.UI.MetaModel;

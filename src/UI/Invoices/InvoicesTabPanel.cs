@@ -8,7 +8,6 @@ using DevExpress.Xpo;
 using HomeBase.DataModel.Xpo;
 using HomeBase.UI.Reports;
 using HomeBase.Events;
-using HomeBase.UI.Utilities;
 using HomeBase.Utilities;
  
 namespace HomeBase.UI.Invoices

@@ -12,8 +12,6 @@ using HomeBase.DataModel;
 using HomeBase.DataModel.Xpo;
 using HomeBase.Utilities;
 using HomeBase.DomainModel;
-using HomeBase.Service.Contract;
-using HomeBase.UI.ExceptionFiltering;
 using HomeBase.UI.MetaModel;
 
 namespace HomeBase.UI.Listings {

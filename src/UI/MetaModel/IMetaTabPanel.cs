@@ -16,7 +16,7 @@ namespace HomeBase.UI.MetaModel {
     /// <summary>
     /// New is zero and so the default edit mode.
     /// </summary>
-    public enum EditMode { New, SingleEdit, MultiEdit, DetectEdit }
+    public enum EditMode { New, SingleEdit, MultiEdit, DetectEdit, AddNew, Duplicate }
 
     /// <summary>
     /// Contract for a tab panel that shows one record type.

@@ -25,7 +25,6 @@ using DevExpress.XtraSpellChecker;
 using HomeBase.DataModel.MetaData;
 using HomeBase.DataModel.Xpo;
 using HomeBase.Events;
-using HomeBase.UI.AppForms;
 using HomeBase.UI.BackgroundWorkers;
 using HomeBase.UI.Clients;
 using HomeBase.UI.Invoices;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.Xpo;
-using HomeBaseApp.Model;
 using HomeBase.ResourceFiles;
 
 namespace HomeBase.UI.Reports {
@@ -96,8 +95,8 @@ namespace HomeBase.UI.Reports {
             qtyField.DataBindings.Add("Text", bindingSource1, "Quantity");
             // The mask from Listings becomes the format specifier. For example, a mask "c2" yields
             // "{0:c2}".
-            priceField.DataBindings.Add("Text", bindingSource1, "Price", "{0:" + Listings.GetFieldMaskByFieldName("Price") + "}");
-            costField.DataBindings.Add("Text", bindingSource1, "Cost", "{0:" + Listings.GetFieldMaskByFieldName("Cost") + "}");
+            priceField.DataBindings.Add("Text", bindingSource1, "Price", "{0:" + HomeBaseApp.Model.Listings.GetFieldMaskByFieldName("Price") + "}");
+            costField.DataBindings.Add("Text", bindingSource1, "Cost", "{0:" + HomeBaseApp.Model.Listings.GetFieldMaskByFieldName("Cost") + "}");
             descriptionField.DataBindings.Add("Text", bindingSource1, "Description");
             synopsisField.DataBindings.Add("Text", bindingSource1, "Synopsis");
             privateNotesField.DataBindings.Add("Text", bindingSource1, "PrivateNotes");

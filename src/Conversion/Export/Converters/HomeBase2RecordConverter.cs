@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HomeBase.ApplicationFacade;
 using HomeBase.Conversion.Export.Formats;
 using HomeBase.DataModel.Xpo;
 using HomeBase.DomainModel;

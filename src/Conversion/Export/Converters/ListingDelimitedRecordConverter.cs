@@ -1,4 +1,3 @@
-using HomeBase.ApplicationFacade;
 using HomeBase.Conversion.Export.Formats;
 using HomeBase.Conversion.Export.Attributes;
 using HomeBase.DataModel.Xpo;

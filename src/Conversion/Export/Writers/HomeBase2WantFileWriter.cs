@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using HomeBase.Conversion.Export.Converters;
 using HomeBase.Conversion.Export.Formats;
 using HomeBase.DataModel.Xpo;
-using HomeBaseApp.Model;
 
 namespace HomeBase.Conversion.Export.Writers
 {
@@ -28,7 +27,7 @@ namespace HomeBase.Conversion.Export.Writers
       writer.WriteLine(string.Format("{0}|{1}", "DATE", System.DateTime.Now.ToString("G")));
       writer.WriteLine(string.Format("{0}|{1}", "TIME", System.DateTime.Now.ToString("T")));
       writer.WriteLine(string.Format("{0}|{1}", "HVER", Application.ProductVersion));
-      writer.WriteLine(string.Format("{0}|{1}", "USER", SecurityService.CurrentUser.FullName));
+      writer.WriteLine(string.Format("{0}|{1}", "USER", HomeBaseApp.Model.SecurityService.CurrentUser.FullName));
       writer.WriteLine(string.Format("{0}|{1}", "COMM", string.Empty));
       writer.WriteLine(string.Format("{0}|{1}", "SYST", "PROD"));
       writer.WriteLine(string.Format("{0}|{1}", "FNAM", fileLocation));
@@ -49,7 +48,7 @@ namespace HomeBase.Conversion.Export.Writers
       writer.WriteLine(string.Format("{0}|{1}", "DATE", System.DateTime.Now.ToString("G")));
       writer.WriteLine(string.Format("{0}|{1}", "TIME", System.DateTime.Now.ToString("T")));
       writer.WriteLine(string.Format("{0}|{1}", "HVER", Application.ProductVersion));
-      writer.WriteLine(string.Format("{0}|{1}", "USER", SecurityService.CurrentUser.FullName));
+      writer.WriteLine(string.Format("{0}|{1}", "USER", HomeBaseApp.Model.SecurityService.CurrentUser.FullName));
       writer.WriteLine(string.Format("{0}|{1}", "COMM", string.Empty));
       writer.WriteLine(string.Format("{0}|{1}", "SYST", "PROD"));
       writer.WriteLine(string.Format("{0}|{1}", "FNAM", fileLocation));

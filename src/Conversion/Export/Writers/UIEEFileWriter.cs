@@ -2,7 +2,6 @@ using HomeBase.DataModel.Xpo;
 using HomeBase.Conversion.Export.Converters;
 using HomeBase.Conversion.Export.Formats;
 using Common.Logging;
-using HomeBaseApp.Model;
 
 namespace HomeBase.Conversion.Export.Writers
 {

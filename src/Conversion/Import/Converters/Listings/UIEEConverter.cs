@@ -1,7 +1,6 @@
 using HomeBase.DataModel.Xpo;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;
-using HomeBase.Utilities.DataUtility;
 
 
 namespace HomeBase.Conversion.Import.Converters.Listings

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
-using HomeBase.ConversionEngine;
 using HomeBase.Utilities;
 
-namespace HomeBase.ImportWizard
+namespace HomeBase.Conversion.ImportWizard
 {
 	/// <summary>
 	/// One entry in the import format list. It displays as DisplayText and sorts by it.
@@ -50,6 +49,11 @@ namespace HomeBase.ImportWizard
 			{
 				_importFileType = value;
 			}
+		}
+
+		public ImportFormatItem(string displayText, ImportFileType importFileType)
+			: this(displayText, null, importFileType)
+		{
 		}
 
 		public ImportFormatItem(string displayText, string formatName, ImportFileType importFileType)

@@ -6,14 +6,12 @@ using DevExpress.Xpo;
 using log4net;
 
 using HomeBase.DataModel;
-using HomeBase.DataModel.LookupListViews;
-using HomeBase.DataModel.ViewObjects;
-using HomeBase.DataModel.Util;
 using HomeBase.DataModel.Xpo;
+using HomeBase.DomainModel;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;
 
-namespace HomeBase.ConversionEngine {
+namespace HomeBase.Conversion.Import {
 	
 	/// <summary>
 	/// This class contains several methods that are used by the import engine to convert incoming listing data into
@@ -34,11 +32,11 @@ namespace HomeBase.ConversionEngine {
 		/// These five arrays are static, so a set call on any instance changes matching for every
 		/// instance; they stay null until set, and the match methods then throw.
 		/// </summary>
-		private static string[] firstEdStrings = null;
-		private static string[] secondEdStrings = null;
-		private static string[] thirdEdStrings = null;
-		private static string[] fourthEdStrings = null;
-		private static string[] fifthEdStrings = null;
+		private static string[] firstEdStrings = new string[] {"1stEdition","FirstEdition","1ed"};
+		private static string[] secondEdStrings = new string[] {"2ndEdition","SecondEdition","2ed"};
+		private static string[] thirdEdStrings = new string[] {"3rdEdition","ThirdEdition","3ed"};
+		private static string[] fourthEdStrings = new string[] {"4thEdition","FourthEdition","4ed"};
+		private static string[] fifthEdStrings = new string[] {"5thEdition","FifthEdition","5ed"};
 
 		// for locations
 		private ArrayList fileLocationList; 
@@ -86,6 +84,33 @@ namespace HomeBase.ConversionEngine {
 		}
 		public void setLocationList(ArrayList list) {
             fileLocationList = list;
+		}
+		public List<LookupListItemMapping> BindingMappings { set { bindingMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> BookConditionMappings { set { bookConditionMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> JacketConditionMappings { set { jacketConditionMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> EditionMappings { set { editionMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> PrintingMappings { set { printingMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> SignatureMappings { set { signatureMappings = ToHashtable(value); } }
+		public List<LookupListItemMapping> LocationList {
+			set {
+				fileLocationList = new ArrayList();
+				if (value != null) foreach (LookupListItemMapping m in value) if (m.CustomText.HasValue()) fileLocationList.Add(m.CustomText);
+			}
+		}
+
+		/// <summary>
+		/// File value -> label of the HomeBase item chosen for it (null when not mapped).
+		/// </summary>
+		private static Hashtable ToHashtable(List<LookupListItemMapping> mappings) {
+			Hashtable table = new Hashtable();
+			if (mappings != null) {
+				foreach (LookupListItemMapping m in mappings) {
+					if (m.CustomText.HasValue() && !table.ContainsKey(m.CustomText)) {
+						table.Add(m.CustomText, m.IsListItemMapped ? m.MappedBelravelAttribute.Label : null);
+					}
+				}
+			}
+			return table;
 		}
 		public void setFirstEdStrings(String[] strings) {
 			firstEdStrings = strings;
@@ -305,11 +330,11 @@ namespace HomeBase.ConversionEngine {
 		}
 
 		public void MapEditionCodes(int nextSeqNum) {
-            LookupListItem firstEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelEdition.BelravelEditionEnum.FirstVal);
-            LookupListItem secondEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelEdition.BelravelEditionEnum.SecondVal);
-            LookupListItem thirdEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelEdition.BelravelEditionEnum.ThirdVal);
-            LookupListItem fourthEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelEdition.BelravelEditionEnum.FourthVal);
-            LookupListItem fifthEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelEdition.BelravelEditionEnum.FifthVal);
+            LookupListItem firstEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelBSACodes.EDITION_1ST);
+            LookupListItem secondEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelBSACodes.EDITION_2ND);
+            LookupListItem thirdEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelBSACodes.EDITION_3RD);
+            LookupListItem fourthEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelBSACodes.EDITION_4TH);
+            LookupListItem fifthEdMapTarget = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LookupListType.ListTypeEnum.Edition, (int)BelravelBSACodes.EDITION_5TH_OR_LATER);
 
 			// Adds 1000 more, so with a last sequence of 4000 the first new edition gets 6000.
 			nextSeqNum += 1000; // becasue will use the constant codes for the bottom of the list

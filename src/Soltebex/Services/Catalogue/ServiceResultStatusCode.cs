@@ -1,0 +1,17 @@
+namespace HomeBase.Soltebex.Services.Catalogue {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schema.soltebex.com/webservices/authenticating-endpoint.xsd")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3082")]
+    [System.SerializableAttribute()]
+    public enum ServiceResultStatusCode {
+        
+        /// <remarks/>
+        succeeded,
+        
+        /// <remarks/>
+        failed,
+    }
+}
