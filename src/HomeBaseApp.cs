@@ -60,22 +60,7 @@ namespace HomeBase
             try
             {
                 main = new MainForm();
-                DbManager.Initialize();
-
-                SettingsService settings = new SettingsService();
-                settings.LoadCaches();
-                Model.InitializeSettingService(settings);
-
-                LookupListService lists = new LookupListService();
-                lists.Initialize();
-                lists.LoadCaches();
-                Model.InitializeLookupListService(lists);
-
-                Model.InitializeSecurityService(new SecurityService(Model.CommonSession));
-                Model.InitializeServices();
-
-                string todayPage = ApplicationUtil.GetInstalledFilePath(TodayPageFile);
-                Model.StartupHtmlPage = File.Exists(todayPage) ? todayPage : UserInterface.HomeBase_GettingStartedPage;
+                InitializeModel();
             }
             catch (Exception ex)
             {
@@ -103,6 +88,30 @@ namespace HomeBase
             main.FormClosed += (s, e) => { if (!IsApplicationExiting) main.SaveApplicationWindowState(); };
             Application.Run(main);
             Shutdown();
+        }
+
+        /// <summary>
+        /// Opens the database and starts the services in the order the code needs: DB, settings,
+        /// lists, security, the other services.
+        /// </summary>
+        public static void InitializeModel()
+        {
+            DbManager.Initialize();
+
+            SettingsService settings = new SettingsService();
+            settings.LoadCaches();
+            Model.InitializeSettingService(settings);
+
+            LookupListService lists = new LookupListService();
+            lists.Initialize();
+            lists.LoadCaches();
+            Model.InitializeLookupListService(lists);
+
+            Model.InitializeSecurityService(new SecurityService(Model.CommonSession));
+            Model.InitializeServices();
+
+            string todayPage = ApplicationUtil.GetInstalledFilePath(TodayPageFile);
+            Model.StartupHtmlPage = File.Exists(todayPage) ? todayPage : UserInterface.HomeBase_GettingStartedPage;
         }
 
         private static void Shutdown()

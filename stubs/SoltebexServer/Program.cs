@@ -41,7 +41,7 @@ namespace SoltebexServer
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Console.CancelKeyPress += (s, e) => { e.Cancel = true; listener.Stop(); };
+            Console.CancelKeyPress += (s, e) => { Console.WriteLine("Stopped."); listener.Close(); };
             Console.WriteLine("Soltebex stand-in listening on http://127.0.0.1:{0}/ (data {1}, account {2})", port, dataFile, userName);
             while (listener.IsListening)
             {
@@ -49,9 +49,12 @@ namespace SoltebexServer
                 try { ctx = listener.GetContext(); }
                 catch (Exception) { break; }
                 try { Handle(ctx); }
-                catch (Exception ex) { Console.WriteLine("{0:HH:mm:ss} error: {1}", DateTime.Now, ex.Message); }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("{0:HH:mm:ss} error: {1}", DateTime.Now, ex.Message);
+                    try { ctx.Response.StatusCode = 500; ctx.Response.Close(); } catch (Exception) { }
+                }
             }
-            Console.WriteLine("Stopped.");
             return 0;
         }
 
@@ -72,8 +75,8 @@ namespace SoltebexServer
                 }
                 else if (path == "/state")
                     body = new XElement("state",
-                        new XElement("wants", wants.Select(w => new XElement("want", new XAttribute("id", w.Key), w.Value.Elements()))),
-                        new XElement("listings", listings.Select(l => new XElement("listing", new XAttribute("id", l.Value.Key), l.Value.Value.Elements())))).ToString();
+                        new XElement("wants", wants.Select(w => new XElement("want", new XAttribute("id", w.Key), w.Value.Elements().Select(Plain)))),
+                        new XElement("listings", listings.Select(l => new XElement("listing", new XAttribute("id", l.Value.Key), l.Value.Value.Elements().Select(Plain))))).ToString();
                 else
                 {
                     status = 404;
@@ -122,7 +125,12 @@ namespace SoltebexServer
         static string Fault(string code, string text)
         {
             return new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body",
-                new XElement(Soap + "Fault", new XElement("faultcode", code), new XElement("faultstring", text)))).ToString();
+                new XElement(Soap + "Fault", new XElement("faultcode", code), new XElement("faultstring", text)))).ToString(SaveOptions.DisableFormatting);
+        }
+
+        static XElement Plain(XElement e)
+        {
+            return new XElement(e.Name.LocalName, e.HasElements ? (object)e.Elements().Select(Plain) : e.Value);
         }
 
         static string Field(XElement parent, string name)
@@ -235,7 +243,8 @@ namespace SoltebexServer
 
         static string Content(XElement e)
         {
-            return string.Concat(e.Elements().Where(c => c.Name.LocalName != "wantId").Select(c => c.ToString(SaveOptions.DisableFormatting)));
+            return string.Concat(e.Elements().Where(c => c.Name.LocalName != "wantId").Select(c => c.Name.LocalName + "=" + (c.HasElements ? "[" + Content(c) + "]"
+                : (bool?)c.Attribute(Xsi + "nil") == true ? "nil" : "'" + c.Value + "'") + ";"));
         }
 
         static XElement WantStatus(long id, int code)

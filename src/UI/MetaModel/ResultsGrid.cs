@@ -1010,7 +1010,7 @@ namespace HomeBase.UI.MetaModel
             // 
             this.exportSaveDialog.DefaultExt = "tab";
             this.exportSaveDialog.FileName = "quickexport";
-            this.exportSaveDialog.Filter = "HTML|*.html|Tab Delimited|*.tab|Pipe (|) Delimited|*.pipe|Comma Delimited|*.csv|Ex" +
+            this.exportSaveDialog.Filter = "HTML|*.html|Tab Delimited|*.tab|Pipe Delimited|*.pipe|Comma Delimited|*.csv|Ex" +
                 "cel |*.xls";
             this.exportSaveDialog.FilterIndex = 5;
             this.exportSaveDialog.Title = "Quick Export";
