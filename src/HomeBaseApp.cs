@@ -55,6 +55,9 @@ namespace HomeBase
             CultureInfo culture = CultureInfo.CreateSpecificCulture(Settings.Default.HomeBase_Language);
             Thread.CurrentThread.CurrentUICulture = culture;
             Thread.CurrentThread.CurrentCulture = culture;
+            // Workers (lookup code updates, uploads) run on pool threads: give them the same culture.
+            CultureInfo.DefaultThreadCurrentUICulture = culture;
+            CultureInfo.DefaultThreadCurrentCulture = culture;
 
             MainForm main = null;
             try

@@ -112,6 +112,7 @@ namespace HomeBase.Conversion.ExportWizard
       {
         exportWriter.ExportStatusChangedEvent += OnExportWriterStatusChanged;
         exportWriter.ExportRecords(exportRecords, location);
+        HomeBaseApp.Model.ExportStatistics.RegisterExportedObjects(BusinessObject.Listing, exportRecords.Count);
         // Detached after each run so repeated exports don't report progress twice.
         exportWriter.ExportStatusChangedEvent -= OnExportWriterStatusChanged;
       }
@@ -146,6 +147,7 @@ namespace HomeBase.Conversion.ExportWizard
       {
         exportWriter.ExportStatusChangedEvent += OnExportWriterStatusChanged;
         exportWriter.ExportRecords(exportRecords, location);
+        HomeBaseApp.Model.ExportStatistics.RegisterExportedObjects(BusinessObject.Want, exportRecords.Count);
         exportWriter.ExportStatusChangedEvent -= OnExportWriterStatusChanged;
       }
     }
@@ -169,6 +171,7 @@ namespace HomeBase.Conversion.ExportWizard
       {
         exportWriter.ExportStatusChangedEvent += OnExportWriterStatusChanged;
         exportWriter.ExportRecords(exportRecords, location);
+        HomeBaseApp.Model.ExportStatistics.RegisterExportedObjects(BusinessObject.Catalog, exportRecords.Count);
         exportWriter.ExportStatusChangedEvent -= OnExportWriterStatusChanged;
       }
     }
@@ -194,6 +197,7 @@ namespace HomeBase.Conversion.ExportWizard
       {
         exportWriter.ExportStatusChangedEvent += OnExportWriterStatusChanged;
         exportWriter.ExportRecords(exportRecords, location);
+        HomeBaseApp.Model.ExportStatistics.RegisterExportedObjects(BusinessObject.Client, exportRecords.Count);
         exportWriter.ExportStatusChangedEvent -= OnExportWriterStatusChanged;
       }
     }
@@ -220,6 +224,7 @@ namespace HomeBase.Conversion.ExportWizard
       {
         exportWriter.ExportStatusChangedEvent += OnExportWriterStatusChanged;
         exportWriter.ExportRecords(exportRecords, location);
+        HomeBaseApp.Model.ExportStatistics.RegisterExportedObjects(BusinessObject.Invoice, exportRecords.Count);
         exportWriter.ExportStatusChangedEvent -= OnExportWriterStatusChanged;
       }
     }

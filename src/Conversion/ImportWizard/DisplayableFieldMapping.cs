@@ -1,9 +1,11 @@
+using System;
+
 namespace HomeBase.Conversion.ImportWizard
 {
     /// <summary>
     /// A field the user can map a file column to: the shown name and the field it stands for.
     /// </summary>
-    public class DisplayableFieldMapping
+    public class DisplayableFieldMapping : IComparable<DisplayableFieldMapping>
     {
         private readonly string _displayName;
         private readonly string _mappedField;
@@ -22,6 +24,14 @@ namespace HomeBase.Conversion.ImportWizard
         public string MappedField
         {
             get { return _mappedField; }
+        }
+
+        /// <summary>
+        /// The mapping page lists the fields sorted by their shown names.
+        /// </summary>
+        public int CompareTo(DisplayableFieldMapping other)
+        {
+            return _displayName.CompareTo(other._displayName);
         }
 
         public override string ToString()

@@ -1731,6 +1731,7 @@ namespace HomeBase.Conversion.ImportWizard
         private void OnImportFileTextBoxChanged(object sender, EventArgs e)
         {
             var file = importFileTextBox.Text;
+            _importHelper.SourceFile = file;
             // The encoding controls are turned on only when a file path is entered.
             fileEncodingDropDown.Enabled = StringEval.HasValue(file);
             fileEncodingWhatsThisLbl.Enabled = StringEval.HasValue(importFileTextBox.Text);

@@ -181,7 +181,7 @@ namespace HomeBase.DataModel.MetaData
         /// </summary>
         protected bool SafeCompare(ListItemSet one, ListItemSet two)
         {
-            return one == two;
+            return one == two || (one != null && two != null && one.SetEquals(two));
         }
 
         

@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Xpo;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using HomeBase.DataModel.MetaData;
 using HomeBase.DataModel.Xpo;
+using HomeBase.DomainModel;
+using HomeBase.SoltebexServices;
+using HomeBase.SoltebexServices.ISBNLookupWebService;
 using HomeBase.UI.MetaModel;
 using HomeBase.UI.Reports;
 
@@ -35,6 +41,41 @@ namespace HomeBase.UI.Listings
             ListingEditScreenReport report = new ListingEditScreenReport();
             report.InitializeReport(new List<XPObject> { objectToPrint });
             report.ShowPreviewDialog();
+        }
+
+        /// <summary>
+        /// Looks the ISBN in the editor up in the Soltebex catalogue and copies the first entry into
+        /// the fields chosen in the ISBN lookup options; with overwrite protection filled fields stay.
+        /// </summary>
+        protected override void LaunchIsbnLookupForm()
+        {
+            FieldEditorAdapter isbnEditor = GetEditorAdapterForField("PrimaryIdent");
+            string isbn = isbnEditor == null ? null : Convert.ToString(isbnEditor.EditValue).Trim();
+            if (string.IsNullOrEmpty(isbn))
+            {
+                XtraMessageBox.Show(this, ResourceFiles.ErrorMessages.ISBNLookup_Error_InvalidISBN, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            ISBNLookupResult result = SoltebexService.FindBooksByIsbnSoltebex(isbn);
+            if (result.ServiceResult != BelravelServiceResult.NoError || result.CatalogEntries == null || result.CatalogEntries.Count == 0)
+            {
+                string message = result.ServiceResult == BelravelServiceResult.UserCancelled ? ResourceFiles.ErrorMessages.ISBNLookup_Error_NoToken
+                    : result.ServiceResult == BelravelServiceResult.ErrorOccured ? ResourceFiles.ErrorMessages.ISBNLookup_Error_ServiceUnavailable : ResourceFiles.ErrorMessages.ISBNLookup_Error_Invalid;
+                XtraMessageBox.Show(this, message, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            Listing found = result.CatalogEntries[0];
+            SettingsService settings = HomeBaseApp.Model.Settings;
+            bool protect = settings.GetBoolValueOrDefault(SettingConstants.SETTING_ISBN_OVERWRITEPROTECTION, true);
+            // The fields offered on the ISBN lookup options page.
+            foreach (string field in new[] { "PrimaryIdent", "MfgName", "Keywords", "Language", "PrimaryName", "PageCount", "PrimaryCreator", "Volume", "MfgYear", "MfgPlace", "Edition", "Illustrator", "BindingType" })
+            {
+                FieldEditorAdapter editor = GetEditorAdapterForField(field);
+                object value = found.GetMemberValue(field);
+                if (editor == null || value == null || !settings.GetBoolValueOrDefault(SettingsService.MakeStickyISBNLookupSetting(field), true)) continue;
+                if (protect && editor.EditValue != null && Convert.ToString(editor.EditValue).Length > 0) continue;
+                editor.EditValue = value;
+            }
         }
 
         protected override void OnPriceComparisonClicked(object sender, EventArgs e)

@@ -118,7 +118,7 @@ namespace HomeBase.UI.Options
 			table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 			if (caption != null)
 			{
-				table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, table.RowCount - 1);
+				table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top }, 0, table.RowCount - 1);
 				table.Controls.Add(editor, 1, table.RowCount - 1);
 			}
 			else

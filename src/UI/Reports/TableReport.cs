@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using DevExpress.XtraReports.UI;
 using HomeBase.DataModel.Xpo;
+using HomeBase.DomainModel;
 using HomeBase.ResourceFiles;
 
 namespace HomeBase.UI.Reports
@@ -20,6 +21,7 @@ namespace HomeBase.UI.Reports
         private readonly XRTableRow headerRow = new XRTableRow();
         private readonly XRTableRow detailRow = new XRTableRow();
         private readonly DetailBand detail = new DetailBand();
+        private readonly XRTableCell titleCell = new XRTableCell { Font = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold) };
 
         protected TableReport(string title)
         {
@@ -27,7 +29,8 @@ namespace HomeBase.UI.Reports
             PageHeaderBand header = new PageHeaderBand();
             XRTable titleTable = new XRTable();
             XRTableRow titleRow = new XRTableRow();
-            titleRow.Cells.AddRange(new[] { new XRTableCell { Text = title, Font = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold) } });
+            titleCell.Text = title;
+            titleRow.Cells.AddRange(new[] { titleCell });
             XRTable headerTable = new XRTable();
             titleTable.Rows.AddRange(new[] { titleRow });
             headerTable.Rows.AddRange(new[] { headerRow });
@@ -58,6 +61,11 @@ namespace HomeBase.UI.Reports
                 cell.DataBindings.Add("Text", bindingSource1, property, format);
             }
             detailRow.Cells.AddRange(new[] { cell });
+        }
+
+        protected void SetTitle(LookupListType list, string catalogsTitle, string categoriesTitle)
+        {
+            titleCell.Text = LookupListService.IsCategoryListType(list) ? categoriesTitle : catalogsTitle;
         }
 
         protected void SortBy(string property)
@@ -167,12 +175,12 @@ namespace HomeBase.UI.Reports
     {
         public ClientsReport() : base(UserInterface.General_Clients)
         {
-            AddColumn(UserInterface.Clients_Filter_ClientID, "ClientId");
-            AddColumn(UserInterface.Clients_Filter_ClientName, "ClientName");
-            AddColumn(UserInterface.Clients_Filter_Company, "CompanyName");
-            AddColumn(UserInterface.Clients_EditForm_Address, "FullMailingAddress");
-            AddColumn(UserInterface.Clients_Filter_PhonePrimary, "PhonePrimary");
-            AddColumn(UserInterface.Clients_Filter_EMail, "Email");
+            AddColumn(FieldNames.ClientID, "ClientId");
+            AddColumn(FieldNames.ClientName, "ClientName");
+            AddColumn(FieldNames.Company, "CompanyName");
+            AddColumn(UserInterface.Clients_EditForm_Address, "Address.FullAddress");
+            AddColumn(FieldNames.PhonePrimary, "PhonePrimary");
+            AddColumn(FieldNames.EMail, "Email");
             SortBy("ClientName");
         }
 
@@ -183,29 +191,54 @@ namespace HomeBase.UI.Reports
     {
         public InvoiceReport() : base(UserInterface.General_Invoices)
         {
-            AddColumn(UserInterface.Invoices_Filter_InvoiceID, "InvoiceId");
-            AddColumn(UserInterface.Invoices_Filter_InvoiceDate, "InvoiceDate", "{0:d}");
-            AddColumn(UserInterface.Invoices_Filter_Client, "ClientName");
-            AddColumn(UserInterface.Invoices_EditForm_BillingAddress, "BillingAddressLine1");
-            AddColumn(UserInterface.Invoices_EditForm_Listings_BookNumber, "GetInvoiceListingIds");
-            AddColumn(UserInterface.Invoices_Filter_PaymentType, "PaymentTypeText");
-            AddColumn(UserInterface.General_Total, "InvoiceTotal", "{0:c2}");
-            SortBy("InvoiceId");
+            AddColumn(FieldNames.InvoiceID, "Invoice.InvoiceId");
+            AddColumn(FieldNames.InvoiceDate, "Invoice.InvoiceDate", "{0:d}");
+            AddColumn(FieldNames.Client, "Invoice.ClientName");
+            AddColumn(UserInterface.Invoices_EditForm_BillingAddress, "Invoice.BillingAddress.FullAddress");
+            AddColumn(FieldNames.PaymentType, "Invoice.PaymentTypeText");
+            AddColumn(ReportsText.Invoice_ListingID, "Line.Listing.InventoryId");
+            AddColumn(ReportsText.Invoice_ListingTitle, "Line.Listing.PrimaryName");
+            AddColumn(ReportsText.Invoice_Quantity, "Line.ListingCount");
+            AddColumn(ReportsText.Invoice_UnitPrice, "Line.ListingPrice", "{0:c2}");
+            AddColumn(FieldNames.InvoiceTotal, "Invoice.InvoiceTotal", "{0:c2}");
+            SortBy("Invoice.InvoiceId");
         }
 
-        public void InitializeReport(IEnumerable<Invoice> invoices) { SetRows(invoices); }
+        /// <summary>
+        /// One row per invoice line (a row without a line for an invoice that has none), the
+        /// invoices in InvoiceId order.
+        /// </summary>
+        public void InitializeReport(IEnumerable<Invoice> invoices)
+        {
+            List<InvoiceLineRow> rows = new List<InvoiceLineRow>();
+            foreach (Invoice invoice in invoices)
+            {
+                foreach (InvoiceListing line in invoice.ListingLinks)
+                {
+                    rows.Add(new InvoiceLineRow { Invoice = invoice, Line = line });
+                }
+                if (invoice.ListingLinks.Count == 0) rows.Add(new InvoiceLineRow { Invoice = invoice });
+            }
+            SetRows(rows);
+        }
+
+        public class InvoiceLineRow
+        {
+            public Invoice Invoice { get; set; }
+            public InvoiceListing Line { get; set; }
+        }
     }
 
     public class TaxTotalsReport : TableReport
     {
-        public TaxTotalsReport() : base(UserInterface.Options_Tax_Taxes)
+        public TaxTotalsReport() : base(ReportsText.TaxTotalsReport_Title)
         {
-            AddColumn(UserInterface.Invoices_Filter_InvoiceID, "InvoiceId");
-            AddColumn(UserInterface.Invoices_Filter_InvoiceDate, "InvoiceDate", "{0:d}");
-            AddColumn(UserInterface.Options_Tax_Tax1, "Tax1Amount", "{0:c2}");
-            AddColumn(UserInterface.Options_Tax_Tax2, "Tax2Amount", "{0:c2}");
-            AddColumn(UserInterface.Options_Tax_Tax3, "Tax3Amount", "{0:c2}");
-            AddColumn(UserInterface.General_Total, "TaxTotal", "{0:c2}");
+            AddColumn(FieldNames.InvoiceID, "InvoiceId");
+            AddColumn(FieldNames.InvoiceDate, "InvoiceDate", "{0:d}");
+            AddColumn(FieldNames.Tax1, "Tax1Amount", "{0:c2}");
+            AddColumn(FieldNames.Tax2, "Tax2Amount", "{0:c2}");
+            AddColumn(FieldNames.Tax3, "Tax3Amount", "{0:c2}");
+            AddColumn(FieldNames.Taxes, "TaxTotal", "{0:c2}");
             SortBy("InvoiceDate");
         }
 
@@ -224,7 +257,11 @@ namespace HomeBase.UI.Reports
             AddColumn(UserInterface.General_Listings, "AssocListingsCount");
         }
 
-        public void InitializeReport(LookupListType list, XPCollection<LookupListItem> items) { SetRows(items); }
+        public void InitializeReport(LookupListType list, XPCollection<LookupListItem> items)
+        {
+            SetTitle(list, ReportsText.CatalogsListView_CatalogsTitle, ReportsText.CatalogsListView_CategoriesTitle);
+            SetRows(items);
+        }
     }
 
     /// <summary>
@@ -243,6 +280,7 @@ namespace HomeBase.UI.Reports
 
         public void InitializeReport(LookupListType list, XPCollection<LookupListItem> items)
         {
+            SetTitle(list, ReportsText.CatalogsDetailView_CatalogsTitle, ReportsText.CatalogsDetailView_CategoriesTitle);
             List<CatalogListingRow> rows = new List<CatalogListingRow>();
             foreach (LookupListItem item in items)
             {
@@ -277,10 +315,14 @@ namespace HomeBase.UI.Reports
     {
         public CatalogNamesReport() : base(UserInterface.General_CatalogNames)
         {
-            AddColumn(UserInterface.ManageCatalogs_CatalogName, "FullPathLabel");
+            AddColumn(ReportsText.CatalogNames_Name, "FullPathLabel");
         }
 
-        public void InitializeReport(LookupListType list, XPCollection<LookupListItem> items) { SetRows(items); }
+        public void InitializeReport(LookupListType list, XPCollection<LookupListItem> items)
+        {
+            SetTitle(list, ReportsText.CatalogNames_CatalogsTitle, ReportsText.CatalogNames_CategoryTitle);
+            SetRows(items);
+        }
     }
 
     /// <summary>
@@ -288,10 +330,10 @@ namespace HomeBase.UI.Reports
     /// </summary>
     public class MappingsReport : TableReport
     {
-        public MappingsReport() : base(UserInterface.MainForm_Menu_ManageLookupLists)
+        public MappingsReport() : base(ReportsText.MappingsReport_Title)
         {
-            AddColumn(UserInterface.ListItem_Label, "Label");
-            AddColumn(UserInterface.LookupList_AssociatedItems, "MappedItemText");
+            AddColumn(ReportsText.MappingsReport_BooksellerAttribute, "Label");
+            AddColumn(ReportsText.MappingsReport_BuyerSearchAttribute, "MappedItemText");
         }
 
         public void InitializeReport(XPCollection<LookupListItem> items) { SetRows(items); }
@@ -304,12 +346,12 @@ namespace HomeBase.UI.Reports
     {
         public ClientEditScreenReport() : base(UserInterface.General_Client)
         {
-            AddColumn(UserInterface.Clients_Filter_ClientID, "ClientId");
-            AddColumn(UserInterface.Clients_Filter_ClientName, "ClientName");
-            AddColumn(UserInterface.Clients_Filter_Company, "CompanyName");
-            AddColumn(UserInterface.Clients_EditForm_Address, "FullMailingAddress");
-            AddColumn(UserInterface.Clients_Filter_PhonePrimary, "PhonePrimary");
-            AddColumn(UserInterface.Clients_Filter_EMail, "Email");
+            AddColumn(FieldNames.ClientID, "ClientId");
+            AddColumn(FieldNames.ClientName, "ClientName");
+            AddColumn(FieldNames.Company, "CompanyName");
+            AddColumn(UserInterface.Clients_EditForm_Address, "Address.FullAddress");
+            AddColumn(FieldNames.PhonePrimary, "PhonePrimary");
+            AddColumn(FieldNames.EMail, "Email");
             AddColumn(UserInterface.Clients_EditForm_Notes, "Notes");
         }
 

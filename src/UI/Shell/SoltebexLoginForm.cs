@@ -67,7 +67,7 @@ namespace HomeBase.UI.Shell
 			}
 			else
 			{
-				errorLabel.Text = result.ToString();
+				errorLabel.Text = result == AuthenticationError.AccessDenied ? ErrorMessages.AuthenticationError_AccessDenied : ErrorMessages.AuthenticationError_UnknownError;
 				passwordEdit.SelectAll();
 				passwordEdit.Focus();
 			}

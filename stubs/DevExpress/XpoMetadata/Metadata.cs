@@ -164,7 +164,7 @@ namespace DevExpress.Xpo.Metadata
         public void SetValue(object obj, object value)
         {
             var p = _member as PropertyInfo;
-            if (p != null) p.SetValue(obj, value, null); else ((FieldInfo)_member).SetValue(obj, value);
+            if (p != null) { if (p.CanWrite) p.SetValue(obj, value, null); } else ((FieldInfo)_member).SetValue(obj, value);
         }
 
         public override string ToString() { return Name; }

@@ -14,7 +14,15 @@ namespace DevExpress.XtraEditors
     /// <summary>Something that gives controls a common look (a LayoutControl).</summary>
     public interface IStyleController { }
 
-    public class XtraForm : Form { }
+    public class XtraForm : Form
+    {
+        // Mono enables the forms a modal dialog disabled only when the dialog closes, so one disposed while shown closes first.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Modal && Visible) Close();
+            base.Dispose(disposing);
+        }
+    }
 
     public class XtraUserControl : UserControl
     {

@@ -32,7 +32,7 @@ namespace HomeBase.UI.Reports.MailingLabels
                     row = new XRTableRow();
                     table.Rows.AddRange(new[] { row });
                 }
-                row.Cells.AddRange(new[] { new XRTableCell { Text = (client.ClientName + "\n" + client.FullMailingAddress).Trim() } });
+                row.Cells.AddRange(new[] { new XRTableCell { Text = client.FullMailingAddress } });
                 column = (column + 1) % _labelsAcross;
             }
             detail.Controls.AddRange(new XRControl[] { table });

@@ -116,9 +116,12 @@ namespace DevExpress.XtraReports.UI
     public class PageHeaderBand : Band { }
     public class PageFooterBand : Band { }
 
-    public class XtraReport : Band
+    public class XtraReport : Band, ISupportInitialize
     {
         string document;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public BandCollection Bands { get; } = new BandCollection();
         public object DataSource { get; set; }
@@ -172,6 +175,8 @@ namespace DevExpress.XtraReports.UI
                     Font = new Font(FontFamily.GenericMonospace, 9f),
                     Lines = text.Replace("\r\n", "\n").Split('\n')
                 });
+                form.KeyPreview = true;
+                form.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) form.Close(); };
                 form.ShowDialog();
             }
         }

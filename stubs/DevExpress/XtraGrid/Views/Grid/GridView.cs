@@ -157,7 +157,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.EditMode = DataGridViewEditMode.EditOnEnter;
             grid.BackgroundColor = SystemColors.Window;
             grid.CellValueNeeded += OnCellValueNeeded;
-            grid.CellValuePushed += (s, e) => { var c = ColumnAt(e.ColumnIndex); if (c != null && e.RowIndex < shown.Length) SetValue(shown[e.RowIndex], c, e.Value); };
+            grid.CellValuePushed += (s, e) =>
+            {
+                var c = ColumnAt(e.ColumnIndex);
+                // Mono's combo cell pushes the shown text, not the item's value.
+                object v = c?.ColumnEdit is RepositoryItemLookUpEdit lu && e.Value is string t && lu.FindRowByText(t, false) is object r ? lu.GetValue(r) : e.Value;
+                if (c != null && e.RowIndex < shown.Length) SetValue(shown[e.RowIndex], c, v);
+            };
             grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (grid.IsCurrentCellDirty && !(grid.CurrentCell is DataGridViewTextBoxCell)) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);

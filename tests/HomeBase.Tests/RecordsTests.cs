@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using HomeBase.DataModel.Xpo;
+using HomeBase.UI.EditControls;
+using HomeBase.UI.Listings;
+using HomeBase.UI.MetaModel;
+using HomeBase.UI.Shell;
+using HomeBase.DataModel;
+using DevExpress.Utils.Menu;
+using DevExpress.Xpo;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace HomeBase.Tests
+{
+    [Collection("App")]
+    public class RecordsTests
+    {
+        private readonly AppFixture app;
+
+        public RecordsTests(AppFixture app)
+        {
+            this.app = app;
+            if (HomeBaseApp.MainApplicationWindow == null)
+            {
+                // As HomeBaseApp.Main does: workers and binding sources report back to this thread.
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
+                MainForm main = new MainForm();
+                main.Initialize();
+                HomeBaseApp.MainApplicationWindow = main;
+                main.Show();
+                Application.DoEvents();
+            }
+            AnswerMessageBoxes();
+        }
+
+        /// <summary>Captions of the message boxes shown so far; each is answered with Answer.</summary>
+        private static readonly List<string> Messages = new List<string>();
+        private static DialogResult Answer = DialogResult.Yes;
+        private static Timer messageTimer;
+
+        private static void AnswerMessageBoxes()
+        {
+            if (messageTimer != null) return;
+            messageTimer = new Timer { Interval = 50 };
+            messageTimer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                Messages.Add(box.Text);
+                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == Answer)
+                    ?? box.Controls.OfType<Button>().First();
+                button.PerformClick();
+            };
+            messageTimer.Start();
+        }
+
+        /// <summary>Runs act on the next form of type T that opens (e.g. a modal dialog).</summary>
+        private static void OnNextForm<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        private static void SetField(Control form, string field, object value)
+        {
+            ((HBEditControl)form.Controls.Find(field + "Edit", true)[0]).EditValue = value;
+        }
+
+        private static void Click(Form form, string barItemField)
+        {
+            BarItem item = (BarItem)typeof(BaseEditForm).GetField(barItemField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ToolStripItem link = AllItems(form).First(i => i.Text == item.Caption);
+            link.PerformClick();
+        }
+
+        private static IEnumerable<ToolStripItem> AllItems(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                ToolStrip strip = child as ToolStrip;
+                if (strip != null)
+                    foreach (ToolStripItem i in Flatten(strip.Items)) yield return i;
+                foreach (ToolStripItem i in AllItems(child)) yield return i;
+            }
+        }
+
+        private static IEnumerable<ToolStripItem> Flatten(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                yield return i;
+                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
+                if (dd != null)
+                    foreach (ToolStripItem j in Flatten(dd.DropDownItems)) yield return j;
+            }
+        }
+
+        private static string Res(string name)
+        {
+            return (string)typeof(HomeBaseApp).Assembly.GetType("HomeBase.ResourceFiles.UserInterface")
+                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        private static string NewId()
+        {
+            return "R" + Guid.NewGuid().ToString("N").Substring(0, 9);
+        }
+
+        private Listing NewListing(string title, double price)
+        {
+            using (HBTransaction tx = app.Model.Listings.StartTransaction())
+            {
+                Listing listing = app.Model.Listings.CreateNew();
+                listing.InventoryId = NewId();
+                listing.PrimaryName = title;
+                listing.Price = price;
+                listing.Quantity = 2;
+                listing.Save();
+                tx.Commit();
+                return listing;
+            }
+        }
+
+        /// <summary>Brings the main window's tab of the panel to the front, reloading its grid.</summary>
+        private static T ShowPanel<T>(T panel) where T : Control
+        {
+            Control page = panel.Parent;
+            while (!(page is DevExpress.XtraTab.XtraTabPage)) page = page.Parent;
+            ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page;
+            Application.DoEvents();
+            Grid(panel).ReloadAll();
+            Application.DoEvents();
+            return panel;
+        }
+
+        private static ResultsGrid Grid(Control panel)
+        {
+            return (ResultsGrid)panel.Controls.Find("resultsGrid1", true)[0];
+        }
+
+        /// <summary>Selects the rows of the given records in the panel's grid, as a user's clicks do.</summary>
+        private static void Select(Control panel, params XPObject[] items)
+        {
+            GridView view = Grid(panel).MainGridView;
+            view.ClearSelection();
+            foreach (XPObject item in items)
+            {
+                int row = Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == item);
+                view.FocusedRowHandle = row;
+                view.SelectRow(row);
+            }
+        }
+
+        /// <summary>Opens the grid's row menu and clicks the entry with the given caption.</summary>
+        private static void ClickGridMenu(Control panel, string caption)
+        {
+            ResultsGrid grid = Grid(panel);
+            GridMenuEventArgs args = new GridMenuEventArgs(GridMenuType.Row, new GridViewMenu(grid.MainGridView));
+            typeof(ResultsGrid).GetMethod("OnShowGridMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { grid.MainGridView, args });
+            args.Menu.Items.Cast<DXMenuItem>().First(i => i.Caption == caption).OnClick();
+        }
+
+        [Fact]
+        public void BrowseAndSearchListingsTab()
+        {
+            string title = "Browse " + NewId();
+            Listing listing = NewListing(title, 5);
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            GridView view = Grid(panel).MainGridView;
+            Assert.Contains(listing, Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, "This")));
+
+            ((Control)panel.Controls.Find("PrimaryNameFilter", true)[0]).Text = title;
+            Application.DoEvents();
+            Assert.Equal(1, view.RowCount);
+            ((DevExpress.XtraEditors.SimpleButton)panel.Controls.Find("clearButton", true)[0]).PerformClick();
+            Assert.True(view.RowCount > 1);
+        }
+
+        [Fact]
+        public void AddListingFromPanelSavesIt()
+        {
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            string id = NewId();
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                SetField(f, "InventoryId", id);
+                SetField(f, "PrimaryName", "Records test title");
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.AddNewItemClicked();
+            Listing saved = app.Model.Listings.GetListingByInventoryID(id);
+            Assert.Equal("Records test title", saved.PrimaryName);
+        }
+
+        [Fact]
+        public void EditSeveralListingsAtOnce()
+        {
+            Listing a = NewListing("Multi A", 5), b = NewListing("Multi B", 6);
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a, b);
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                SetField(f, "Price", 9.5);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            OnNextForm<DetailMultiEditConfirm>(f => f.AcceptButton.PerformClick());
+            panel.EditItemClicked();
+            Assert.Equal(9.5, a.Price);
+            Assert.Equal(9.5, b.Price);
+        }
+
+        [Fact]
+        public void CloneListingCopiesFields()
+        {
+            Listing a = NewListing("Clone source " + NewId(), 7);
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            string id = NewId();
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                SetField(f, "InventoryId", id);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.CloneItemClicked();
+            Listing clone = app.Model.Listings.GetListingByInventoryID(id);
+            Assert.Equal(a.PrimaryName, clone.PrimaryName);
+            Assert.Equal(7, clone.Price);
+        }
+
+        [Fact]
+        public void DeleteListingAfterConfirm()
+        {
+            Listing a = NewListing("Delete me", 1);
+            string id = a.InventoryId;
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            Answer = DialogResult.OK;
+            panel.DeleteItemClicked();
+            Answer = DialogResult.Yes;
+            Assert.Null(app.Model.Listings.GetListingByInventoryID(id));
+        }
+
+        [Fact]
+        public void PricePartnerRaisesSelectedPricesByPercent()
+        {
+            Listing a = NewListing("PP A", 10), b = NewListing("PP B", 20);
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a, b);
+            OnNextForm<PricePartner>(f =>
+            {
+                ((NumericUpDown)f.Controls.Find("amountEdit", true)[0]).Value = 10;
+                ((Button)f.Controls.Find("applyButton", true)[0]).PerformClick();
+            });
+            panel.EditListingWithPricePartnerClicked();
+            Assert.Equal(11, a.Price, 2);
+            Assert.Equal(22, b.Price, 2);
+        }
+
+        [Fact]
+        public void MarkAsSoldSetsQuantityZero()
+        {
+            Listing a = NewListing("Sold A", 3);
+                        ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            ClickGridMenu(panel, Res("ItemGrid_Menu_MarkAsSold"));
+            Assert.Equal(0, a.Quantity);
+        }
+    }
+}
