@@ -28,12 +28,6 @@ namespace HomeBase.Tests
         public ListsTests(AppFixture app)
         {
             this.app = app;
-            if (HomeBaseApp.MainApplicationWindow == null)
-            {
-                MainForm form = new MainForm();
-                form.Initialize();
-                HomeBaseApp.MainApplicationWindow = form;
-            }
         }
 
         private static string Unique(string prefix)
@@ -167,6 +161,7 @@ namespace HomeBase.Tests
             form.Show();
             string name = Unique("Catalog ");
             Click(form, "newButton");
+            Assert.True(Find<WarningPanel>(form, "nameWarningPanel").Height > 0);
             Find<TextEdit>(form, "catalogNameEdit").EditValue = name;
             Find<MemoEdit>(form, "catalogDescriptionEdit").EditValue = "First editions";
             Click(form, "saveButton");

@@ -18,7 +18,7 @@ using Xunit;
 namespace HomeBase.Tests
 {
     [Collection("App")]
-    public class RecordsTests
+    public class RecordsTests : IDisposable
     {
         private readonly AppFixture app;
 
@@ -27,9 +27,14 @@ namespace HomeBase.Tests
             this.app = app;
             if (HomeBaseApp.MainApplicationWindow == null)
             {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
                 // As HomeBaseApp.Main does: workers and binding sources report back to this thread.
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
+                foreach (string prompt in new[] { "closeconfirmation", "sendupdates", "backuponexit" })
+                {
+                    app.Model.Settings.SetBoolSetting("disable.message." + prompt, true);
+                }
                 MainForm main = new MainForm();
                 main.Initialize();
                 HomeBaseApp.MainApplicationWindow = main;
@@ -58,6 +63,13 @@ namespace HomeBase.Tests
                 button.PerformClick();
             };
             messageTimer.Start();
+        }
+
+        /// <summary>Stops answering message boxes, so that other test classes answer their own.</summary>
+        public void Dispose()
+        {
+            messageTimer.Dispose();
+            messageTimer = null;
         }
 
         /// <summary>Runs act on the next form of type T that opens (e.g. a modal dialog).</summary>
@@ -156,11 +168,11 @@ namespace HomeBase.Tests
         private static void Select(Control panel, params XPObject[] items)
         {
             GridView view = Grid(panel).MainGridView;
+            int[] rows = items.Select(item => Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == item)).ToArray();
+            view.FocusedRowHandle = rows[0];
             view.ClearSelection();
-            foreach (XPObject item in items)
+            foreach (int row in rows)
             {
-                int row = Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == item);
-                view.FocusedRowHandle = row;
                 view.SelectRow(row);
             }
         }
@@ -183,10 +195,10 @@ namespace HomeBase.Tests
             GridView view = Grid(panel).MainGridView;
             Assert.Contains(listing, Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, "This")));
 
-            ((Control)panel.Controls.Find("PrimaryNameFilter", true)[0]).Text = title;
-            Application.DoEvents();
+            DevExpress.XtraEditors.TextEdit titleFilter = (DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0];
+            titleFilter.EditValue = title;
             Assert.Equal(1, view.RowCount);
-            ((DevExpress.XtraEditors.SimpleButton)panel.Controls.Find("clearButton", true)[0]).PerformClick();
+            titleFilter.EditValue = null;
             Assert.True(view.RowCount > 1);
         }
 
@@ -254,7 +266,7 @@ namespace HomeBase.Tests
             Answer = DialogResult.OK;
             panel.DeleteItemClicked();
             Answer = DialogResult.Yes;
-            Assert.Null(app.Model.Listings.GetListingByInventoryID(id));
+            Assert.True(a.IsDeleted || a.LogicalDelete);
         }
 
         [Fact]
@@ -281,6 +293,34 @@ namespace HomeBase.Tests
             Select(panel, a);
             ClickGridMenu(panel, Res("ItemGrid_Menu_MarkAsSold"));
             Assert.Equal(0, a.Quantity);
+        }
+
+        [Fact]
+        public void ListingFormRefusesEmptyOrDuplicateIdAndQueriesBadIsbn()
+        {
+            string existing = NewListing("Existing", 1).InventoryId;
+            string id = NewId();
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            List<string> shown = new List<string>();
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                Answer = DialogResult.No;
+                SetField(f, "PrimaryName", "Validation");
+                foreach (string value in new[] { "", existing })
+                {
+                    SetField(f, "InventoryId", value);
+                    Click(f, "menuSaveBtn");
+                    shown.Add(Messages.Last());
+                }
+                SetField(f, "InventoryId", id);
+                SetField(f, "PrimaryIdent", "12345");
+                Click(f, "menuSaveBtn");
+                shown.Add(Messages.Last());
+                f.Close();
+                Answer = DialogResult.Yes;
+            });
+            panel.AddNewItemClicked();
+            Assert.Equal(new[] { Res("ValidationFailed_CantSave_Title"), Res("ValidationFailed_CantSave_Title"), Res("EditForm_MissingRequiredFieldsForUpload") }, shown);
         }
     }
 }

@@ -49,11 +49,19 @@ namespace HomeBase.UI.Listings
         /// </summary>
         protected override void LaunchIsbnLookupForm()
         {
-            FieldEditorAdapter isbnEditor = GetEditorAdapterForField("PrimaryIdent");
+            LookupIsbn(this, GetEditorAdapterForField);
+        }
+
+        /// <summary>
+        /// The lookup itself, shared with the want edit form; fields the form lacks are skipped.
+        /// </summary>
+        internal static void LookupIsbn(IWin32Window owner, Func<string, FieldEditorAdapter> editorFor)
+        {
+            FieldEditorAdapter isbnEditor = editorFor("PrimaryIdent");
             string isbn = isbnEditor == null ? null : Convert.ToString(isbnEditor.EditValue).Trim();
             if (string.IsNullOrEmpty(isbn))
             {
-                XtraMessageBox.Show(this, ResourceFiles.ErrorMessages.ISBNLookup_Error_InvalidISBN, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                XtraMessageBox.Show(owner, ResourceFiles.ErrorMessages.ISBNLookup_Error_InvalidISBN, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             ISBNLookupResult result = SoltebexService.FindBooksByIsbnSoltebex(isbn);
@@ -61,7 +69,7 @@ namespace HomeBase.UI.Listings
             {
                 string message = result.ServiceResult == BelravelServiceResult.UserCancelled ? ResourceFiles.ErrorMessages.ISBNLookup_Error_NoToken
                     : result.ServiceResult == BelravelServiceResult.ErrorOccured ? ResourceFiles.ErrorMessages.ISBNLookup_Error_ServiceUnavailable : ResourceFiles.ErrorMessages.ISBNLookup_Error_Invalid;
-                XtraMessageBox.Show(this, message, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                XtraMessageBox.Show(owner, message, ResourceFiles.ErrorMessages.ISBNLookup_Error_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             Listing found = result.CatalogEntries[0];
@@ -70,7 +78,7 @@ namespace HomeBase.UI.Listings
             // The fields offered on the ISBN lookup options page.
             foreach (string field in new[] { "PrimaryIdent", "MfgName", "Keywords", "Language", "PrimaryName", "PageCount", "PrimaryCreator", "Volume", "MfgYear", "MfgPlace", "Edition", "Illustrator", "BindingType" })
             {
-                FieldEditorAdapter editor = GetEditorAdapterForField(field);
+                FieldEditorAdapter editor = editorFor(field);
                 object value = found.GetMemberValue(field);
                 if (editor == null || value == null || !settings.GetBoolValueOrDefault(SettingsService.MakeStickyISBNLookupSetting(field), true)) continue;
                 if (protect && editor.EditValue != null && Convert.ToString(editor.EditValue).Length > 0) continue;

@@ -67,7 +67,7 @@ namespace HomeBase.UI.Listings
 		private void UpdateAdjustment()
 		{
 			if (increaseRadio.Checked) _helper.SetForPriceIncrease(); else _helper.SetForPriceDecrease();
-			if (percentRadio.Checked) _helper.SetPercentagePriceChange((double)amountEdit.Value);
+			if (percentRadio.Checked) _helper.SetPercentagePriceChange((double)amountEdit.Value / 100);
 			else _helper.SetAbsolutePriceChange((double)amountEdit.Value);
 			statsLabel.Text = string.Format("{0} {1} / {2} {3}\n{4} {5}\n{6} {7} / {8}",
 				UserInterface.PricePartner_LowestPrice, _helper.LowestPriceString,

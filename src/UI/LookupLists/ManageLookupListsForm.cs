@@ -32,7 +32,7 @@ namespace HomeBase.UI.LookupLists
 			MinimizeBox = false;
 			ClientSize = new Size(720, 520);
 			Label listLabel = new Label { Text = UserInterface.Options_ManageLists_LookupListToEdit, Location = new Point(12, 15), AutoSize = true };
-			listTypeCombo = new ComboBox { Name = "listTypeCombo", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(200, 12), Width = 300 };
+			listTypeCombo = new ComboBox { Name = "listTypeCombo", DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true, Location = new Point(200, 12), Width = 300 };
 			listTypeCombo.Format += (s, e) => e.Value = LookupListService.GetLabelForLookupListType(e.ListItem as LookupListType);
 			listTypeCombo.SelectedIndexChanged += OnListTypeChanged;
 			showOnlyCustomCheck = new CheckEdit { Name = "showOnlyCustomCheck", Location = new Point(12, 44), Size = new Size(300, 20) };

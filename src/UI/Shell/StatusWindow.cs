@@ -32,7 +32,7 @@ namespace HomeBase.UI.Shell
 
 		public void SetTitle(string title)
 		{
-			RunOnWindowThread(() => Text = title);
+			RunOnWindowThread(() => { Size client = ClientSize; Text = title; ClientSize = client; });
 		}
 
 		public void SetText(string text)

@@ -36,5 +36,10 @@ namespace HomeBase.UI.Wants
             report.InitializeReport(new List<XPObject> { objectToPrint });
             report.ShowPreviewDialog();
         }
+
+        protected override void LaunchIsbnLookupForm()
+        {
+            HomeBase.UI.Listings.ListingsEditForm.LookupIsbn(this, GetEditorAdapterForField);
+        }
     }
 }

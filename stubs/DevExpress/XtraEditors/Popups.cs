@@ -52,6 +52,7 @@ namespace DevExpress.XtraEditors
                 dropDown.Closed += (s, e) => OnDropDownClosed(e.CloseReason);
             }
             content.Visible = true;
+            content.Location = Point.Empty;
             var host = (ToolStripControlHost)dropDown.Items[0];
             host.Size = content.Size;
             accept = false;
