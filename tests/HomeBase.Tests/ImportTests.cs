@@ -305,6 +305,28 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void MappingPageShowsTheChosenItemByItsLabel()
+        {
+            // The mapping page's drop-down cell shows the chosen list item's label (Mono's combo
+            // cell alone showed the item's type name).
+            var mapping = new LookupListItemMapping { CustomText = "Page " + tag, MappedBelravelAttribute = Hardcover };
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var control = new HomeBase.UI.LookupLists.LookupListMappingControl();
+                form.Controls.Add(control);
+                control.InitializeForListType(app.Model.Lists.BindingList, new List<LookupListItemMapping> { mapping });
+                form.Show();
+                var grid = Find(control);
+                Assert.Equal(Hardcover.Label, grid.Rows[0].Cells[1].FormattedValue);
+            }
+        }
+
+        private static System.Windows.Forms.DataGridView Find(System.Windows.Forms.Control parent)
+        {
+            return parent as System.Windows.Forms.DataGridView ?? parent.Controls.Cast<System.Windows.Forms.Control>().Select(Find).FirstOrDefault(g => g != null);
+        }
+
+        [Fact]
         public void FileWithMistakesIsRefused()
         {
             // UIEE records with none of the identifying tags, a delimited file read as UIEE, and

@@ -85,7 +85,6 @@ namespace Divelements.WizardFramework
         }
 
         public event EventHandler Cancel;
-        public event EventHandler Finish;
         public Form OwnerForm { get; set; }
         public Image BannerImage { get; set; }
         public Image MarginImage { get; set; }
@@ -136,7 +135,6 @@ namespace Divelements.WizardFramework
 
         void DoFinish()
         {
-            Finish?.Invoke(this, EventArgs.Empty);
             CloseOwner(DialogResult.OK);
         }
 

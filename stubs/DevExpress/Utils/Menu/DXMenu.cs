@@ -47,11 +47,4 @@ namespace DevExpress.Utils.Menu
         public DXSubMenuItem(string caption) : base(caption) { }
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
     }
-
-    /// <summary>A menu shown at a point (the grid's context menus derive from it).</summary>
-    public class DXPopupMenu : DXSubMenuItem
-    {
-        public DXPopupMenu() { }
-        public DXPopupMenu(string caption) : base(caption) { }
-    }
 }

@@ -55,7 +55,6 @@ namespace DevExpress.XtraReports.UI
         internal virtual IEnumerable<XRControl> Children => Controls.List;
     }
 
-    public class XRLabel : XRControl { }
     public class XRPageBreak : XRControl { }
 
     public class XRTableCell : XRControl { }

@@ -169,6 +169,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (grid.IsCurrentCellDirty && !(grid.CurrentCell is DataGridViewTextBoxCell)) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             grid.DataError += (s, e) => e.ThrowException = false;
+            // Mono's combo cell shows the value's ToString, not the lookup's display text.
+            grid.CellFormatting += (s, e) =>
+            {
+                if (grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && ColumnAt(e.ColumnIndex)?.ColumnEdit is RepositoryItemLookUpEdit lu && lu.FindRowByValue(e.Value) is object r) { e.Value = lu.GetDisplayText(r); e.FormattingApplied = true; }
+            };
             grid.SelectionChanged += (s, e) => { if (!syncing) RaiseSelectionChanged(); };
             grid.CurrentCellChanged += (s, e) => PushPosition();
             grid.MouseDown += OnMouseDown;
