@@ -21,13 +21,14 @@ namespace HomeBase.Tests
     public class RecordsTests : IDisposable
     {
         private readonly AppFixture app;
+        private static MainForm main;
 
         public RecordsTests(AppFixture app)
         {
             this.app = app;
             // As HomeBaseApp.Main does: the UI language picks the default listing language.
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
-            if (HomeBaseApp.MainApplicationWindow == null)
+            if (main == null)
             {
                 // As HomeBaseApp.Main does: workers and binding sources report back to this thread.
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -36,12 +37,14 @@ namespace HomeBase.Tests
                 {
                     app.Model.Settings.SetBoolSetting("disable.message." + prompt, true);
                 }
-                MainForm main = new MainForm();
-                main.Initialize();
+                main = new MainForm();
                 HomeBaseApp.MainApplicationWindow = main;
+                main.Initialize();
                 main.Show();
                 Application.DoEvents();
             }
+            // Other test classes set up main windows of their own; these tests drive this shown one.
+            HomeBaseApp.MainApplicationWindow = main;
             AnswerMessageBoxes();
         }
 
@@ -59,7 +62,7 @@ namespace HomeBase.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
                 Messages.Add(box.Text);
-                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == Answer)
+                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer.ToString())
                     ?? box.Controls.OfType<Button>().First();
                 button.PerformClick();
             };
@@ -111,6 +114,15 @@ namespace HomeBase.Tests
             }
         }
 
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in AllControls(c)) yield return d;
+            }
+        }
+
         private static IEnumerable<ToolStripItem> Flatten(ToolStripItemCollection items)
         {
             foreach (ToolStripItem i in items)
@@ -122,9 +134,9 @@ namespace HomeBase.Tests
             }
         }
 
-        private static string Res(string name)
+        private static string Res(string name, string file = "UserInterface")
         {
-            return (string)typeof(HomeBaseApp).Assembly.GetType("HomeBase.ResourceFiles.UserInterface")
+            return (string)typeof(HomeBaseApp).Assembly.GetType("HomeBase.ResourceFiles." + file)
                 .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
@@ -304,6 +316,36 @@ namespace HomeBase.Tests
             });
             panel.AddNewItemClicked();
             Assert.Equal(new[] { Res("ValidationFailed_CantSave_Title"), Res("ValidationFailed_CantSave_Title"), Res("EditForm_MissingRequiredFieldsForUpload") }, shown);
+        }
+
+        [Fact]
+        public void QuickExportWritesEachFileType()
+        {
+            Listing a = NewListing("Export " + NewId(), 4);
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(app.DataFolder, "qx" + NewId())).FullName;
+            string[] names = { "x.html", "x.tab", "x.pipe", "x.csv", "x.xls" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                app.Model.Settings.SetIntSetting("quickexport.filetype", i + 1);
+                string file = System.IO.Path.Combine(folder, names[i]);
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                    if (d == null) return;
+                    timer.Dispose();
+                    AllControls(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    AllControls(d).OfType<Button>().First(x => x.Text.Replace("&", "") == "Save").PerformClick();
+                };
+                timer.Start();
+                ClickGridMenu(panel, Res("ItemGrid_Menu_QuickExport", "DisplayMessages"));
+                string text = System.IO.File.ReadAllText(file);
+                Assert.Contains(a.PrimaryName, text);
+            }
+            Assert.Contains("<td", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, names[0])), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("|" + a.PrimaryName + "|", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, names[2])));
         }
     }
 }

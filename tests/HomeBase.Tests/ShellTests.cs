@@ -159,7 +159,7 @@ namespace HomeBase.Tests
                     Find<DateTimePicker>(f, "olderThanDate").Value = DateTime.Today.AddDays(1);
                     Answer(DialogResult.Yes);
                     Find<Button>(f, "clearButton").PerformClick();
-                    rowsAfter = grid.Rows.Count;
+                    rowsAfter = grid.Rows.Cast<DataGridViewRow>().Count(r => Equals(r.Cells["Listings"].Value, 7));
                     f.Close();
                 });
                 form.InitializeForm();
@@ -208,6 +208,7 @@ namespace HomeBase.Tests
         public void ExitPromptAnsweredNoCancelsTheClose()
         {
             FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            app.Model.Settings.SetBoolSetting("disable.message.closeconfirmation", false);
             Answer(DialogResult.No);
             CallMain("PerformClosingDialogConfirmations", closing);
             Assert.True(closing.Cancel);

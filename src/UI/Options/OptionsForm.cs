@@ -34,7 +34,7 @@ namespace HomeBase.UI.Options
 			AddCheck(general, SettingConstants.SETTING_DISABLE_SENDUPDATESPROPMPT, UserInterface.Options_General_DisableSendUpdatesPrompt, false);
 			AddCheck(general, SettingConstants.SETTING_DISABLE_PROMPTBACKUPONEXIT, UserInterface.Options_General_DisablePromptToBackupOnExit, false);
 			AddCheck(general, SettingConstants.SETTING_DISABLE_INVALIDFORUPLOADMESSAGE, UserInterface.Options_General_DisableUploadValidationWarning, false);
-			AddCheck(general, SettingConstants.SETTING_ENABLE_UPDATELISITNGQTY, UserInterface.Options_General_UpdateListingQuantity, false);
+			AddCheck(general, SettingConstants.SETTING_ENABLE_UPDATELISITNGQTY, UserInterface.Options_General_UpdateListingQuantity, true);
 			AddCheck(general, SettingConstants.SETTING_ENABLE_AUTOPROPERCASING, UserInterface.Options_General_AutomaticProperCasing, false);
 			AddCheck(general, SettingConstants.SETTING_HIDE_LISTINGSFILTER, UserInterface.Options_General_HideListingFiltersByDefault, false);
 			AddCheck(general, SettingConstants.SETTING_AUTOINC_LISTINGID, UserInterface.Options_General_GenerateListingIDs, true);

@@ -72,7 +72,7 @@ namespace DevExpress.XtraGrid
 
         public void BeginUpdate() => UpdateCount++;
         public void EndUpdate() { if (UpdateCount > 0 && --UpdateCount == 0) (mainView as ColumnView)?.Sync(); }
-        public void RefreshDataSource() => mainView?.RefreshData();
+        public void RefreshDataSource() { (DataSource as System.Windows.Forms.BindingSource)?.ResetBindings(false); mainView?.RefreshData(); }
         public void BeginInit() => UpdateCount++;
         public void EndInit() => EndUpdate();
 

@@ -1,0 +1,195 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Xpo;
+using DevExpress.XtraGrid.Views.Grid;
+using HomeBase.DataModel;
+using HomeBase.DataModel.Xpo;
+using HomeBase.UI.EditControls;
+using HomeBase.UI.Invoices;
+using HomeBase.UI.MetaModel;
+using HomeBase.UI.Shell;
+using HomeBase.Utilities;
+using Xunit;
+
+namespace HomeBase.Tests
+{
+    [Collection("App")]
+    public class InvoicesTests : IDisposable
+    {
+        private readonly AppFixture app;
+        private static MainForm main;
+        private static Timer messageTimer;
+
+        public InvoicesTests(AppFixture app)
+        {
+            this.app = app;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
+            if (main == null)
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
+                main = new MainForm();
+                HomeBaseApp.MainApplicationWindow = main;
+                main.Initialize();
+                main.Show();
+                Application.DoEvents();
+            }
+            HomeBaseApp.MainApplicationWindow = main;
+            // Confirmations (delete, save changes) are answered Yes/OK.
+            messageTimer = new Timer { Interval = 50 };
+            messageTimer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                Button[] buttons = box.Controls.OfType<Button>().ToArray();
+                (buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK) ?? buttons[0]).PerformClick();
+            };
+            messageTimer.Start();
+        }
+
+        public void Dispose()
+        {
+            messageTimer.Dispose();
+        }
+
+        private static void OnNextForm<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Call(object form, string method)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Save(Form form)
+        {
+            typeof(BaseEditForm).GetMethod("OnSaveMenuBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+        }
+
+        private static string NewId()
+        {
+            return "I" + Guid.NewGuid().ToString("N").Substring(0, 9);
+        }
+
+        private Listing NewListing(double price, int quantity)
+        {
+            using (HBTransaction tx = app.Model.Listings.StartTransaction())
+            {
+                Listing listing = app.Model.Listings.CreateNew();
+                listing.InventoryId = NewId();
+                listing.PrimaryName = "Invoice book " + listing.InventoryId;
+                listing.Price = price;
+                listing.Quantity = quantity;
+                listing.Save();
+                tx.Commit();
+                return listing;
+            }
+        }
+
+        private Invoice NewInvoice(Listing listing)
+        {
+            using (HBTransaction tx = app.Model.Invoices.StartTransaction())
+            {
+                Invoice invoice = app.Model.Invoices.CreateNew();
+                invoice.InvoiceId = NewId();
+                invoice.Save();
+                new InvoiceListing(app.Model.CommonSession) { Invoice = invoice, Listing = listing, ListingCount = 1, ListingPrice = listing.Price }.Save();
+                tx.Commit();
+                return invoice;
+            }
+        }
+
+        private static InvoicesTabPanel Panel(params Invoice[] select)
+        {
+            InvoicesTabPanel panel = main.InvoicesTabPanel;
+            ResultsGrid grid = (ResultsGrid)panel.Controls.Find("resultsGrid1", true)[0];
+            grid.ReloadAll();
+            Application.DoEvents();
+            GridView view = grid.MainGridView;
+            view.ClearSelection();
+            foreach (Invoice invoice in select)
+            {
+                int row = Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == invoice);
+                view.FocusedRowHandle = row;
+                view.SelectRow(row);
+            }
+            return panel;
+        }
+
+        [Fact]
+        public void NewInvoiceWithClientItemsAndTaxIsSaved()
+        {
+            app.Model.Settings.SetDoubleSetting("taxes.tax1.amount", 0.1);
+            Listing listing = NewListing(8, 5);
+            Client client = app.Model.Clients.CreateNew();
+            client.ClientName = "Invoice client " + NewId();
+            client.City = "Lyon";
+            client.Save();
+            string id = NewId();
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                Field<HBEditControl>(f, "invoiceIdEdit").EditValue = id;
+                Field<HBEditControl>(f, "clientLookupEdit").EditValue = client;
+                OnNextForm<AddListingsToInvoiceForm>(d =>
+                {
+                    ListView list = (ListView)d.Controls.Find("listingsList", true)[0];
+                    list.Items.Cast<ListViewItem>().First(i => i.Tag == listing).Checked = true;
+                    ((Button)d.Controls.Find("addButton", true)[0]).PerformClick();
+                });
+                Call(f, "OnAddInvoiceItemsClicked");
+                OnNextForm<InvoiceItemEditForm>(d =>
+                {
+                    ((NumericUpDown)d.Controls.Find("quantityEdit", true)[0]).Value = 3;
+                    ((NumericUpDown)d.Controls.Find("priceEdit", true)[0]).Value = 10;
+                    ((Button)d.Controls.Find("okButton", true)[0]).PerformClick();
+                });
+                Call(f, "OnEditInvoiceItemClicked");
+                Field<DevExpress.XtraEditors.CheckEdit>(f, "tax1IncludedCheck").Checked = true;
+                Save(f);
+                f.Close();
+            });
+            main.InvoicesTabPanel.AddNewItemClicked();
+
+            Invoice saved = app.Model.Invoices.GetInvoiceByInvoiceID(id);
+            Assert.Same(client, saved.Client);
+            Assert.Equal("Lyon", saved.BillingCity);
+            InvoiceListing line = Assert.Single(saved.ListingLinks);
+            Assert.Equal(3, line.ListingCount);
+            Assert.Equal(10, line.ListingPrice);
+            Assert.Equal(30, saved.BookTotal);
+            Assert.Equal(3, (double)saved.Tax1Amount, 2);
+            Assert.Equal(33, saved.InvoiceTotal, 2);
+            Assert.Equal(2, listing.Quantity);
+        }
+
+        [Fact]
+        public void TaxIsAddedOnTopOrTakenFromInsideThePrice()
+        {
+            Assert.Equal(5, TaxUtil.CalculateTaxAmount(90, 10, 0.05, false), 2);
+            Assert.Equal(5, TaxUtil.CalculateTaxAmount(95, 10, 0.05, true), 2);
+            Type calc = typeof(HomeBaseApp).Assembly.GetType("HomeBase.DataModel.FieldCalculations.InvoiceCalculations");
+            var total = (HomeBase.DataModel.FieldCalculations.CalculationDelegate)calc.GetMethod("GetCalculationDelegateForField").Invoke(null, new object[] { "InvoiceTotal" });
+            var fields = new System.Collections.Generic.Dictionary<string, object> { { "SubTotal", 45.0 }, { "ShippingAmt", 4.0 }, { "TaxTotal", 3.0 }, { "PriceIncludesTaxFlag", false } };
+            Assert.Equal(52.0, total(fields));
+            fields["PriceIncludesTaxFlag"] = true;
+            Assert.Equal(49.0, total(fields));
+        }
+    }
+}

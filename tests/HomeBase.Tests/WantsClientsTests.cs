@@ -1,0 +1,334 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.Xpo;
+using DevExpress.XtraGrid.Views.Grid;
+using HomeBase.DataModel;
+using HomeBase.DataModel.Xpo;
+using HomeBase.UI.Clients;
+using HomeBase.UI.EditControls;
+using HomeBase.UI.MetaModel;
+using HomeBase.UI.Shell;
+using HomeBase.UI.Wants;
+using Xunit;
+
+namespace HomeBase.Tests
+{
+    [Collection("App")]
+    public class WantsClientsTests : IDisposable
+    {
+        private readonly AppFixture app;
+        private static MainForm main;
+        private static readonly List<string> Messages = new List<string>();
+        private static DialogResult Answer = DialogResult.Yes;
+        private static Timer messageTimer;
+
+        public WantsClientsTests(AppFixture app)
+        {
+            this.app = app;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
+            if (main == null)
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
+                foreach (string prompt in new[] { "closeconfirmation", "sendupdates", "backuponexit" })
+                    app.Model.Settings.SetBoolSetting("disable.message." + prompt, true);
+                main = new MainForm();
+                HomeBaseApp.MainApplicationWindow = main;
+                main.Initialize();
+                main.Show();
+                Application.DoEvents();
+            }
+            HomeBaseApp.MainApplicationWindow = main;
+            messageTimer = new Timer { Interval = 50 };
+            messageTimer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                Messages.Add(box.Text);
+                // Mono's message box buttons carry no DialogResult: they are found by their text.
+                (box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer.ToString()) ?? box.Controls.OfType<Button>().First()).PerformClick();
+            };
+            messageTimer.Start();
+        }
+
+        public void Dispose()
+        {
+            messageTimer.Dispose();
+        }
+
+        private static void OnNextForm<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                try { act(form); }
+                catch (Exception ex) { Console.Error.WriteLine(ex); form.Dispose(); }
+            };
+            timer.Start();
+        }
+
+        private static void SetField(Control form, string field, object value)
+        {
+            ((HBEditControl)form.Controls.Find(field + "Edit", true)[0]).EditValue = value;
+        }
+
+        /// <summary>Clicks the menu entry showing the caption of the form's bar item (a BaseEditForm field) or the given text.</summary>
+        private static void Click(Control form, string barItemField)
+        {
+            FieldInfo fi = typeof(BaseEditForm).GetField(barItemField, BindingFlags.NonPublic | BindingFlags.Instance);
+            string caption = fi != null ? ((BarItem)fi.GetValue(form)).Caption : barItemField;
+            AllItems(form).First(i => i.Text == caption).PerformClick();
+        }
+
+        private static IEnumerable<ToolStripItem> AllItems(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                ToolStrip strip = child as ToolStrip;
+                if (strip != null)
+                    foreach (ToolStripItem i in Flatten(strip.Items)) yield return i;
+                foreach (ToolStripItem i in AllItems(child)) yield return i;
+            }
+        }
+
+        private static IEnumerable<ToolStripItem> Flatten(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                yield return i;
+                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
+                if (dd != null)
+                    foreach (ToolStripItem j in Flatten(dd.DropDownItems)) yield return j;
+            }
+        }
+
+        private static GridView View(Control panel)
+        {
+            Control page = panel.Parent;
+            while (!(page is DevExpress.XtraTab.XtraTabPage)) page = page.Parent;
+            ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page;
+            ResultsGrid grid = (ResultsGrid)panel.Controls.Find("resultsGrid1", true)[0];
+            grid.ReloadAll();
+            Application.DoEvents();
+            return grid.MainGridView;
+        }
+
+        private static List<object> Rows(GridView view)
+        {
+            return Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, "This")).ToList();
+        }
+
+        private static void Select(GridView view, params XPObject[] items)
+        {
+            int[] rows = items.Select(item => Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == item)).ToArray();
+            view.FocusedRowHandle = rows[0];
+            view.ClearSelection();
+            foreach (int row in rows) view.SelectRow(row);
+        }
+
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        private Client NewClient(string name)
+        {
+            using (HBTransaction tx = app.Model.Clients.StartTransaction())
+            {
+                Client c = app.Model.Clients.CreateNew();
+                c.ClientId = Unique("C");
+                c.ClientName = name;
+                c.Save();
+                tx.Commit();
+                return c;
+            }
+        }
+
+        private Want NewWant(string title, Client client, int year)
+        {
+            using (HBTransaction tx = app.Model.Wants.StartTransaction())
+            {
+                Want w = app.Model.Wants.CreateNew();
+                w.WantId = Unique("W");
+                w.PrimaryName = title;
+                w.Client = client;
+                w.MfgYearMin = year;
+                w.Save();
+                tx.Commit();
+                return w;
+            }
+        }
+
+        private List<T> Find<T>(string property, string value) where T : XPObject
+        {
+            return new XPCollection<T>(app.Model.CommonSession, new DevExpress.Data.Filtering.BinaryOperator(property, value)).Where(o => !o.IsDeleted).ToList();
+        }
+
+        [Fact]
+        public void SearchWantsByTextRangeAndClientThenClear()
+        {
+            string title = Unique("Search ");
+            Client client = NewClient(Unique("Searcher "));
+            Want old = NewWant(title + " old", client, 1950), recent = NewWant(title + " new", NewClient("Other"), 2005);
+            WantsTabPanel panel = main.WantsTabPanel;
+            GridView view = View(panel);
+            Assert.Contains(old, Rows(view));
+
+            ((DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0]).EditValue = title;
+            Assert.Equal(2, view.RowCount);
+            MinMaxEdit years = (MinMaxEdit)panel.Controls.Find("MfgYearMinFilter", true)[0];
+            years.MinValue = "2000";
+            Assert.Equal(new object[] { recent }, Rows(view));
+            years.ClearMinMax();
+            ((ClientLookupEdit)panel.Controls.Find("ClientFilter", true)[0]).EditValue = client;
+            Assert.Equal(new object[] { old }, Rows(view));
+
+            ((DevExpress.XtraEditors.SimpleButton)panel.Controls.Find("clearButton", true)[0]).PerformClick();
+            Assert.Contains(old, Rows(view));
+            Assert.Contains(recent, Rows(view));
+        }
+
+        [Fact]
+        public void NewWantFromFileMenuSaveAndNewSavesBoth()
+        {
+            Client client = NewClient(Unique("Buyer "));
+            string title = Unique("Menu want ");
+            OnNextForm<WantsEditForm>(f =>
+            {
+                SetField(f, "Client", client);
+                SetField(f, "PrimaryName", title + "1");
+                Click(f, "menuSaveAndNewBtn");
+                SetField(f, "Client", client);
+                SetField(f, "PrimaryName", title + "2");
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            Click(main, Res("MainForm_Menu_NewWant"));
+            Assert.Equal(client, Find<Want>("PrimaryName", title + "1").Single().Client);
+            Assert.Single(Find<Want>("PrimaryName", title + "2"));
+        }
+
+        [Fact]
+        public void WantWithoutTitleIsNotSavedWhenUserDeclines()
+        {
+            string note = Unique("Declined ");
+            OnNextForm<WantsEditForm>(f =>
+            {
+                Answer = DialogResult.No;
+                Answer = DialogResult.No;
+                SetField(f, "PrivateNotes", note);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            main.WantsTabPanel.AddNewItemClicked();
+            Answer = DialogResult.Yes;
+            Answer = DialogResult.Yes;
+            Assert.Contains(Res("EditForm_MissingRequiredFieldsForUpload"), Messages);
+            Assert.Empty(Find<Want>("PrivateNotes", note));
+        }
+
+        [Fact]
+        public void NewClientSaveAndCloneGivesTwoNumberedClients()
+        {
+            string name = Unique("Clone client ");
+            OnNextForm<ClientsEditForm>(f =>
+            {
+                SetField(f, "ClientName", name);
+                Click(f, "menuSaveAndCloneBtn");
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            Click(main, Res("MainForm_Menu_NewClient"));
+            List<Client> saved = Find<Client>("ClientName", name);
+            Assert.Equal(2, saved.Count);
+            Assert.NotEqual(saved[0].ClientId, saved[1].ClientId);
+        }
+
+        [Fact]
+        public void CloneAndDeleteClientFromTab()
+        {
+            Client a = NewClient(Unique("Clone A ")), b = NewClient(Unique("Delete B "));
+            ClientsTabPanel panel = main.ClientsTabPanel;
+            GridView view = View(panel);
+            Select(view, a);
+            OnNextForm<ClientsEditForm>(f =>
+            {
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.CloneItemClicked();
+            Assert.Equal(2, Find<Client>("ClientName", a.ClientName).Count);
+
+            View(panel);
+            Select(view, b);
+            Answer = DialogResult.OK;
+            panel.DeleteItemClicked();
+            Answer = DialogResult.Yes;
+            Assert.True(b.IsDeleted);
+        }
+
+        [Fact]
+        public void WantFormRevertsAndDeletesTheEditedWant()
+        {
+            string title = Unique("Revert ");
+            Want w = NewWant(title, NewClient("Reverter"), 1999);
+            WantsTabPanel panel = main.WantsTabPanel;
+            GridView view = View(panel);
+            Select(view, w);
+            string shown = null;
+            OnNextForm<WantsEditForm>(f =>
+            {
+                SetField(f, "PrimaryName", "Changed");
+                Click(f, "menuRevertChangesBtn");
+                shown = (string)((HBEditControl)f.Controls.Find("PrimaryNameEdit", true)[0]).EditValue;
+                Click(f, "menuDeleteBtn");
+                if (f.Visible) f.Close();
+            });
+            panel.EditItemClicked();
+            Assert.Equal(title, shown);
+            Assert.Equal(title, w.PrimaryName);
+            Assert.True(w.IsDeleted || w.LogicalDelete);
+        }
+
+        [Fact]
+        public void ClientFormRefusesDuplicateIdWhenNumberingIsOff()
+        {
+            Client existing = NewClient(Unique("Dup "));
+            app.Model.Settings.SetBoolSetting("autoinc.client", false);
+            try
+            {
+                int before = Messages.Count;
+                OnNextForm<ClientsEditForm>(f =>
+                {
+                    SetField(f, "ClientId", existing.ClientId);
+                    SetField(f, "ClientName", "Duplicate");
+                    Click(f, "menuSaveBtn");
+                    Answer = DialogResult.No;
+                    f.Close();
+                    Answer = DialogResult.Yes;
+                });
+                main.ClientsTabPanel.AddNewItemClicked();
+                Assert.Equal(Res("ValidationFailed_CantSave_Title"), Messages[before]);
+                Assert.Single(Find<Client>("ClientId", existing.ClientId));
+            }
+            finally
+            {
+                app.Model.Settings.SetBoolSetting("autoinc.client", true);
+            }
+        }
+
+        private static string Res(string name)
+        {
+            return (string)typeof(HomeBaseApp).Assembly.GetType("HomeBase.ResourceFiles.UserInterface")
+                .GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+    }
+}
