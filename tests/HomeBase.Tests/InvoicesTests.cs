@@ -43,8 +43,9 @@ namespace HomeBase.Tests
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
+                // Mono's message box buttons carry no DialogResult: they are found by their text.
                 Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                (buttons.FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK) ?? buttons[0]).PerformClick();
+                (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "OK") ?? buttons[0]).PerformClick();
             };
             messageTimer.Start();
         }
@@ -119,17 +120,18 @@ namespace HomeBase.Tests
         private static InvoicesTabPanel Panel(params Invoice[] select)
         {
             InvoicesTabPanel panel = main.InvoicesTabPanel;
+            // Rows of a grid on a hidden tab page cannot be selected: show the Invoices tab first.
+            Control page = panel.Parent;
+            while (!(page is DevExpress.XtraTab.XtraTabPage)) page = page.Parent;
+            ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = (DevExpress.XtraTab.XtraTabPage)page;
             ResultsGrid grid = (ResultsGrid)panel.Controls.Find("resultsGrid1", true)[0];
             grid.ReloadAll();
             Application.DoEvents();
             GridView view = grid.MainGridView;
+            int[] rows = select.Select(invoice => Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == invoice)).ToArray();
+            if (rows.Length > 0) view.FocusedRowHandle = rows[0];
             view.ClearSelection();
-            foreach (Invoice invoice in select)
-            {
-                int row = Enumerable.Range(0, view.RowCount).First(r => view.GetRowCellValue(r, "This") == invoice);
-                view.FocusedRowHandle = row;
-                view.SelectRow(row);
-            }
+            foreach (int row in rows) view.SelectRow(row);
             return panel;
         }
 
@@ -177,6 +179,16 @@ namespace HomeBase.Tests
             Assert.Equal(3, (double)saved.Tax1Amount, 2);
             Assert.Equal(33, saved.InvoiceTotal, 2);
             Assert.Equal(2, listing.Quantity);
+        }
+
+        [Fact]
+        public void DeletedInvoiceIsRemoved()
+        {
+            Invoice invoice = NewInvoice(NewListing(5, 1));
+            string id = invoice.InvoiceId;
+            Panel(invoice).DeleteItemClicked();
+            Assert.True(invoice.IsDeleted);
+            Assert.Null(app.Model.Invoices.GetInvoiceByInvoiceID(id));
         }
 
         [Fact]
