@@ -613,7 +613,7 @@ namespace HomeBase.DomainModel
             // ShippingAmt, TaxTotal and the PriceIncludesTaxFlag. The flag is listed because the
             // total depends on whether prices already include tax. Each named field must also
             // exist on this table, and all of them are added further down.
-            var optMetaItem23c = new MetaFieldOptions("InvoiceTotal", FieldNames.InvoiceTotal) { AllowInGrid = true, GridVisibleByDefault = true, GridColIndex = 3, GridAllowIncSearch = true, GridAllowFiltering = true, AllowInDetail = true, DetailNoSticky = true };
+            var optMetaItem23c = new MetaFieldOptions("InvoiceTotal", FieldNames.InvoiceTotal) { AllowInGrid = true, GridVisibleByDefault = true, GridColIndex = 3, GridAllowIncSearch = true, GridAllowFiltering = true, AllowInDetail = true, DetailNoSticky = true, DetailReadOnly = true };
             optMetaItem23c.ForceType = MetaFieldTypes.Currency;
             optMetaItem23c.Calculation.Add("SubTotal");
             optMetaItem23c.Calculation.Add("ShippingAmt");

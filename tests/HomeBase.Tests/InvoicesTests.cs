@@ -79,6 +79,11 @@ namespace HomeBase.Tests
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
+        private static TextBox TextBoxIn(Control edit)
+        {
+            return edit as TextBox ?? edit.Controls.Cast<Control>().Select(TextBoxIn).FirstOrDefault(box => box != null);
+        }
+
         private static void Save(Form form)
         {
             typeof(BaseEditForm).GetMethod("OnSaveMenuBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
@@ -115,6 +120,15 @@ namespace HomeBase.Tests
                 tx.Commit();
                 return invoice;
             }
+        }
+
+        private Client NewClient(string city)
+        {
+            Client client = app.Model.Clients.CreateNew();
+            client.ClientName = "Invoice client " + NewId();
+            client.City = city;
+            client.Save();
+            return client;
         }
 
         private static InvoicesTabPanel Panel(params Invoice[] select)
@@ -163,6 +177,9 @@ namespace HomeBase.Tests
                     ((Button)d.Controls.Find("okButton", true)[0]).PerformClick();
                 });
                 Call(f, "OnEditInvoiceItemClicked");
+                // Discount and shipping are typed, as a user does.
+                TextBoxIn(Field<Control>(f, "invoiceDiscountEdit")).Text = "2";
+                TextBoxIn(Field<Control>(f, "invoiceShippingTotalEdit")).Text = "4";
                 Field<DevExpress.XtraEditors.CheckEdit>(f, "tax1IncludedCheck").Checked = true;
                 Save(f);
                 f.Close();
@@ -176,8 +193,9 @@ namespace HomeBase.Tests
             Assert.Equal(3, line.ListingCount);
             Assert.Equal(10, line.ListingPrice);
             Assert.Equal(30, saved.BookTotal);
-            Assert.Equal(3, (double)saved.Tax1Amount, 2);
-            Assert.Equal(33, saved.InvoiceTotal, 2);
+            Assert.Equal(28, saved.SubTotal);
+            Assert.Equal(3.2, (double)saved.Tax1Amount, 2);
+            Assert.Equal(35.2, saved.InvoiceTotal, 2);
             Assert.Equal(2, listing.Quantity);
         }
 
@@ -189,6 +207,131 @@ namespace HomeBase.Tests
             Panel(invoice).DeleteItemClicked();
             Assert.True(invoice.IsDeleted);
             Assert.Null(app.Model.Invoices.GetInvoiceByInvoiceID(id));
+        }
+
+        [Fact]
+        public void ClonedInvoiceIsSavedUnderItsNewId()
+        {
+            Invoice invoice = NewInvoice(NewListing(7, 2));
+            invoice.Client = NewClient("Rennes");
+            invoice.BillingCity = "Rennes";
+            invoice.BookTotal = invoice.SubTotal = invoice.InvoiceTotal = 7;
+            invoice.Save();
+            string id = NewId();
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                Field<HBEditControl>(f, "invoiceIdEdit").EditValue = id;
+                Save(f);
+                f.Close();
+            });
+            Panel(invoice).CloneItemClicked();
+            Invoice clone = app.Model.Invoices.GetInvoiceByInvoiceID(id);
+            Assert.NotNull(clone);
+            Assert.NotSame(invoice, clone);
+            Assert.Same(invoice.Client, clone.Client);
+            Assert.Equal("Rennes", clone.BillingCity);
+            // The clone takes the invoice's fields; its item lines are not copied, nor the totals made from them.
+            Assert.Empty(clone.ListingLinks);
+            Assert.Equal(0, clone.InvoiceTotal);
+            Assert.NotNull(app.Model.Invoices.GetInvoiceByInvoiceID(invoice.InvoiceId));
+        }
+
+        [Fact]
+        public void EditedInvoiceKeepsItsChangedClientAndLines()
+        {
+            Listing removed = NewListing(4, 5);
+            Listing kept = NewListing(6, 5);
+            Invoice invoice = NewInvoice(removed);
+            invoice.Client = NewClient("Rennes");
+            invoice.Save();
+            new InvoiceListing(app.Model.CommonSession) { Invoice = invoice, Listing = kept, ListingCount = 1, ListingPrice = 6 }.Save();
+            Client client = NewClient("Nantes");
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                Call(f, "OnClearClientClicked");
+                Field<HBEditControl>(f, "clientLookupEdit").EditValue = client;
+                BindingSource lines = Field<BindingSource>(f, "bindingSource1");
+                lines.Position = lines.Cast<InvoiceItemWrap>().ToList().FindIndex(w => w.BookID == removed.InventoryId);
+                Call(f, "OnRemoveInvoiceItemsClicked");
+                lines.Position = 0;
+                OnNextForm<InvoiceItemEditForm>(d =>
+                {
+                    ((NumericUpDown)d.Controls.Find("quantityEdit", true)[0]).Value = 3;
+                    ((Button)d.Controls.Find("okButton", true)[0]).PerformClick();
+                });
+                Call(f, "OnEditInvoiceItemClicked");
+                Save(f);
+                f.Close();
+            });
+            Panel(invoice).EditItemClicked();
+
+            invoice.ListingLinks.Reload();
+            Assert.Same(client, invoice.Client);
+            Assert.Equal("Nantes", invoice.BillingCity);
+            InvoiceListing line = Assert.Single(invoice.ListingLinks);
+            Assert.Same(kept, line.Listing);
+            Assert.Equal(3, line.ListingCount);
+            Assert.Equal(18, invoice.BookTotal);
+            Assert.Equal(18, invoice.InvoiceTotal, 2);
+            // Stock follows the line's change of quantity (1 to 3).
+            Assert.Equal(3, kept.Quantity);
+        }
+
+        [Fact]
+        public void EditThatCannotBeSavedIsDiscardedOnClose()
+        {
+            Invoice invoice = NewInvoice(NewListing(4, 5));
+            Client client = NewClient("Rennes");
+            invoice.Client = client;
+            invoice.Save();
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                // The client is required: the save is refused, and closing asks whether to discard (Yes).
+                Call(f, "OnClearClientClicked");
+                Save(f);
+                f.Close();
+            });
+            Panel(invoice).EditItemClicked();
+            Assert.Same(client, invoice.Client);
+        }
+
+        [Fact]
+        public void PrintedInvoiceShowsEachLineOnceWithItsEdits()
+        {
+            Listing listing = NewListing(4, 5);
+            Invoice invoice = NewInvoice(listing);
+            invoice.Client = NewClient("Rennes");
+            invoice.Save();
+            string[] report = null;
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                OnNextForm<InvoiceItemEditForm>(d =>
+                {
+                    ((NumericUpDown)d.Controls.Find("quantityEdit", true)[0]).Value = 2;
+                    ((Button)d.Controls.Find("okButton", true)[0]).PerformClick();
+                });
+                Call(f, "OnEditInvoiceItemClicked");
+                // The preview is a plain window titled by the report's name.
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form preview = Application.OpenForms.Cast<Form>().FirstOrDefault(p => p.Visible && p.Text == "InvoiceReport");
+                    if (preview == null) return;
+                    timer.Dispose();
+                    report = preview.Controls.OfType<TextBox>().Single().Lines;
+                    preview.Close();
+                };
+                timer.Start();
+                typeof(BaseEditForm).GetMethod("OnPrintMenuBtnClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
+                // Closing asks whether to save the changed line (Yes).
+                f.Close();
+            });
+            Panel(invoice).EditItemClicked();
+
+            string row = Assert.Single(report, l => l.Contains(listing.InventoryId));
+            Assert.Contains(" 2 ", row);
+            invoice.ListingLinks.Reload();
+            Assert.Equal(2, Assert.Single(invoice.ListingLinks).ListingCount);
         }
 
         [Fact]

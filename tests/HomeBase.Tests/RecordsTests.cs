@@ -347,5 +347,120 @@ namespace HomeBase.Tests
             Assert.Contains("<td", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, names[0])), StringComparison.OrdinalIgnoreCase);
             Assert.Contains("|" + a.PrimaryName + "|", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, names[2])));
         }
+
+        private static object Shown(Control form, string field)
+        {
+            return ((HBEditControl)form.Controls.Find(field + "Edit", true)[0]).EditValue;
+        }
+
+        /// <summary>Clicks the caption of a field, which pins or unpins it (sticky).</summary>
+        private static void ClickStickyLabel(Control form, string field)
+        {
+            StickyLabel label = AllControls(form.Controls.Find(field + "Edit", true)[0]).OfType<StickyLabel>().First();
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+        }
+
+        private List<Listing> Titled(string title)
+        {
+            return new XPCollection<Listing>(app.Model.CommonSession, new DevExpress.Data.Filtering.BinaryOperator("PrimaryName", title)).Where(l => !l.IsDeleted).ToList();
+        }
+
+        [Fact]
+        public void ListingFormSaveAndNewKeepsOnlyStickyFields()
+        {
+            string title = "SaveNew " + NewId(), author = "Pinned " + NewId();
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            object[] next = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                ClickStickyLabel(f, "PrimaryCreator");
+                SetField(f, "PrimaryName", title + "1");
+                SetField(f, "PrimaryCreator", author);
+                SetField(f, "Price", 5.0);
+                object firstId = Shown(f, "InventoryId");
+                Click(f, "menuSaveAndNewBtn");
+                next = new[] { Shown(f, "PrimaryName"), Shown(f, "PrimaryCreator"), Shown(f, "Price"), firstId, Shown(f, "InventoryId") };
+                SetField(f, "PrimaryName", title + "2");
+                Click(f, "menuSaveBtn");
+                ClickStickyLabel(f, "PrimaryCreator");
+                f.Close();
+            });
+            panel.AddNewItemClicked();
+            Assert.True(string.IsNullOrEmpty(Convert.ToString(next[0])));
+            Assert.Equal(author, next[1]);
+            Assert.Equal(0, Convert.ToDouble(next[2]));
+            Assert.NotEqual(next[3], next[4]);
+            Listing first = Titled(title + "1").Single(), second = Titled(title + "2").Single();
+            Assert.Equal(5, first.Price);
+            Assert.Equal(author, second.PrimaryCreator);
+            Assert.Equal(next[4], second.InventoryId);
+            Assert.False(app.Model.Settings.GetBoolSetting(DomainModel.SettingsService.MakeStickyListingSetting("PrimaryCreator")) ?? false);
+        }
+
+        [Fact]
+        public void ListingFormSaveAndCloneSavesAndCopiesUnderNextId()
+        {
+            Listing a = NewListing("SaveClone " + NewId(), 7);
+            string nextId = app.Model.Listings.GetNextAvailableAutoIncVendorID();
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            object[] copy = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                SetField(f, "Price", 9.0);
+                Click(f, "menuSaveAndCloneBtn");
+                copy = new[] { Shown(f, "InventoryId"), Shown(f, "PrimaryName"), Shown(f, "Price") };
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.EditItemClicked();
+            Assert.Equal(nextId, copy[0]);
+            Assert.Equal(a.PrimaryName, copy[1]);
+            Assert.Equal(9, Convert.ToDouble(copy[2]));
+            Assert.Equal(9, a.Price);
+            Listing clone = app.Model.Listings.GetListingByInventoryID(nextId);
+            Assert.Equal(a.PrimaryName, clone.PrimaryName);
+            Assert.Equal(9, clone.Price);
+            Assert.NotEqual(nextId, app.Model.Listings.GetNextAvailableAutoIncVendorID());
+        }
+
+        [Fact]
+        public void ListingFormRevertBringsBackStoredValues()
+        {
+            string title = "Revert " + NewId();
+            Listing a = NewListing(title, 4);
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            object[] shown = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                SetField(f, "PrimaryName", "Changed");
+                SetField(f, "Price", 40.0);
+                Click(f, "menuRevertChangesBtn");
+                shown = new[] { Shown(f, "PrimaryName"), Shown(f, "Price") };
+                f.Close();
+            });
+            panel.EditItemClicked();
+            Assert.Equal(title, shown[0]);
+            Assert.Equal(4, Convert.ToDouble(shown[1]));
+            Assert.Equal(title, a.PrimaryName);
+            Assert.Equal(4, a.Price);
+        }
+
+        [Fact]
+        public void ListingFormDeleteRemovesTheListing()
+        {
+            Listing a = NewListing("Form delete " + NewId(), 2), b = NewListing("Kept " + NewId(), 2);
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                Click(f, "menuDeleteBtn");
+                if (f.Visible) f.Close();
+            });
+            panel.EditItemClicked();
+            Assert.True(a.IsDeleted || a.LogicalDelete);
+            Assert.False(b.IsDeleted || b.LogicalDelete);
+        }
     }
 }

@@ -179,12 +179,15 @@ namespace HomeBase.Tests
                 {
                     Find<TextBox>(f, SettingConstants.SETTING_BOOKSTORE_STORENAME).Text = storeName;
                     Find<DevExpress.XtraEditors.CheckEdit>(f, "checkEditDontOverwrite").Checked = false;
+                    // Tax rates are typed as percents and kept as fractions, as the import keeps them.
+                    Find<NumericUpDown>(f, SettingConstants.SETTING_TAXES_TAX2_AMOUNT).Value = 5;
                     Find<Button>(f, "okButton").PerformClick();
                 });
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
             }
             Assert.Equal(storeName, StoredSetting(SettingConstants.SETTING_BOOKSTORE_STORENAME));
             Assert.Equal("0", StoredSetting(SettingConstants.SETTING_ISBN_OVERWRITEPROTECTION));
+            Assert.Equal(0.05, app.Model.Settings.GetDoubleValueOrDefault(SettingConstants.SETTING_TAXES_TAX2_AMOUNT, 0), 3);
             app.Model.Settings.SetBoolSetting(SettingConstants.SETTING_ISBN_OVERWRITEPROTECTION, true);
         }
 

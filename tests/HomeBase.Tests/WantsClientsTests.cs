@@ -311,9 +311,8 @@ namespace HomeBase.Tests
                     SetField(f, "ClientId", existing.ClientId);
                     SetField(f, "ClientName", "Duplicate");
                     Click(f, "menuSaveBtn");
-                    Answer = DialogResult.No;
+                    // Closing asks whether to discard the edits that cannot be saved: Yes.
                     f.Close();
-                    Answer = DialogResult.Yes;
                 });
                 main.ClientsTabPanel.AddNewItemClicked();
                 Assert.Equal(Res("ValidationFailed_CantSave_Title"), Messages[before]);

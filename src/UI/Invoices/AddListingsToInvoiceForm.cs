@@ -61,7 +61,7 @@ namespace HomeBase.UI.Invoices
 			listingsList.Items.Clear();
 			foreach (Listing listing in HomeBaseApp.Model.Listings.GetAllItems())
 			{
-				if (search.Length > 0 && !Matches(listing.InventoryId, search) && !Matches(listing.PrimaryName, search) && !Matches(listing.PrimaryCreator, search))
+				if (listing.LogicalDelete || search.Length > 0 && !Matches(listing.InventoryId, search) && !Matches(listing.PrimaryName, search) && !Matches(listing.PrimaryCreator, search))
 				{
 					continue;
 				}

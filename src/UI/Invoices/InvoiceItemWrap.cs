@@ -87,15 +87,15 @@ namespace HomeBase.UI.Invoices {
         }
 
         /// <summary>
-        /// The copy is built from the stored count and price, so edits that have not been saved are
-        /// not carried over.
+        /// The copy is built from the line's current count and price, so edits that have not been
+        /// saved yet are carried over.
         /// </summary>
         public InvoiceListing CreateInvoiceListingItem(Invoice invoiceCopy) {
             InvoiceListing result = new InvoiceListing(HomeBaseApp.Model.CommonSession) {
                 Listing = _wrappedInvoiceItem.Listing,
                 Invoice = invoiceCopy,
-                ListingCount = _wrappedInvoiceItem.ListingCount,
-                ListingPrice = _wrappedInvoiceItem.ListingPrice,
+                ListingCount = _quantity,
+                ListingPrice = _perItemPrice,
             };
             return result;
         }

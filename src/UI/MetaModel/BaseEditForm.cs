@@ -687,9 +687,9 @@ namespace HomeBase.UI.MetaModel
                     result = XtraMessageBox.Show(string.Format(UserInterface.EditForm_CantSave_Message, GetEditObjectType()), 
                                                     title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     // When validation blocks saving, the question asks whether to discard.
-                    // Answering Yes returns false, so the calling close or navigation is stopped
-                    // and the edits stay on screen.
-                    return result != DialogResult.Yes;
+                    // Answering Yes lets the close or navigation go on without the edits; No
+                    // stops it and the edits stay on screen.
+                    return result == DialogResult.Yes;
                 }
 
                 if (save == ValidationForSave.NoUpload)
@@ -943,6 +943,12 @@ namespace HomeBase.UI.MetaModel
 
                         IBackgroundWorker worker = new BackgroundProgressWorker(DisplayMessages.Status_SavingItems, DisplayMessages.Status_SavingItems, OnSaveChanges);
                         worker.DoWorkInBackground(changeSaveHelper);
+
+                        // the saved values become the form's own, so the changed fields are no longer dirty
+                        foreach (FieldEditorAdapter changed in changedItems)
+                        {
+                            changed.TransferFromEditorToObject();
+                        }
                     }
                     finally
                     {

@@ -160,7 +160,7 @@ namespace HomeBase.UI.Options
 				}
 				else if (pair.Value is NumericUpDown)
 				{
-					((NumericUpDown)pair.Value).Value = (decimal)Math.Max(0, Math.Min(100, settings.GetDoubleValueOrDefault(pair.Key, 0)));
+					((NumericUpDown)pair.Value).Value = (decimal)Math.Max(0, Math.Min(100, settings.GetDoubleValueOrDefault(pair.Key, 0) * 100));
 				}
 				else
 				{
@@ -182,7 +182,7 @@ namespace HomeBase.UI.Options
 				}
 				else if (pair.Value is NumericUpDown)
 				{
-					settings.SetDoubleSetting(pair.Key, (double)((NumericUpDown)pair.Value).Value);
+					settings.SetDoubleSetting(pair.Key, (double)((NumericUpDown)pair.Value).Value / 100);
 				}
 				else
 				{

@@ -63,6 +63,7 @@ namespace DevExpress.XtraEditors
     {
         internal readonly TextBox box = new TextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
         bool updating, showingNull;
+        Type numberType = typeof(decimal);
 
         public TextEdit()
         {
@@ -112,7 +113,9 @@ namespace DevExpress.XtraEditors
             if (NumericMask)
             {
                 if (text.Trim() == "") return null;
-                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal d) ? (object)d : EditValue;
+                // A typed number keeps the type of the value last shown (a bound double stays a double).
+                if (EditValue != null && Type.GetTypeCode(EditValue.GetType()) >= TypeCode.SByte && Type.GetTypeCode(EditValue.GetType()) <= TypeCode.Decimal) numberType = EditValue.GetType();
+                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal d) ? Convert.ChangeType(d, numberType, CultureInfo.CurrentCulture) : EditValue;
             }
             return text;
         }

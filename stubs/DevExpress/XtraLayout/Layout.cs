@@ -87,18 +87,20 @@ namespace DevExpress.XtraLayout
     /// <summary>
     /// Places each item in its group: columns scale with the width, and extra height goes to rows
     /// whose items can grow (groups holding such items, tall controls, empty space). Items without
-    /// designed positions are stacked top to bottom. Captions are painted left of (or above) the controls.
+    /// designed positions are stacked top to bottom; items that do not fit are reached by scrolling.
+    /// Captions are painted left of (or above) the controls.
     /// </summary>
-    public class LayoutControl : Control, IStyleController, ISupportInitialize
+    public class LayoutControl : ScrollableControl, IStyleController, ISupportInitialize
     {
         const int Caption = 22, Border = 6;
         LayoutControlGroup root;
         int updating;
         bool arranging;
+        Point arrangedAt;
         readonly List<(Rectangle rect, string text, Font font)> captions = new List<(Rectangle, string, Font)>();
         readonly List<(Rectangle rect, string text, Font font)> frames = new List<(Rectangle, string, Font)>();
 
-        public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
+        public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); AutoScroll = true; }
 
         public bool AllowCustomizationMenu { get; set; }
         public OptionsView OptionsView { get; } = new OptionsView();
@@ -119,31 +121,57 @@ namespace DevExpress.XtraLayout
 
         protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnLayout(e);
-            if (root == null || updating > 0 || arranging) return;
-            arranging = true;
-            try
+            if (root != null && updating == 0 && !arranging)
             {
-                captions.Clear();
-                frames.Clear();
-                Arrange(root, ClientRectangle);
+                arranging = true;
+                try
+                {
+                    captions.Clear();
+                    frames.Clear();
+                    // Mono draws the scroll bar over the client area instead of taking it out.
+                    int width = VerticalScroll.Visible && ClientSize.Width == Width ? Width - SystemInformation.VerticalScrollBarWidth : ClientSize.Width;
+                    arrangedAt = AutoScrollPosition;
+                    Arrange(root, new Rectangle(arrangedAt, new Size(width, ClientSize.Height)));
+                }
+                finally { arranging = false; }
+                Invalidate();
             }
-            finally { arranging = false; }
+            // After the items are placed, so the scroll range follows where they now are.
+            base.OnLayout(e);
+        }
+
+        protected override void OnScroll(ScrollEventArgs se)
+        {
+            base.OnScroll(se);
+            PerformLayout();
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
             Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // The controls may have been scrolled since they were placed (wheel, focus): captions follow them.
+            int dx = AutoScrollPosition.X - arrangedAt.X, dy = AutoScrollPosition.Y - arrangedAt.Y;
             foreach (var f in frames)
             {
-                using (var pen = new Pen(SystemColors.ControlDark)) e.Graphics.DrawRectangle(pen, f.rect.X, f.rect.Y, f.rect.Width - 1, f.rect.Height - 1);
+                var r = f.rect;
+                r.Offset(dx, dy);
+                using (var pen = new Pen(SystemColors.ControlDark)) e.Graphics.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
                 if (f.text != null)
-                    TextRenderer.DrawText(e.Graphics, f.text, f.font, new Rectangle(f.rect.X + 6, f.rect.Y + 2, f.rect.Width - 12, Caption - 4), ForeColor,
+                    TextRenderer.DrawText(e.Graphics, f.text, f.font, new Rectangle(r.X + 6, r.Y + 2, r.Width - 12, Caption - 4), ForeColor,
                         TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             }
             foreach (var c in captions)
-                TextRenderer.DrawText(e.Graphics, c.text, c.font, c.rect, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            {
+                var r = c.rect;
+                r.Offset(dx, dy);
+                TextRenderer.DrawText(e.Graphics, c.text, c.font, r, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
         }
 
         static Rectangle Deflate(Rectangle r, Padding p) =>
@@ -247,7 +275,9 @@ namespace DevExpress.XtraLayout
             }
             int growTotal = Enumerable.Range(0, grow.Length).Where(t => grow[t]).Sum(t => ys[t + 1] - ys[t]);
             int extra = content.Height - (ys[ys.Length - 1] - ys[0]);
-            if (extra < 0) extra = Math.Max(extra, -growTotal);
+            // Rows that can grow also give up height, unless even that cannot make the items fit:
+            // then every row keeps its designed height and the control scrolls.
+            if (extra < -growTotal) extra = 0;
             var newY = new Dictionary<int, int> { [ys[0]] = content.Y };
             double acc = content.Y;
             for (int t = 0; t < grow.Length; t++)
