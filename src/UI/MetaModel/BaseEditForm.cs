@@ -949,6 +949,7 @@ namespace HomeBase.UI.MetaModel
                         {
                             changed.TransferFromEditorToObject();
                         }
+                        FixupButtonStates();
                     }
                     finally
                     {

@@ -95,6 +95,9 @@ namespace DevExpress.XtraGrid
         sealed class GridDataView : DataGridView
         {
             public GridDataView() { DoubleBuffered = true; }
+
+            // A click takes the keyboard focus as the real grid's does; Mono's click only makes it the active control, keyless after a dialog.
+            protected override void OnMouseDown(MouseEventArgs e) { if (!ContainsFocus) Focus(); base.OnMouseDown(e); }
         }
     }
 
