@@ -211,6 +211,13 @@ namespace HomeBase.Tests
             DevExpress.XtraEditors.TextEdit titleFilter = (DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0];
             titleFilter.EditValue = title;
             Assert.Equal(1, view.RowCount);
+            // The quantity status is picked from its statuses; the listing has stock, so it is not sold out.
+            ListingStatusDropDownEdit status = (ListingStatusDropDownEdit)panel.Controls.Find("QuantityStatusFilter", true)[0];
+            status.EditValue = Res("Listings_SoldOut");
+            Assert.Equal(0, view.RowCount);
+            status.EditValue = Res("Listings_ForSale");
+            Assert.Equal(1, view.RowCount);
+            status.EditValue = null;
             titleFilter.EditValue = null;
             view.ActiveFilterCriteria = null;
         }

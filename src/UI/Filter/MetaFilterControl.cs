@@ -69,6 +69,11 @@ namespace HomeBase.UI.Filter
 
         private static Control CreateControl(MetaField field)
         {
+            // The listing's quantity status is text worked out from the quantity: it is picked from its statuses.
+            if (field.FieldName == "QuantityStatus")
+            {
+                return new ListingStatusDropDownEdit();
+            }
             switch (field.FieldType)
             {
                 case MetaFieldTypes.Int32:
@@ -87,12 +92,6 @@ namespace HomeBase.UI.Filter
                     return new ListItemDropDownEdit();
                 case MetaFieldTypes.Client:
                     return new ClientLookupEdit();
-                case MetaFieldTypes.Enum:
-                    if (field.FieldName == "QuantityStatus")
-                    {
-                        return new ListingStatusDropDownEdit();
-                    }
-                    return new TextEdit();
                 default:
                     return new TextEdit();
             }

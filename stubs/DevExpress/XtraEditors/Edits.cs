@@ -195,7 +195,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnPropertiesChanged();
             box.Visible = Properties.TextEditStyle != TextEditStyles.HideTextEditor;
-            buttonPanel.Dock = box.Visible ? DockStyle.Right : DockStyle.Fill;
+            buttonPanel.Dock = Properties.TextEditStyle != TextEditStyles.HideTextEditor ? DockStyle.Right : DockStyle.Fill;
             var key = new StringBuilder();
             foreach (EditorButton b in Properties.Buttons) key.Append(b.GetHashCode()).Append(b.Kind).Append(b.Caption).Append(b.Visible).Append(b.Enabled).Append(';');
             if (key.ToString() == buttonsKey) return;

@@ -17,7 +17,8 @@ namespace DevExpress.XtraEditors
         Control dropContent;
         bool accept;
 
-        public PopupBaseEdit() { box.Click += (s, e) => { if (IsTextReadOnly) ShowPopup(); }; }
+        // The box claims Alt+Down: Mono's containers would take it as a focus move before KeyDown.
+        public PopupBaseEdit() { box.Click += (s, e) => { if (IsTextReadOnly) ShowPopup(); }; box.PreviewKeyDown += (s, e) => { if (e.Alt && e.KeyCode == Keys.Down) e.IsInputKey = true; }; }
 
         public event EventHandler Popup;
         public event CancelEventHandler QueryPopUp;
