@@ -51,6 +51,12 @@ namespace DevExpress.XtraEditors
                 GC.SuppressFinalize(dropDown);
                 dropDown.Items.Add(h);
                 dropDown.Closed += (s, e) => OnDropDownClosed(e.CloseReason);
+                // Mono hands an open drop-down's keys to the strip, which eats the arrows and Enter: pass them on to a list.
+                if (content is ListBox || content is ListView)
+                {
+                    dropDown.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Enter;
+                    content.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
+                }
             }
             content.Visible = true;
             content.Location = Point.Empty;
@@ -125,7 +131,7 @@ namespace DevExpress.XtraEditors
             list.Items.Clear();
             foreach (object o in Properties.Items) list.Items.Add(o);
             list.EndUpdate();
-            list.SelectedIndex = list.Items.IndexOf(EditValue);
+            list.SelectedIndex = EditValue == null ? -1 : list.Items.IndexOf(EditValue);
             if (list.Items.Count == 0) return null;
             list.Size = new Size(Width, Math.Min(200, list.ItemHeight * list.Items.Count + 4));
             return list;
@@ -210,7 +216,8 @@ namespace DevExpress.XtraEditors
         {
             if (calendar == null)
             {
-                calendar = new MonthCalendar { MaxSelectionCount = 1 };
+                // The editor's own font, so the drop-down's larger one does not grow the calendar past the size given here.
+                calendar = new MonthCalendar { MaxSelectionCount = 1, Font = Font };
                 calendar.DateSelected += (s, e) => CloseWith(e.Start.Date);
                 calendar.Size = calendar.PreferredSize;
             }
