@@ -469,5 +469,31 @@ namespace HomeBase.Tests
             Assert.True(a.IsDeleted || a.LogicalDelete);
             Assert.False(b.IsDeleted || b.LogicalDelete);
         }
+
+        [Fact]
+        public void ListingsMultiEditSetsPublisherOnEverySelected()
+        {
+            Listing a = NewListing("Multi A", 5), b = NewListing("Multi B", 7);
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a, b);
+            string publisher = "Press " + NewId();
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                OnNextForm<DetailMultiEditConfirm>(c => ((Button)c.Controls.Find("okButton", true)[0]).PerformClick());
+                SetField(f, "MfgName", publisher);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.EditItemClicked();
+
+            // Read back from the file through a session of its own.
+            using (Session fresh = DbManager.CreateSession(false, false))
+            {
+                Listing[] saved = { (Listing)fresh.GetObjectByKey(typeof(Listing), a.Oid), (Listing)fresh.GetObjectByKey(typeof(Listing), b.Oid) };
+                Assert.Equal(new[] { publisher, publisher }, saved.Select(l => l.MfgName));
+                Assert.Equal(new[] { "Multi A", "Multi B" }, saved.Select(l => l.PrimaryName));
+                Assert.Equal(new[] { 5.0, 7.0 }, saved.Select(l => (double)l.Price));
+            }
+        }
     }
 }

@@ -324,6 +324,29 @@ namespace HomeBase.Tests
             }
         }
 
+        [Fact]
+        public void ClientsMultiEditSetsCityOnEverySelected()
+        {
+            Client a = NewClient(Unique("Multi A ")), b = NewClient(Unique("Multi B "));
+            ClientsTabPanel panel = main.ClientsTabPanel;
+            Select(View(panel), a, b);
+            OnNextForm<ClientsEditForm>(f =>
+            {
+                OnNextForm<DetailMultiEditConfirm>(c => ((Button)c.Controls.Find("okButton", true)[0]).PerformClick());
+                SetField(f, "City", "Lyon");
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            panel.EditItemClicked();
+
+            using (Session fresh = DbManager.CreateSession(false, false))
+            {
+                Client[] saved = { (Client)fresh.GetObjectByKey(typeof(Client), a.Oid), (Client)fresh.GetObjectByKey(typeof(Client), b.Oid) };
+                Assert.Equal(new[] { "Lyon", "Lyon" }, saved.Select(c => c.City));
+                Assert.Equal(new[] { a.ClientName, b.ClientName }, saved.Select(c => c.ClientName));
+            }
+        }
+
         private static string Res(string name)
         {
             return (string)typeof(HomeBaseApp).Assembly.GetType("HomeBase.ResourceFiles.UserInterface")

@@ -114,7 +114,7 @@ namespace DevExpress.XtraEditors
             {
                 if (text.Trim() == "") return null;
                 // A typed number keeps the type of the value last shown (a bound double stays a double).
-                if (EditValue != null && Type.GetTypeCode(EditValue.GetType()) >= TypeCode.SByte && Type.GetTypeCode(EditValue.GetType()) <= TypeCode.Decimal) numberType = EditValue.GetType();
+                if (Convert.GetTypeCode(EditValue) >= TypeCode.SByte && Convert.GetTypeCode(EditValue) <= TypeCode.Decimal) numberType = EditValue.GetType();
                 return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal d) ? Convert.ChangeType(d, numberType, CultureInfo.CurrentCulture) : EditValue;
             }
             return text;
