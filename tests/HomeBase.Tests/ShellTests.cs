@@ -7,6 +7,7 @@ using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using HomeBase.DataModel;
+using HomeBase.DataModel.Xpo;
 using HomeBase.DomainModel;
 using HomeBase.UI.HBToday;
 using HomeBase.UI.Options;
@@ -87,9 +88,19 @@ namespace HomeBase.Tests
         [Fact]
         public void DataUpgradeOnStartRunsWithProgressWindowAndSetsDataVersion1()
         {
+            // Beta 1 data: a German label in ListItemLabel, the old quantity and place columns of Listing.
+            Listing listing = app.Model.Listings.CreateNew();
+            listing.Save();
+            Query("insert into ListItemLabel (listitem, language, label) values (203, 'de', @name)", "Frankreich");
+            foreach (string column in new[] { "quantityAvailable int", "mfgCity text", "mfgProvState text", "mfgCountry int" })
+                Query("alter table Listing add " + column, null);
+            Query("update Listing set quantityAvailable = 3, mfgCity = 'Boston', mfgCountry = 200 where OID = @name", listing.Oid.ToString());
             app.Model.Settings.SetIntSetting(SettingConstants.SETTING_DATAVERSION, 0);
             CallMain("UpgradeData");
             Assert.Equal(1, app.Model.Settings.GetIntValueOrDefault(SettingConstants.SETTING_DATAVERSION, 0));
+            Assert.Equal(1, Query("select intValue from Setting where name = @name", SettingConstants.SETTING_DATAVERSION));
+            Assert.Equal("Frankreich", Query("select label_de from LookupListItem where OID = 203", null));
+            Assert.Equal("3 Boston, United States", Query("select quantity || ' ' || mfgPlace from Listing where OID = @name", listing.Oid.ToString()));
         }
 
         [Fact]

@@ -13,6 +13,7 @@ using HomeBase.Conversion.ImportWizard;
 using HomeBase.DataModel;
 using HomeBase.DataModel.Xpo;
 using HomeBase.DomainModel;
+using HomeBase.Events;
 using HomeBase.UI.Shell;
 using Xunit;
 
@@ -137,6 +138,8 @@ namespace HomeBase.Tests
             {
                 HomeBaseApp.MainApplicationWindow = previous;
                 if (!main.IsDisposed) main.Dispose();
+                // The program has one main window a run; this second one must not keep hearing list item saves.
+                EventBus.RemoveListener((EventListener)Delegate.CreateDelegate(typeof(EventListener), main, "NewListItemListener"));
             }
         }
 

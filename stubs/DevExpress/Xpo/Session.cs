@@ -109,6 +109,9 @@ namespace DevExpress.Xpo
             if (t == typeof(decimal)) return "NUMERIC";
             if (t == typeof(DateTime)) return "DATETIME";
             if (t == typeof(byte[])) return "BLOB";
+            // System.Data.SQLite reads INT as Int32, BIT as Boolean and INTEGER as Int64; references hold an int OID.
+            if (t == typeof(int) || t.IsEnum || typeof(XPBaseObject).IsAssignableFrom(t)) return "INT";
+            if (t == typeof(bool)) return "BIT";
             return "INTEGER";
         }
 
