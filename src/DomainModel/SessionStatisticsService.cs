@@ -39,9 +39,9 @@ namespace HomeBase.DomainModel
 
       public void RemoveOldLogEntries(DateTime dateToClearOlderThan)
       {
-         // Filters ExportStatistics out of this service's items by TrackAdded strictly earlier
+         // Filters SessionStatistics out of this service's items by TrackAdded strictly earlier
          // than the cutoff; entries at exactly the cutoff are kept.
-         XPCollection<ExportStatistics> oldEntries = new XPCollection<ExportStatistics>(this.RawItems, new BinaryOperator("TrackAdded", dateToClearOlderThan, BinaryOperatorType.Less));
+         XPCollection<SessionStatistics> oldEntries = new XPCollection<SessionStatistics>(this.RawItems, new BinaryOperator("TrackAdded", dateToClearOlderThan, BinaryOperatorType.Less));
          Session.Delete(oldEntries);
       }
 

@@ -181,6 +181,31 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void SessionStatisticsClearRemovesOnlyOlderSessions()
+        {
+            SessionStatistics old = app.Model.SessionStatistics.CreateNew();
+            old.Save();
+            old.TrackAdded = DateTime.Today.AddYears(-1);
+            old.Save();
+            const string newer = "select count(*) from SessionStatistics where GCRecord is null and OID <> @name";
+            object newerBefore = Query(newer, old.Oid.ToString());
+            using (SessionStatisticsForm form = new SessionStatisticsForm())
+            {
+                OnNextForm("SessionStatisticsForm", f =>
+                {
+                    Answer(DialogResult.Yes);
+                    Find<Button>(f, "clearButton").PerformClick();
+                    f.Close();
+                });
+                form.InitializeForm();
+                form.ShowDialog();
+            }
+            Assert.Null(Query("select OID from SessionStatistics where GCRecord is null and OID = @name", old.Oid.ToString()));
+            Assert.NotEqual(0L, newerBefore);
+            Assert.Equal(newerBefore, Query(newer, old.Oid.ToString()));
+        }
+
+        [Fact]
         public void OptionsAreStoredInTheDatabase()
         {
             string storeName = "Shell store " + Guid.NewGuid().ToString("N");
