@@ -216,6 +216,7 @@ namespace HomeBase.Tests
             invoice.Client = NewClient("Rennes");
             invoice.BillingCity = "Rennes";
             invoice.BookTotal = invoice.SubTotal = invoice.InvoiceTotal = 7;
+            invoice.DiscountAmt = invoice.ShippingAmt = 5;
             invoice.Save();
             string id = NewId();
             OnNextForm<InvoicesEditForm>(f =>
@@ -230,9 +231,12 @@ namespace HomeBase.Tests
             Assert.NotSame(invoice, clone);
             Assert.Same(invoice.Client, clone.Client);
             Assert.Equal("Rennes", clone.BillingCity);
-            // The clone takes the invoice's fields; its item lines are not copied, nor the totals made from them.
+            // The clone takes the invoice's fields; its item lines are not copied, nor the totals made
+            // from them: the copied discount is held to the clone's book total of 0.
             Assert.Empty(clone.ListingLinks);
-            Assert.Equal(0, clone.InvoiceTotal);
+            Assert.Equal(0, clone.DiscountAmt);
+            Assert.Equal(0, clone.SubTotal);
+            Assert.Equal(5, clone.InvoiceTotal);
             Assert.NotNull(app.Model.Invoices.GetInvoiceByInvoiceID(invoice.InvoiceId));
         }
 

@@ -471,6 +471,33 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void ListingFormDeleteAfterSaveAndNewRemovesTheNewListing()
+        {
+            Listing a = NewListing("Opened " + NewId(), 2);
+            string title = "Saved new " + NewId();
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            Select(panel, a);
+            // The grid is filtered to the opened listing, so the new one is not among its rows.
+            DevExpress.XtraEditors.TextEdit titleFilter = (DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0];
+            titleFilter.EditValue = a.PrimaryName;
+            Listing saved = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                Click(f, "menuSaveAndNewBtn");
+                SetField(f, "PrimaryName", title);
+                Click(f, "menuSaveBtn");
+                saved = Titled(title).Single();
+                Click(f, "menuDeleteBtn");
+                if (f.Visible) f.Close();
+            });
+            panel.EditItemClicked();
+            titleFilter.EditValue = null;
+            Grid(panel).MainGridView.ActiveFilterCriteria = null;
+            Assert.True(saved.IsDeleted || saved.LogicalDelete);
+            Assert.False(a.IsDeleted || a.LogicalDelete);
+        }
+
+        [Fact]
         public void ListingsMultiEditSetsPublisherOnEverySelected()
         {
             Listing a = NewListing("Multi A", 5), b = NewListing("Multi B", 7);

@@ -299,6 +299,29 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void NewClientFormRevertsAndDeletesTheSavedClient()
+        {
+            Client kept = NewClient(Unique("Kept "));
+            string name = Unique("Saved ");
+            Select(View(main.ClientsTabPanel), kept);
+            string shown = null;
+            OnNextForm<ClientsEditForm>(f =>
+            {
+                SetField(f, "ClientName", name);
+                Click(f, "menuSaveBtn");
+                SetField(f, "ClientName", "Changed");
+                Click(f, "menuRevertChangesBtn");
+                shown = (string)((HBEditControl)f.Controls.Find("ClientNameEdit", true)[0]).EditValue;
+                Click(f, "menuDeleteBtn");
+                if (f.Visible) f.Close();
+            });
+            main.ClientsTabPanel.AddNewItemClicked();
+            Assert.Equal(name, shown);
+            Assert.Empty(Find<Client>("ClientName", name));
+            Assert.False(kept.IsDeleted);
+        }
+
+        [Fact]
         public void ClientFormRefusesDuplicateIdWhenNumberingIsOff()
         {
             Client existing = NewClient(Unique("Dup "));

@@ -347,12 +347,14 @@ namespace HomeBase.UI.Invoices {
 			FieldEditorAdapter clientEdit = GetEditorAdapterForField("Client");
 			clientEdit.EditValueChanged += OnClientValueChanged;
 			// The tax-included checkboxes take their default from settings only for new invoices.
-			// Existing invoices keep the state already set on the form.
+			// Existing invoices keep the state already set on the form. A clone's discount was
+			// copied before the clamp was hooked up, so it is clamped here.
 			if(CurrentMode == EditMode.New) {
 				bool taxIncludedByDefault = HomeBaseApp.Model.Settings.GetBoolValueOrDefault("taxes.showtaxoninvoice", false);
 				tax1IncludedCheck.Checked = taxIncludedByDefault;
 				tax2IncludedCheck.Checked = taxIncludedByDefault;
 				tax3IncludedCheck.Checked = taxIncludedByDefault;
+				OnUpdateDiscountValue(discountEditor);
 			}
 		}
 

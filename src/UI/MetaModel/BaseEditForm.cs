@@ -859,11 +859,13 @@ namespace HomeBase.UI.MetaModel
                     }
 
                     // Only after a successful commit is a new object added to the master
-                    // collection and the form switched to single-edit, so later saves update this
-                    // record instead of creating another.
+                    // collection, the binding moved to it (so Revert and Delete act on it) and the
+                    // form switched to single-edit, so later saves update this record instead of
+                    // creating another.
                     if (CurrentMode == EditMode.New)
                     {
                         CurrentEditHelper.AddNewObjectToMasterCollection(CurrentObject);
+                        _bindSrc.Position = _bindSrc.IndexOf(CurrentObject);
                         CurrentMode = EditMode.SingleEdit;
                     }
 

@@ -241,15 +241,25 @@ namespace HomeBase.UI.MetaModel
         {
             if (bindingSource1.Count > 0 && bindingSource1.Current != null)
             {
-                DialogResult result = _currentGridHelper.LaunchEditItemDetail(bindingSource1);
-                // Abort from the edit dialog is the signal to delete. The whole current selection
-                // is deleted, not only the row that was edited, and no confirmation is shown here.
-                if (result == DialogResult.Abort) //meaning the user wants to delete this item.
-                {
-                    List<XPObject> objectsToDelete = GetSelectedItems();
-                    _currentGridHelper.DeleteItems(objectsToDelete);
-                }
+                // As in the edit form, more than one selected row makes a multi-edit.
+                bool multiEdit = gridView1.SelectedRowsCount > 1;
+                DeleteOnAbort(_currentGridHelper.LaunchEditItemDetail(bindingSource1), multiEdit);
             }
+        }
+
+        /// <summary>
+        /// Abort from an edit dialog is the signal to delete, and no confirmation is shown here. A
+        /// multi-edit deletes the whole current selection; any other dialog deletes the record on
+        /// screen, which the binding source is on.
+        /// </summary>
+        private DialogResult DeleteOnAbort(DialogResult result, bool multiEdit)
+        {
+            if (result == DialogResult.Abort) //meaning the user wants to delete this item.
+            {
+                List<XPObject> objectsToDelete = multiEdit ? GetSelectedItems() : new List<XPObject> { bindingSource1.Current as XPObject };
+                _currentGridHelper.DeleteItems(objectsToDelete);
+            }
+            return result;
         }
 
         /// <summary>
@@ -268,7 +278,7 @@ namespace HomeBase.UI.MetaModel
         /// </summary>
         public DialogResult CmdForwardNewItem()
         {
-            return _currentGridHelper.LaunchNewItemDetail(bindingSource1);
+            return DeleteOnAbort(_currentGridHelper.LaunchNewItemDetail(bindingSource1), false);
         }
 
         public DialogResult CmdForwardCloneItem()
@@ -279,7 +289,7 @@ namespace HomeBase.UI.MetaModel
             if (objects.Count == 1)
             {
                 XPObject itemToCopyFrom = objects[0];
-                return _currentGridHelper.LaunchNewItemFromCopyDetail(bindingSource1, itemToCopyFrom);
+                return CmdForwardNewItemFromCopy(itemToCopyFrom);
             }
             return DialogResult.Cancel;
         }
@@ -290,7 +300,7 @@ namespace HomeBase.UI.MetaModel
         /// </summary>
         public DialogResult CmdForwardNewItemFromCopy(XPObject itemToCopyFrom)
         {
-            return _currentGridHelper.LaunchNewItemFromCopyDetail(bindingSource1, itemToCopyFrom);
+            return DeleteOnAbort(_currentGridHelper.LaunchNewItemFromCopyDetail(bindingSource1, itemToCopyFrom), false);
         }
 
         /// <summary>
