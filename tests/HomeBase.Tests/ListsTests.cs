@@ -245,6 +245,8 @@ namespace HomeBase.Tests
             form.ShowOnlyThisList(conditions);
             form.Show();
             Click(form, "newButton");
+            // The mapping box (and its pop-up) takes the editor's width, so its items can be read.
+            Assert.True(Find<LookupListItemDropDownEdit>(form, "lookupListItemEdit1").Width > Find<LookupListItemEditor>(form, "itemEditor").Width / 2);
             Find<TextEdit>(form, "editListItemLabel").EditValue = Unique("Nice ");
             SimpleButton apply = Find<SimpleButton>(form, "btnListItemApply");
             Assert.False(apply.Enabled);

@@ -217,7 +217,8 @@ namespace DevExpress.XtraLayout
                         inner = new Rectangle(right ? inner.X : inner.X + w + gap, inner.Y, Math.Max(0, inner.Width - w - gap), inner.Height);
                     }
                 }
-                if (ctl != null) { ctl.Bounds = inner; ctl.Visible = true; }
+                // The control takes the size given here: WinForms would shrink an AutoSize one back to its preferred size.
+                if (ctl != null) { ctl.AutoSize = false; ctl.Bounds = inner; ctl.Visible = true; }
             }
         }
 
