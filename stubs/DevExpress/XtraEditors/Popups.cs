@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -88,6 +89,8 @@ namespace DevExpress.XtraEditors
             if (accept || reason == ToolStripDropDownCloseReason.AppClicked || reason == ToolStripDropDownCloseReason.AppFocusChange) AcceptPopupValue();
             accept = false;
             Closed?.Invoke(this, new ClosedEventArgs());
+            // Mono's drop-down keeps the keyboard after it closes (only a click outside it or Escape gives it back): give it back.
+            typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(dropDown, false);
             if (!box.IsDisposed && box.Visible) box.Focus();
         }
 
