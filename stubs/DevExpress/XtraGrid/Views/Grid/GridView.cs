@@ -328,6 +328,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            // Mono's text cell takes "&" for a mnemonic prefix: such text is drawn here as it is.
+            if (e.RowIndex >= 0 && e.FormattedValue is string t && t.IndexOf('&') >= 0 && grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)
+            {
+                e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+                var r = new Rectangle(e.CellBounds.X, e.CellBounds.Y + 1, e.CellBounds.Width - 3, e.CellBounds.Height - 4);
+                TextRenderer.DrawText(e.Graphics, t, e.CellStyle.Font, r, (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                    TextFormatFlags.EndEllipsis | TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                e.Handled = true;
+                return;
+            }
             var c = e.RowIndex == -1 ? ColumnAt(e.ColumnIndex) : null;
             if (c == null || !CanFilter(c)) return;
             e.Paint(e.CellBounds, DataGridViewPaintParts.All);
