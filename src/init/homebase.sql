@@ -26,19 +26,19 @@ INSERT INTO LookupListType VALUES (16, 0, NULL, 1, 1, 4); -- Printing
 INSERT INTO LookupListType VALUES (17, 0, NULL, 1, 1, 5); -- Edition
 INSERT INTO LookupListType VALUES (18, 0, NULL, 1, 1, 6); -- Binding
 
--- Items: OID, list type, code (for languages and countries made from the ISO3 code as the service does), ISO codes, sort sequence, English label (Soltebex-owned, active, root leaves).
+-- Items: OID, list type, code (for languages and countries made from the ISO3 code as the service does), ISO codes (countries have no ISO2 code from the service), sort sequence, English label (Soltebex-owned, active, root leaves).
 INSERT INTO LookupListItem VALUES (100, 0, NULL, 0, 1, 1, 1, 1, 1, 3048, 'en', 'eng', 1, 'English');
 INSERT INTO LookupListItem VALUES (101, 0, NULL, 0, 1, 1, 1, 1, 1, 2152, 'de', 'deu', 2, 'German');
 INSERT INTO LookupListItem VALUES (102, 0, NULL, 0, 1, 1, 1, 1, 1, 3822, 'fr', 'fra', 3, 'French');
 INSERT INTO LookupListItem VALUES (103, 0, NULL, 0, 1, 1, 1, 1, 1, 12558, 'es', 'spa', 4, 'Spanish');
 INSERT INTO LookupListItem VALUES (104, 0, NULL, 0, 1, 1, 1, 1, 1, 5902, 'it', 'ita', 5, 'Italian');
-INSERT INTO LookupListItem VALUES (200, 0, NULL, 0, 2, 1, 1, 1, 1, 13988, 'US', 'USA', 1, 'United States');
-INSERT INTO LookupListItem VALUES (201, 0, NULL, 0, 2, 1, 1, 1, 1, 4099, 'GB', 'GBR', 2, 'United Kingdom');
-INSERT INTO LookupListItem VALUES (202, 0, NULL, 0, 2, 1, 1, 1, 1, 2152, 'DE', 'DEU', 3, 'Germany');
-INSERT INTO LookupListItem VALUES (203, 0, NULL, 0, 2, 1, 1, 1, 1, 3822, 'FR', 'FRA', 4, 'France');
-INSERT INTO LookupListItem VALUES (204, 0, NULL, 0, 2, 1, 1, 1, 1, 3187, 'ES', 'ESP', 5, 'Spain');
-INSERT INTO LookupListItem VALUES (205, 0, NULL, 0, 2, 1, 1, 1, 1, 5902, 'IT', 'ITA', 6, 'Italy');
-INSERT INTO LookupListItem VALUES (206, 0, NULL, 0, 2, 1, 1, 1, 1, 1365, 'CA', 'CAN', 7, 'Canada');
+INSERT INTO LookupListItem VALUES (200, 0, NULL, 0, 2, 1, 1, 1, 1, 13988, NULL, 'USA', 1, 'United States');
+INSERT INTO LookupListItem VALUES (201, 0, NULL, 0, 2, 1, 1, 1, 1, 4099, NULL, 'GBR', 2, 'United Kingdom');
+INSERT INTO LookupListItem VALUES (202, 0, NULL, 0, 2, 1, 1, 1, 1, 2152, NULL, 'DEU', 3, 'Germany');
+INSERT INTO LookupListItem VALUES (203, 0, NULL, 0, 2, 1, 1, 1, 1, 3822, NULL, 'FRA', 4, 'France');
+INSERT INTO LookupListItem VALUES (204, 0, NULL, 0, 2, 1, 1, 1, 1, 3187, NULL, 'ESP', 5, 'Spain');
+INSERT INTO LookupListItem VALUES (205, 0, NULL, 0, 2, 1, 1, 1, 1, 5902, NULL, 'ITA', 6, 'Italy');
+INSERT INTO LookupListItem VALUES (206, 0, NULL, 0, 2, 1, 1, 1, 1, 1365, NULL, 'CAN', 7, 'Canada');
 INSERT INTO LookupListItem VALUES (300, 0, NULL, 0, 3, 1, 1, 1, 1, 1, NULL, 'USD', 1, 'US dollar');
 INSERT INTO LookupListItem VALUES (301, 0, NULL, 0, 3, 1, 1, 1, 1, 2, NULL, 'EUR', 2, 'Euro');
 INSERT INTO LookupListItem VALUES (302, 0, NULL, 0, 3, 1, 1, 1, 1, 3, NULL, 'GBP', 3, 'Pound sterling');

@@ -83,6 +83,9 @@ namespace HomeBase.Tests
             Assert.Equal(AuthenticationError.NoError, app.Model.SecurityService.GetTokenFromSolteBex("bookseller", "homebase"));
         }
 
+        /// <summary>The message the status window showed when its OK button was pressed.</summary>
+        private static string shownStatus;
+
         /// <summary>
         /// Runs a job that shows the modal status window, pressing its OK button once the job
         /// offers it, as the user would.
@@ -97,7 +100,7 @@ namespace HomeBase.Tests
                 foreach (StatusWindow w in Application.OpenForms.OfType<StatusWindow>().ToList())
                 {
                     Button ok = (Button)w.Controls["okButton"];
-                    if (ok.Visible) ok.PerformClick();
+                    if (ok.Visible) { shownStatus = w.Controls["messageLabel"].Text; ok.PerformClick(); }
                 }
             };
             timer.Start();
@@ -133,6 +136,9 @@ namespace HomeBase.Tests
         {
             Assert.Equal(BelravelServiceResult.NoError, RunClosingStatusWindow(SoltebexService.UpdateAllLookupCodes));
             Assert.NotNull(app.Model.Lists.GetItemByIsoCode(LookupListService.LOOKUPLIST_ABETYPECODE_LANGUAGE, "lat"));
+            // Nothing changed on the server: a second update changes nothing.
+            Assert.Equal(BelravelServiceResult.NoError, RunClosingStatusWindow(SoltebexService.UpdateAllLookupCodes));
+            Assert.Equal("Completed: 0 new, 0 updated, 0 deactivated, 0 reactivated", shownStatus);
         }
 
         [Fact]
