@@ -495,5 +495,33 @@ namespace HomeBase.Tests
                 Assert.Equal(new[] { 5.0, 7.0 }, saved.Select(l => (double)l.Price));
             }
         }
+
+        [Fact]
+        public void ListingTitleIsSpellCheckedAsYouType()
+        {
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            object[] seen = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                TextBox box = AllControls(f.Controls.Find("PrimaryNameEdit", true)[0]).OfType<TextBox>().First();
+                Func<string> marked = () => string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text));
+                Action<string, string> pick = (word, caption) =>
+                {
+                    box.SelectionStart = box.Text.IndexOf(word) + 1;
+                    typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.ContextMenu, new object[] { EventArgs.Empty });
+                    box.ContextMenu.MenuItems.Cast<MenuItem>().First(i => i.Text == caption).PerformClick();
+                };
+                SetField(f, "PrimaryName", "A Clasic Novell for sale");
+                string first = marked();
+                pick("Clasic", "Classic");
+                string afterPick = marked();
+                pick("Novell", "Add to dictionary");
+                seen = new object[] { first, afterPick, Shown(f, "PrimaryName"), marked() };
+                f.Close();
+            });
+            panel.AddNewItemClicked();
+            Assert.Equal(new object[] { "Clasic Novell", "Novell", "A Classic Novell for sale", "" }, seen);
+            Assert.Contains("Novell", System.IO.File.ReadAllLines(System.IO.Path.Combine(app.DataFolder, "dictionaries", "custom_en-US.dic")));
+        }
     }
 }
