@@ -256,6 +256,52 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void CustomDelimitedListingsWithoutHeaderRowKeepAnEmptyFirstLineFieldInItsColumn()
+        {
+            // The wizard's custom pages: pipe, no header row, each grid row mapped as the user picks.
+            string file = Write("PP-{T}|Beowulf||5.00|Softcover\nPQ-{T}|Grendel|Gardner|7.50|Hardcover\n");
+            using (var wizard = new ImportWizardForm())
+            {
+                Field<DevExpress.XtraEditors.RadioGroup>(wizard, "otherDataTypeToImportRadioGroup").EditValue = ImportType.Listings;
+                Field<DevExpress.XtraEditors.CheckEdit>(wizard, "pipeDelimButton").Checked = true;
+                Field<ImportWizardHelper>(wizard, "_importHelper").SourceFile = file;
+                Call(wizard, "CustomFormatPage3_BeforeDisplay", null, EventArgs.Empty);
+                var fields = Field<List<DisplayableFieldMapping>>(wizard, "_bookFields");
+                var rows = Field<System.Data.DataTable>(wizard, "_dataTable").Rows;
+                string[] mapped = { "BookID", "Title", "Author", "Price", "BindingType" };
+                for (int i = 0; i < mapped.Length; i++) rows[i][1] = fields.Single(f => f.MappedField == mapped[i]).DisplayName;
+                Call(wizard, "CustomFormatPage3_BeforeMoveNext", null, new System.ComponentModel.CancelEventArgs());
+                Call(wizard, "LoadDataFromCustomFormat");
+                Import(Field<IFileReader>(wizard, "_fileReader"), RecordConverterFactory.GetCustomConverterForRecordType(ImportType.Listings));
+            }
+            Assert.Equal(5.0, Listing("PP-{T}").Price);
+            Assert.Equal("Gardner", Listing("PQ-{T}").PrimaryCreator);
+        }
+
+        [Fact]
+        public void HomeBase23DataFileEndsInTheReadersErrorWithoutAnOleDbConnection()
+        {
+            using (var wizard = new ImportWizardForm())
+            {
+                Field<ImportWizardHelper>(wizard, "_importHelper").SourceFile = Write("not an Access file", ".hbd");
+                var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => Call(wizard, "OnReadHB2FileWorkerDoWork", null, null));
+                // Mono's OleDbConnection throws NotImplementedException from its constructor and
+                // again from its finalizer, which ends the program (the test host ignores that one).
+                Assert.IsType<NotSupportedException>(error.InnerException);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        [Fact]
         public void HomeBase2TaggedWants()
         {
             string file = Write("WANS|\nWANT|HW-{T}\nTNAM|Want {T}\nBIND|H\nPRCZ|30\nWANE|\n");

@@ -351,8 +351,8 @@ namespace HomeBase.Conversion.ImportWizard
 
             // Purge Book Inventory
             mergeorzapPage.Text = Localization.ImportWizard_DataOptionsLabel;// bold text
-            purgeYesButton.Properties.Caption = Localization.ImportWizard_purgeNoButton_Text;
-            purgeNoButton.Properties.Caption = Localization.ImportWizard_purgeYesButton_Text;
+            purgeYesButton.Properties.Caption = Localization.ImportWizard_purgeYesButton_Text;
+            purgeNoButton.Properties.Caption = Localization.ImportWizard_purgeNoButton_Text;
             label16.Text = Localization.ImportWizard_label16;// caution text
             label15.Text = Localization.ImportWizard_label15;// Existing Homebase Listing count
 
@@ -935,10 +935,10 @@ namespace HomeBase.Conversion.ImportWizard
             List<string> myArray = StringUtil.SplitString(line, newDelimiter);
             foreach (string row in myArray)
             {
-                // Empty pieces are dropped, for example the one left by a trailing delimiter.
-                // Because of this, the header count can be smaller than the raw number of fields
-                // in the line.
-                if (StringEval.HasValue(row))
+                // With header rows, empty pieces are dropped, for example the one left by a
+                // trailing delimiter. Without them, every column keeps its own grid row, because
+                // the mapping is keyed by column position.
+                if (StringEval.HasValue(row) || !_useFieldHeaders)
                 {
                     // Note: these may be Null entries if there's an extra delimiter at the end that delimits an empty column!!
                     _fieldHeaders.Add(row); // ad to our collection
@@ -2304,7 +2304,7 @@ namespace HomeBase.Conversion.ImportWizard
             // 
             this.purgeYesButton.Location = new System.Drawing.Point(72, 78);
             this.purgeYesButton.Name = "purgeYesButton";
-            this.purgeYesButton.Properties.Caption = global::HomeBase.ResourceFiles.Localization.ImportWizard_purgeNoButton_Text;
+            this.purgeYesButton.Properties.Caption = global::HomeBase.ResourceFiles.Localization.ImportWizard_purgeYesButton_Text;
             this.purgeYesButton.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.purgeYesButton.Properties.RadioGroupIndex = 8;
             this.purgeYesButton.Size = new System.Drawing.Size(304, 19);
@@ -2317,7 +2317,7 @@ namespace HomeBase.Conversion.ImportWizard
             this.purgeNoButton.EditValue = true;
             this.purgeNoButton.Location = new System.Drawing.Point(72, 43);
             this.purgeNoButton.Name = "purgeNoButton";
-            this.purgeNoButton.Properties.Caption = global::HomeBase.ResourceFiles.Localization.ImportWizard_purgeYesButton_Text;
+            this.purgeNoButton.Properties.Caption = global::HomeBase.ResourceFiles.Localization.ImportWizard_purgeNoButton_Text;
             this.purgeNoButton.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.purgeNoButton.Properties.RadioGroupIndex = 8;
             this.purgeNoButton.Size = new System.Drawing.Size(224, 19);

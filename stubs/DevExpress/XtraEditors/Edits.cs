@@ -70,7 +70,7 @@ namespace DevExpress.XtraEditors
             box.Multiline = Multiline;
             if (Multiline) box.AutoSize = false;
             Controls.Add(box);
-            box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
+            box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); OnTextChanged(e); };
             box.KeyPress += (s, e) => OnBoxKeyPress(e);
             box.KeyDown += (s, e) => OnBoxKeyDown(e);
             box.Enter += (s, e) => { if (showingNull) { SetBoxText(""); } };

@@ -32,6 +32,9 @@ namespace HomeBase.Conversion.Import.Readers
         {
             string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source=" + file;
             Directory.CreateDirectory(Constants.DIR_TEMPDATA);
+            // Mono has no OleDb: its connection throws from the constructor and again from its
+            // finalizer, which would end the program, so none is built there.
+            if (Type.GetType("Mono.Runtime") != null) throw new NotSupportedException("The Jet OLE DB engine is not available under Mono.");
             using (OleDbConnection connection = new OleDbConnection(connectionString))
             {
                 connection.Open();
