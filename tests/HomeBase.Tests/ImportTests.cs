@@ -13,6 +13,7 @@ using HomeBase.DataModel.Xpo;
 using HomeBase.DomainModel;
 using HomeBase.Utilities;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -289,11 +290,6 @@ namespace HomeBase.Tests
                 // again from its finalizer, which ends the program (the test host ignores that one).
                 Assert.IsType<NotSupportedException>(error.InnerException);
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Call(object owner, string method, params object[] args)

@@ -12,6 +12,7 @@ using HomeBase.UI.MetaModel;
 using HomeBase.UI.Shell;
 using HomeBase.Utilities;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -26,16 +27,7 @@ namespace HomeBase.Tests
         {
             this.app = app;
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
-            if (main == null)
-            {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
-                main = new MainForm();
-                HomeBaseApp.MainApplicationWindow = main;
-                main.Initialize();
-                main.Show();
-                Application.DoEvents();
-            }
+            if (main == null) main = ShowMainWindow(app);
             HomeBaseApp.MainApplicationWindow = main;
             // Confirmations (delete, save changes) are answered Yes/OK.
             messageTimer = new Timer { Interval = 50 };
@@ -53,25 +45,6 @@ namespace HomeBase.Tests
         public void Dispose()
         {
             messageTimer.Dispose();
-        }
-
-        private static void OnNextForm<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         private static void Call(object form, string method)

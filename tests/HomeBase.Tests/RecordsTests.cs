@@ -14,6 +14,7 @@ using DevExpress.Utils.Menu;
 using DevExpress.Xpo;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -28,21 +29,7 @@ namespace HomeBase.Tests
             this.app = app;
             // As HomeBaseApp.Main does: the UI language picks the default listing language.
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
-            if (main == null)
-            {
-                // As HomeBaseApp.Main does: workers and binding sources report back to this thread.
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
-                foreach (string prompt in new[] { "closeconfirmation", "sendupdates", "backuponexit" })
-                {
-                    app.Model.Settings.SetBoolSetting("disable.message." + prompt, true);
-                }
-                main = new MainForm();
-                HomeBaseApp.MainApplicationWindow = main;
-                main.Initialize();
-                main.Show();
-                Application.DoEvents();
-            }
+            if (main == null) main = ShowMainWindow(app);
             // Other test classes set up main windows of their own; these tests drive this shown one.
             HomeBaseApp.MainApplicationWindow = main;
             AnswerMessageBoxes();
@@ -74,64 +61,6 @@ namespace HomeBase.Tests
         {
             messageTimer.Dispose();
             messageTimer = null;
-        }
-
-        /// <summary>Runs act on the next form of type T that opens (e.g. a modal dialog).</summary>
-        private static void OnNextForm<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
-        private static void SetField(Control form, string field, object value)
-        {
-            ((HBEditControl)form.Controls.Find(field + "Edit", true)[0]).EditValue = value;
-        }
-
-        private static void Click(Form form, string barItemField)
-        {
-            BarItem item = (BarItem)typeof(BaseEditForm).GetField(barItemField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            ToolStripItem link = AllItems(form).First(i => i.Text == item.Caption);
-            link.PerformClick();
-        }
-
-        private static IEnumerable<ToolStripItem> AllItems(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                ToolStrip strip = child as ToolStrip;
-                if (strip != null)
-                    foreach (ToolStripItem i in Flatten(strip.Items)) yield return i;
-                foreach (ToolStripItem i in AllItems(child)) yield return i;
-            }
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in AllControls(c)) yield return d;
-            }
-        }
-
-        private static IEnumerable<ToolStripItem> Flatten(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem i in items)
-            {
-                yield return i;
-                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
-                if (dd != null)
-                    foreach (ToolStripItem j in Flatten(dd.DropDownItems)) yield return j;
-            }
         }
 
         private static string Res(string name, string file = "UserInterface")

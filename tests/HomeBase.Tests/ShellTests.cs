@@ -14,6 +14,7 @@ using HomeBase.UI.Options;
 using HomeBase.UI.Shell;
 using HomeBase.UI.Statistics;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -144,15 +145,6 @@ namespace HomeBase.Tests
             CallMain("DisplayRestoreFileDialog");
             Assert.True(refused);
             Assert.Equal("SQLite format 3", new string(File.ReadAllText(Path.Combine(app.DataFolder, "homebase.sqlite.db")).Take(15).ToArray()));
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in AllControls(c)) yield return d;
-            }
         }
 
         [Fact]

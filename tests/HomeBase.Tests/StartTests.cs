@@ -16,6 +16,7 @@ using HomeBase.DomainModel;
 using HomeBase.Events;
 using HomeBase.UI.Shell;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -143,13 +144,5 @@ namespace HomeBase.Tests
             }
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in AllControls(c)) yield return d;
-            }
-        }
     }
 }

@@ -14,6 +14,7 @@ using HomeBase.UI.MetaModel;
 using HomeBase.UI.Shell;
 using HomeBase.UI.Wants;
 using Xunit;
+using static HomeBase.Tests.FormHelpers;
 
 namespace HomeBase.Tests
 {
@@ -30,18 +31,7 @@ namespace HomeBase.Tests
         {
             this.app = app;
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en");
-            if (main == null)
-            {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                app.Model.Settings.SetBoolSetting("firstlaunch.showimportwizard", false);
-                foreach (string prompt in new[] { "closeconfirmation", "sendupdates", "backuponexit" })
-                    app.Model.Settings.SetBoolSetting("disable.message." + prompt, true);
-                main = new MainForm();
-                HomeBaseApp.MainApplicationWindow = main;
-                main.Initialize();
-                main.Show();
-                Application.DoEvents();
-            }
+            if (main == null) main = ShowMainWindow(app);
             HomeBaseApp.MainApplicationWindow = main;
             messageTimer = new Timer { Interval = 50 };
             messageTimer.Tick += (s, e) =>
@@ -73,41 +63,6 @@ namespace HomeBase.Tests
                 catch (Exception ex) { Console.Error.WriteLine(ex); form.Dispose(); }
             };
             timer.Start();
-        }
-
-        private static void SetField(Control form, string field, object value)
-        {
-            ((HBEditControl)form.Controls.Find(field + "Edit", true)[0]).EditValue = value;
-        }
-
-        /// <summary>Clicks the menu entry showing the caption of the form's bar item (a BaseEditForm field) or the given text.</summary>
-        private static void Click(Control form, string barItemField)
-        {
-            FieldInfo fi = typeof(BaseEditForm).GetField(barItemField, BindingFlags.NonPublic | BindingFlags.Instance);
-            string caption = fi != null ? ((BarItem)fi.GetValue(form)).Caption : barItemField;
-            AllItems(form).First(i => i.Text == caption).PerformClick();
-        }
-
-        private static IEnumerable<ToolStripItem> AllItems(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                ToolStrip strip = child as ToolStrip;
-                if (strip != null)
-                    foreach (ToolStripItem i in Flatten(strip.Items)) yield return i;
-                foreach (ToolStripItem i in AllItems(child)) yield return i;
-            }
-        }
-
-        private static IEnumerable<ToolStripItem> Flatten(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem i in items)
-            {
-                yield return i;
-                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
-                if (dd != null)
-                    foreach (ToolStripItem j in Flatten(dd.DropDownItems)) yield return j;
-            }
         }
 
         private static GridView View(Control panel)
