@@ -69,6 +69,8 @@ namespace DevExpress.XtraEditors
         {
             box.Multiline = Multiline;
             if (Multiline) box.AutoSize = false;
+            // Focus given to the editor goes on to its box (OnGotFocus); Tab and Shift+Tab stop at the box alone.
+            TabStop = false;
             Controls.Add(box);
             box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); OnTextChanged(e); };
             box.KeyPress += (s, e) => OnBoxKeyPress(e);
@@ -84,6 +86,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemTextEdit();
         internal override Control AppearanceHost => box;
         protected override Size DefaultSize => new Size(100, 20);
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); box.Focus(); }
 
         public override string Text { get => showingNull ? "" : box.Text; set => EditValue = value; }
 
