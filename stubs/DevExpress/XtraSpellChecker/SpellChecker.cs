@@ -40,16 +40,16 @@ namespace DevExpress.XtraSpellChecker
 
     public class SpellCheckerCustomDictionary : SpellCheckerDictionaryBase
     {
-        HashSet<string> words;
+        WordList words;
         public SpellCheckerCustomDictionary(string dictionaryPath, CultureInfo culture) : base(dictionaryPath, culture) { }
-        HashSet<string> Words => words ?? (words = new HashSet<string>(File.ReadAllLines(DictionaryPath)));
-        internal override bool Check(string word) => Words.Contains(word);
+        WordList Words => words ?? (words = WordList.CreateFromWords(File.ReadAllLines(DictionaryPath)));
+        internal override bool Check(string word) => Words.Check(word);
 
         /// <summary>Appends the word to the file, one word a line.</summary>
         internal void Add(string word)
         {
             File.AppendAllLines(DictionaryPath, new[] { word });
-            Words.Add(word);
+            words = null;
         }
     }
 
@@ -96,7 +96,7 @@ namespace DevExpress.XtraSpellChecker
                 {
                     edit.box.TextChanged += (s, e) => Mark(edit);
                     // A right-click puts the caret on the clicked word, whose suggestions the menu then offers.
-                    edit.box.MouseDown += (s, e) => { if (e.Button == MouseButtons.Right) edit.box.SelectionStart = edit.box.GetCharIndexFromPosition(e.Location); };
+                    edit.box.MouseDown += (s, e) => { if (e.Button == MouseButtons.Right) edit.box.Select(edit.box.GetCharIndexFromPosition(e.Location), 0); };
                     var menu = new ContextMenu();
                     menu.Popup += (s, e) => FillMenu(edit, menu);
                     edit.box.ContextMenu = menu;
