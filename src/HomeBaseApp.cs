@@ -50,6 +50,8 @@ namespace HomeBase
             {
                 Settings.Default.Upgrade();
                 Settings.Default.UpgradeSettings = false;
+                // Mono's Save writes a string setting left at its default as empty: set the language so its value is written.
+                Settings.Default.HomeBase_Language = Settings.Default.HomeBase_Language;
                 Settings.Default.Save();
             }
             CultureInfo culture = CultureInfo.CreateSpecificCulture(Settings.Default.HomeBase_Language);

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -67,6 +68,32 @@ namespace HomeBase.Tests
         {
             Assert.True(File.Exists(Path.Combine(app.DataFolder, "homebase.sqlite.db")));
             Assert.NotNull(app.Model.Lists.GetItemByBelravelCode(LookupListService.LOOKUPLIST_ABETYPECODE_BINDING, 36));
+        }
+
+        [Fact]
+        public void LanguageChosenInOptionsIsReadBackAfterSettingsReload()
+        {
+            // HomeBaseApp.Main starts the program under Settings.Default.HomeBase_Language, as GetHomebaseLanguage reads it.
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(HomeBaseApp).Assembly.GetType("HomeBase.Properties.Settings").GetProperty("Default").GetValue(null);
+            // Mono's settings provider reads the entry assembly's .config, which the test host lacks: give it HomeBase.exe's,
+            // as in the program, and a user.config of the test's own. The first read makes the provider's file map.
+            SettingsService.GetHomebaseLanguage();
+            ExeConfigurationFileMap map = Field<ExeConfigurationFileMap>(Field<object>(settings.Providers.Cast<SettingsProvider>().Single(), "impl"), "exeMapCurrent");
+            ExeConfigurationFileMap host = (ExeConfigurationFileMap)map.Clone();
+            map.ExeConfigFilename = typeof(HomeBaseApp).Assembly.Location + ".config";
+            map.LocalUserConfigFilename = Path.Combine(app.DataFolder, "user.config");
+            try
+            {
+                SettingsService.SetHomebaseLanguage("de");
+                settings.Reload();
+                Assert.Equal("de", SettingsService.GetHomebaseLanguage());
+            }
+            finally
+            {
+                map.ExeConfigFilename = host.ExeConfigFilename;
+                map.LocalUserConfigFilename = host.LocalUserConfigFilename;
+                settings.Reload();
+            }
         }
 
         [Fact]
