@@ -172,6 +172,33 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void UnknownClientTypedIntoNewWantIsMadeInTheClientForm()
+        {
+            string name = Unique("Zed Unknown "), title = Unique("Typed client ");
+            string shown = null;
+            OnNextForm<WantsEditForm>(f =>
+            {
+                OnNextForm<ClientsEditForm>(c =>
+                {
+                    shown = (string)((HBEditControl)c.Controls.Find("ClientNameEdit", true)[0]).EditValue;
+                    Click(c, "menuSaveBtn");
+                    ((DevExpress.XtraEditors.SimpleButton)c.Controls.Find("btnCancel", true)[0]).PerformClick();
+                });
+                // Typed, then Tab; "No client exists" is answered Yes.
+                TextBox box = AllControls(f.Controls.Find("ClientEdit", true)[0]).OfType<TextBox>().First();
+                box.Focus();
+                box.Text = name;
+                f.SelectNextControl(box, true, true, true, true);
+                SetField(f, "PrimaryName", title);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            Click(main, Res("MainForm_Menu_NewWant"));
+            Assert.Equal(name, shown);
+            Assert.Same(Find<Client>("ClientName", name).Single(), Find<Want>("PrimaryName", title).Single().Client);
+        }
+
+        [Fact]
         public void WantWithoutTitleIsNotSavedWhenUserDeclines()
         {
             string note = Unique("Declined ");

@@ -51,6 +51,7 @@ namespace HomeBase.UI.MetaModel
         private GridView _callingGridView;
         private string _originalNavFormatString;
         private int _blockEditValueEvents;
+        private bool _newItemSaved;
         private DetailEditHelper _currentEditHelper;
         private BarManager barManager1;
         private Bar mainMenuBar;
@@ -867,6 +868,7 @@ namespace HomeBase.UI.MetaModel
                         CurrentEditHelper.AddNewObjectToMasterCollection(CurrentObject);
                         _bindSrc.Position = _bindSrc.IndexOf(CurrentObject);
                         CurrentMode = EditMode.SingleEdit;
+                        _newItemSaved = true;
                     }
 
                     CallingGridView.GridControl.Refresh();
@@ -1129,7 +1131,8 @@ namespace HomeBase.UI.MetaModel
 
         /// <summary>
         /// Closing is cancelled when the dirty prompt is cancelled or a save fails. Auto-complete
-        /// histories are still written either way.
+        /// histories are still written either way. A form whose new record was saved closes with
+        /// OK, unless it closes to delete, so the opener can take the new record.
         /// </summary>
         private void OnEditFormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1138,6 +1141,7 @@ namespace HomeBase.UI.MetaModel
                                  true))
             {
                 e.Cancel = false;
+                if (_newItemSaved && DialogResult != DialogResult.Abort) DialogResult = DialogResult.OK;
             }
             else
             {
@@ -1307,7 +1311,8 @@ namespace HomeBase.UI.MetaModel
         }
 
         /// <summary>
-        /// Using the close button counts as a cancel, so the caller does not treat it as a save.
+        /// Using the close button counts as a cancel, so the caller does not treat it as a save
+        /// unless the form's new record was saved (see OnEditFormClosing).
         /// </summary>
         private void OnCancelBtnClicked(object sender, EventArgs e)
         {
