@@ -122,6 +122,15 @@ namespace HomeBase.Tests
             }
         }
 
+        /// <summary>Types the text into the form's client box, then Tab.</summary>
+        private static void TypeClient(Form f, string text)
+        {
+            TextBox box = AllControls(f.Controls.Find("ClientEdit", true)[0]).OfType<TextBox>().First();
+            box.Focus();
+            box.Text = text;
+            f.SelectNextControl(box, true, true, true, true);
+        }
+
         private List<T> Find<T>(string property, string value) where T : XPObject
         {
             return new XPCollection<T>(app.Model.CommonSession, new DevExpress.Data.Filtering.BinaryOperator(property, value)).Where(o => !o.IsDeleted).ToList();
@@ -184,11 +193,8 @@ namespace HomeBase.Tests
                     Click(c, "menuSaveBtn");
                     ((DevExpress.XtraEditors.SimpleButton)c.Controls.Find("btnCancel", true)[0]).PerformClick();
                 });
-                // Typed, then Tab; "No client exists" is answered Yes.
-                TextBox box = AllControls(f.Controls.Find("ClientEdit", true)[0]).OfType<TextBox>().First();
-                box.Focus();
-                box.Text = name;
-                f.SelectNextControl(box, true, true, true, true);
+                // "No client exists" is answered Yes.
+                TypeClient(f, name);
                 SetField(f, "PrimaryName", title);
                 Click(f, "menuSaveBtn");
                 f.Close();
@@ -196,6 +202,26 @@ namespace HomeBase.Tests
             Click(main, Res("MainForm_Menu_NewWant"));
             Assert.Equal(name, shown);
             Assert.Same(Find<Client>("ClientName", name).Single(), Find<Want>("PrimaryName", title).Single().Client);
+        }
+
+        [Fact]
+        public void SaveAndNewAfterCloneTakesATypedClient()
+        {
+            Want source = NewWant(Unique("Cloned "), NewClient("Source"), 1990);
+            Client client = NewClient(Unique("Picked "));
+            string title = Unique("After clone ");
+            Select(View(main.WantsTabPanel), source);
+            OnNextForm<WantsEditForm>(f =>
+            {
+                Click(f, "menuSaveBtn");
+                Click(f, "menuSaveAndNewBtn");
+                TypeClient(f, client.ClientName);
+                SetField(f, "PrimaryName", title);
+                Click(f, "menuSaveBtn");
+                f.Close();
+            });
+            main.WantsTabPanel.CloneItemClicked();
+            Assert.Same(client, Find<Want>("PrimaryName", title).Single().Client);
         }
 
         [Fact]

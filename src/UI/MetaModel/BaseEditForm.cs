@@ -1387,6 +1387,8 @@ namespace HomeBase.UI.MetaModel
             try
             {
                 MakeNewItem();
+                // A record made by Save & New is no copy, even in a form opened by Clone.
+                CurrentEditHelper.IsCreatingFromCopy = false;
                 SetNewItemDefaultValues();
                 PopulateFields();
 
