@@ -104,6 +104,17 @@ namespace HomeBase.Tests
             return client;
         }
 
+        private static void AddLine(Form f, Listing listing)
+        {
+            OnNextForm<AddListingsToInvoiceForm>(d =>
+            {
+                ListView list = (ListView)d.Controls.Find("listingsList", true)[0];
+                list.Items.Cast<ListViewItem>().First(i => i.Tag == listing).Checked = true;
+                ((Button)d.Controls.Find("addButton", true)[0]).PerformClick();
+            });
+            Call(f, "OnAddInvoiceItemsClicked");
+        }
+
         private static InvoicesTabPanel Panel(params Invoice[] select)
         {
             InvoicesTabPanel panel = main.InvoicesTabPanel;
@@ -136,13 +147,7 @@ namespace HomeBase.Tests
             {
                 Field<HBEditControl>(f, "invoiceIdEdit").EditValue = id;
                 Field<HBEditControl>(f, "clientLookupEdit").EditValue = client;
-                OnNextForm<AddListingsToInvoiceForm>(d =>
-                {
-                    ListView list = (ListView)d.Controls.Find("listingsList", true)[0];
-                    list.Items.Cast<ListViewItem>().First(i => i.Tag == listing).Checked = true;
-                    ((Button)d.Controls.Find("addButton", true)[0]).PerformClick();
-                });
-                Call(f, "OnAddInvoiceItemsClicked");
+                AddLine(f, listing);
                 OnNextForm<InvoiceItemEditForm>(d =>
                 {
                     ((NumericUpDown)d.Controls.Find("quantityEdit", true)[0]).Value = 3;
@@ -170,6 +175,38 @@ namespace HomeBase.Tests
             Assert.Equal(3.2, (double)saved.Tax1Amount, 2);
             Assert.Equal(35.2, saved.InvoiceTotal, 2);
             Assert.Equal(2, listing.Quantity);
+        }
+
+        [Fact]
+        public void InvoiceStartedBySaveAndNewTakesItsTaxBoxesFromTheSetting()
+        {
+            app.Model.Settings.SetDoubleSetting("taxes.tax1.amount", 0.1);
+            app.Model.Settings.SetDoubleSetting("taxes.tax2.amount", 0.05);
+            app.Model.Settings.SetBoolSetting("taxes.showtaxoninvoice", true);
+            Invoice invoice = NewInvoice(NewListing(5, 1));
+            Listing listing = NewListing(20, 2);
+            string id = NewId();
+            try
+            {
+                OnNextForm<InvoicesEditForm>(f =>
+                {
+                    Click(f, "menuSaveAndNewBtn");
+                    Field<HBEditControl>(f, "invoiceIdEdit").EditValue = id;
+                    Field<HBEditControl>(f, "clientLookupEdit").EditValue = NewClient("Lyon");
+                    AddLine(f, listing);
+                    Save(f);
+                    f.Close();
+                });
+                Panel(invoice).EditItemClicked();
+            }
+            finally
+            {
+                app.Model.Settings.SetBoolSetting("taxes.showtaxoninvoice", false);
+            }
+            Invoice saved = app.Model.Invoices.GetInvoiceByInvoiceID(id);
+            Assert.Equal(2.0, (double)saved.Tax1Amount, 2);
+            Assert.Equal(1.0, (double)saved.Tax2Amount, 2);
+            Assert.Equal(23.0, saved.InvoiceTotal, 2);
         }
 
         [Fact]

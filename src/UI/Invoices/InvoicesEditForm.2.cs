@@ -26,8 +26,9 @@ namespace HomeBase.UI.Invoices
         private void ReCalculateTaxFields()
         {
             // Skips recalculation while field events are blocked, so tax fields written during
-            // loading or programmatic updates don't trigger a recompute.
-            if (IsEventBlocking()) return;
+            // loading or programmatic updates don't trigger a recompute. A new invoice's taxes
+            // always follow its boxes.
+            if (IsEventBlocking() && CurrentMode != EditMode.New) return;
 
             var subTotalEditAdapter = GetEditorAdapterForField("SubTotal");
             var shippingAmtEditAdapter = GetEditorAdapterForField("ShippingAmt");
@@ -166,6 +167,17 @@ namespace HomeBase.UI.Invoices
             if (StringEval.HasValue(HomeBaseApp.Model.Settings.GetStringSetting("taxes.tax3.name")))
             {
                 tax3Edit.LabelText = string.Format("{0}:", HomeBaseApp.Model.Settings.GetStringSetting("taxes.tax3.name"));
+            }
+
+            // A new invoice takes the tax checkboxes from the setting, and its taxes follow them.
+            if (CurrentMode == EditMode.New)
+            {
+                bool taxIncludedByDefault = HomeBaseApp.Model.Settings.GetBoolValueOrDefault("taxes.showtaxoninvoice", false);
+                tax1IncludedCheck.Checked = taxIncludedByDefault;
+                tax2IncludedCheck.Checked = taxIncludedByDefault;
+                tax3IncludedCheck.Checked = taxIncludedByDefault;
+                ReCalculateTaxFields();
+                return;
             }
 
             // do the tax checkboxes based on the amounts

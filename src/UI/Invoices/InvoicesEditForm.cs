@@ -346,14 +346,11 @@ namespace HomeBase.UI.Invoices {
 			bookTotalEditor.EditValueChanged += OnUpdateDiscountValue;
 			FieldEditorAdapter clientEdit = GetEditorAdapterForField("Client");
 			clientEdit.EditValueChanged += OnClientValueChanged;
-			// The tax-included checkboxes take their default from settings only for new invoices.
-			// Existing invoices keep the state already set on the form. A clone's discount was
-			// copied before the clamp was hooked up, so it is clamped here.
+			// A new invoice has its tax checkboxes from the settings (SetTaxFieldValues); a clone's
+			// amounts were copied after that and before the handlers were hooked up, so its taxes
+			// are computed and its discount clamped here.
 			if(CurrentMode == EditMode.New) {
-				bool taxIncludedByDefault = HomeBaseApp.Model.Settings.GetBoolValueOrDefault("taxes.showtaxoninvoice", false);
-				tax1IncludedCheck.Checked = taxIncludedByDefault;
-				tax2IncludedCheck.Checked = taxIncludedByDefault;
-				tax3IncludedCheck.Checked = taxIncludedByDefault;
+				ReCalculateTaxFields();
 				OnUpdateDiscountValue(discountEditor);
 			}
 		}
