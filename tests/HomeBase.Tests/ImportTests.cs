@@ -256,27 +256,47 @@ namespace HomeBase.Tests
             Assert.True(w.IsWantFound);
         }
 
-        [Fact]
-        public void CustomDelimitedListingsWithoutHeaderRowKeepAnEmptyFirstLineFieldInItsColumn()
+        /// <summary>
+        /// The wizard's custom pages: the delimiter's button, no header row, and each grid row, shown
+        /// by its value in the first line, mapped as the user picks.
+        /// </summary>
+        private void ImportWithoutHeaderRow(string file, string delimiterButton, Dictionary<string, string> fieldForFirstLineValue)
         {
-            // The wizard's custom pages: pipe, no header row, each grid row mapped as the user picks.
-            string file = Write("PP-{T}|Beowulf||5.00|Softcover\nPQ-{T}|Grendel|Gardner|7.50|Hardcover\n");
             using (var wizard = new ImportWizardForm())
             {
                 Field<DevExpress.XtraEditors.RadioGroup>(wizard, "otherDataTypeToImportRadioGroup").EditValue = ImportType.Listings;
-                Field<DevExpress.XtraEditors.CheckEdit>(wizard, "pipeDelimButton").Checked = true;
+                Field<DevExpress.XtraEditors.CheckEdit>(wizard, delimiterButton).Checked = true;
                 Field<ImportWizardHelper>(wizard, "_importHelper").SourceFile = file;
                 Call(wizard, "CustomFormatPage3_BeforeDisplay", null, EventArgs.Empty);
                 var fields = Field<List<DisplayableFieldMapping>>(wizard, "_bookFields");
-                var rows = Field<System.Data.DataTable>(wizard, "_dataTable").Rows;
-                string[] mapped = { "BookID", "Title", "Author", "Price", "BindingType" };
-                for (int i = 0; i < mapped.Length; i++) rows[i][1] = fields.Single(f => f.MappedField == mapped[i]).DisplayName;
+                foreach (System.Data.DataRow row in Field<System.Data.DataTable>(wizard, "_dataTable").Rows)
+                {
+                    string field;
+                    if (fieldForFirstLineValue.TryGetValue(((string)row[0]).Replace(tag, "{T}"), out field)) row[1] = fields.Single(f => f.MappedField == field).DisplayName;
+                }
                 Call(wizard, "CustomFormatPage3_BeforeMoveNext", null, new System.ComponentModel.CancelEventArgs());
                 Call(wizard, "LoadDataFromCustomFormat");
                 Import(Field<IFileReader>(wizard, "_fileReader"), RecordConverterFactory.GetCustomConverterForRecordType(ImportType.Listings));
             }
+        }
+
+        [Fact]
+        public void CustomDelimitedListingsWithoutHeaderRowKeepAnEmptyFirstLineFieldInItsColumn()
+        {
+            ImportWithoutHeaderRow(Write("PP-{T}|Beowulf||5.00|Softcover\nPQ-{T}|Grendel|Gardner|7.50|Hardcover\n"), "pipeDelimButton",
+                new Dictionary<string, string> { { "PP-{T}", "BookID" }, { "Beowulf", "Title" }, { "", "Author" }, { "5.00", "Price" }, { "Softcover", "BindingType" } });
             Assert.Equal(5.0, Listing("PP-{T}").Price);
             Assert.Equal("Gardner", Listing("PQ-{T}").PrimaryCreator);
+        }
+
+        [Fact]
+        public void CustomDelimitedListingsWithoutHeaderRowKeepAQuotedFirstLineFieldWhole()
+        {
+            ImportWithoutHeaderRow(Write("Q-{T},\"Pride and Prejudice, a novel\",,3.00\nQ2-{T},Emma,Austen,4.00\n"), "commaDelimButton",
+                new Dictionary<string, string> { { "Q-{T}", "BookID" }, { "Pride and Prejudice, a novel", "Title" }, { "", "Author" }, { "3.00", "Price" } });
+            Assert.Equal("Pride and Prejudice, a novel", Listing("Q-{T}").PrimaryName);
+            Assert.Equal("Austen", Listing("Q2-{T}").PrimaryCreator);
+            Assert.Equal(4.0, Listing("Q2-{T}").Price);
         }
 
         [Fact]

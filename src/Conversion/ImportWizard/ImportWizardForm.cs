@@ -932,7 +932,7 @@ namespace HomeBase.Conversion.ImportWizard
                 newDelimiter = "\t";
             }
             _fieldHeaders.Clear();
-            List<string> myArray = StringUtil.SplitString(line, newDelimiter);
+            List<string> myArray = HorizontalFileReader.SplitLine(line, newDelimiter);
             foreach (string row in myArray)
             {
                 // With header rows, empty pieces are dropped, for example the one left by a

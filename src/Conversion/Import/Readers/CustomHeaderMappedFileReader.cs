@@ -42,7 +42,7 @@ namespace HomeBase.Conversion.Import.Readers
         private List<string> GetHeaderRowsFromFile(StreamReader reader)
         {
             string headerRow = reader.ReadLine();
-            List<string> headers = StringUtil.SplitString(headerRow, recordDelimiter);
+            List<string> headers = SplitLine(headerRow, recordDelimiter);
 
             if (_hasHeaderRow)
             {

@@ -27,7 +27,7 @@ namespace HomeBase.Conversion.Import.Readers
                 while ((line = reader.ReadLine()) != null)
                 {
                     if (StringEval.IsEmpty(line) || line.Trim().Length == 0) continue;
-                    List<string> values = SplitLine(line);
+                    List<string> values = SplitLine(line, recordDelimiter);
                     ImportRecord oneRecord = new ImportRecord();
                     for (int i = 0; i < headers.Count && i < values.Count; i++)
                     {
@@ -41,10 +41,10 @@ namespace HomeBase.Conversion.Import.Readers
 
         protected virtual List<string> GetHeaderRowForFile(StreamReader reader)
         {
-            return SplitLine(reader.ReadLine());
+            return SplitLine(reader.ReadLine(), recordDelimiter);
         }
 
-        private List<string> SplitLine(string line)
+        internal static List<string> SplitLine(string line, string recordDelimiter)
         {
             if (line == null || line.IndexOf('"') < 0) return StringUtil.SplitString(line, recordDelimiter);
             List<string> values = new List<string>();
