@@ -538,17 +538,5 @@ namespace HomeBase.UI.Invoices {
 			return base.GetFormTitleText();
 		}
 
-
-
-		/// <summary>
-		/// Starts a new client with the name typed into the lookup and opens the client dialog. The
-		/// lookup is told a client was added only when the dialog returns OK.
-		/// </summary>
-		private void OnAddNewClientClickedEvent(object sender, AddNewClientClickedEventArgs args) {
-			Client newClient = HomeBaseApp.Model.Clients.CreateNew();
-			newClient.ClientName = args.InitialClientName;
-			DialogResult result = HomeBaseApp.MainApplicationWindow.NewClientFromCopy(newClient);
-			args.NewClientAdded = result == DialogResult.OK;
-		}
 	}
 }

@@ -393,6 +393,18 @@ namespace HomeBase.UI.MetaModel
         }
 
         /// <summary>
+        /// Starts a new client with the name typed into a client lookup and opens the client dialog. The
+        /// lookup is told a client was added only when the dialog returns OK.
+        /// </summary>
+        protected void OnAddNewClientClickedEvent(object sender, AddNewClientClickedEventArgs args)
+        {
+            HomeBase.DataModel.Xpo.Client newClient = HomeBaseApp.Model.Clients.CreateNew();
+            newClient.ClientName = args.InitialClientName;
+            DialogResult result = HomeBaseApp.MainApplicationWindow.NewClientFromCopy(newClient);
+            args.NewClientAdded = result == DialogResult.OK;
+        }
+
+        /// <summary>
         /// Subclasses must override this; the base returns null, and the form needs a helper to
         /// work.
         /// </summary>

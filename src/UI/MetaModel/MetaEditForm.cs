@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using HomeBase.DataModel.MetaData;
 using HomeBase.DataModel.Xpo;
-using HomeBase.Events;
 using HomeBase.UI.EditControls;
 
 namespace HomeBase.UI.MetaModel
@@ -137,18 +136,6 @@ namespace HomeBase.UI.MetaModel
                     clientEdit.AddNewClientClicked += OnAddNewClientClickedEvent;
                 }
             }
-        }
-
-        /// <summary>
-        /// As in the invoice form: a new client with the typed name opens in the client dialog, and
-        /// the lookup is told a client was added only when the dialog returns OK.
-        /// </summary>
-        private void OnAddNewClientClickedEvent(object sender, AddNewClientClickedEventArgs args)
-        {
-            Client newClient = HomeBaseApp.Model.Clients.CreateNew();
-            newClient.ClientName = args.InitialClientName;
-            DialogResult result = HomeBaseApp.MainApplicationWindow.NewClientFromCopy(newClient);
-            args.NewClientAdded = result == DialogResult.OK;
         }
 
         /// <summary>
