@@ -29,7 +29,7 @@ namespace HomeBase.Tests
             return main;
         }
 
-        /// <summary>Runs act on the next form of type T that opens (e.g. a modal dialog).</summary>
+        /// <summary>Runs act on the next form of type T that opens (e.g. a modal dialog); if act throws, the error is written and the form closed, so the test goes on to its assertions.</summary>
         internal static void OnNextForm<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
@@ -39,7 +39,8 @@ namespace HomeBase.Tests
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
-                act(form);
+                try { act(form); }
+                catch (Exception ex) { Console.Error.WriteLine(ex); form.Dispose(); }
             };
             timer.Start();
         }

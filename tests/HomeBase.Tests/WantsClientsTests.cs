@@ -50,21 +50,6 @@ namespace HomeBase.Tests
             messageTimer.Dispose();
         }
 
-        private static void OnNextForm<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                timer.Dispose();
-                try { act(form); }
-                catch (Exception ex) { Console.Error.WriteLine(ex); form.Dispose(); }
-            };
-            timer.Start();
-        }
-
         private static GridView View(Control panel)
         {
             Control page = panel.Parent;
