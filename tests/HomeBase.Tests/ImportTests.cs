@@ -244,6 +244,21 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void CustomDelimitedListingsKeepAQuoteMarkInsideAValueAsText()
+        {
+            string file = Write("Code\tTitle\tAuthor\tPrice\nI-{T}\tSampler, 8\" square\tAnon\t20.00\nI2-{T}\tAtlas\tBlaeu\t30.00\n");
+            var mapped = new Dictionary<string, string> { { "Code", "BookID" }, { "Title", "Title" }, { "Author", "Author" }, { "Price", "Price" } };
+            IFileReader reader = FileReaderFactory.GetCustomFileReaderForRecordType(ImportType.Listings, "\t", true, mapped);
+            reader.LoadDataFromFile(file);
+            Import(reader, RecordConverterFactory.GetCustomConverterForRecordType(ImportType.Listings));
+            Listing l = Listing("I-{T}");
+            Assert.Equal("Sampler, 8\" square", l.PrimaryName);
+            Assert.Equal("Anon", l.PrimaryCreator);
+            Assert.Equal(20.0, l.Price);
+            Assert.Equal("Blaeu", Listing("I2-{T}").PrimaryCreator);
+        }
+
+        [Fact]
         public void CustomDelimitedWantsWithoutHeaderRow()
         {
             string file = Write("CW-{T},Wanted {T},Found\n");
@@ -292,10 +307,10 @@ namespace HomeBase.Tests
         [Fact]
         public void CustomDelimitedListingsWithoutHeaderRowKeepAQuotedFirstLineFieldWhole()
         {
-            ImportWithoutHeaderRow(Write("Q-{T},\"Pride and Prejudice, a novel\",,3.00\nQ2-{T},Emma,Austen,4.00\n"), "commaDelimButton",
+            ImportWithoutHeaderRow(Write("Q-{T},\"Pride and Prejudice, a novel\",,3.00\nQ2-{T},Emma,\"Austen, Jane\",4.00\n"), "commaDelimButton",
                 new Dictionary<string, string> { { "Q-{T}", "BookID" }, { "Pride and Prejudice, a novel", "Title" }, { "", "Author" }, { "3.00", "Price" } });
             Assert.Equal("Pride and Prejudice, a novel", Listing("Q-{T}").PrimaryName);
-            Assert.Equal("Austen", Listing("Q2-{T}").PrimaryCreator);
+            Assert.Equal("Austen, Jane", Listing("Q2-{T}").PrimaryCreator);
             Assert.Equal(4.0, Listing("Q2-{T}").Price);
         }
 

@@ -53,7 +53,7 @@ namespace HomeBase.Conversion.Import.Readers
             for (int i = 0; i < line.Length; i++)
             {
                 char c = line[i];
-                if (c == '"')
+                if (c == '"' && (quoted || current.ToString().Trim().Length == 0))
                 {
                     if (quoted && i + 1 < line.Length && line[i + 1] == '"') { current.Append('"'); i++; }
                     else quoted = !quoted;
