@@ -13,7 +13,8 @@ namespace DevExpress.XtraEditors
     {
         BorderStyles borderStyle;
 
-        public PanelControl() { SetStyle(ControlStyles.ContainerControl, true); }
+        // Like a WinForms Panel, no stop of its own: Tab and Shift+Tab go through it to the controls it holds.
+        public PanelControl() { SetStyle(ControlStyles.ContainerControl, true); SetStyle(ControlStyles.Selectable, false); TabStop = false; }
 
         public BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; PerformLayout(); Invalidate(); } }
         public AutoSizeMode AutoSizeMode { get; set; }

@@ -100,7 +100,8 @@ namespace DevExpress.XtraLayout
         readonly List<(Rectangle rect, string text, Font font)> captions = new List<(Rectangle, string, Font)>();
         readonly List<(Rectangle rect, string text, Font font)> frames = new List<(Rectangle, string, Font)>();
 
-        public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); AutoScroll = true; }
+        // No tab stop of its own, like a panel: Tab and Shift+Tab go through it to the controls it places.
+        public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); AutoScroll = true; TabStop = false; }
 
         public bool AllowCustomizationMenu { get; set; }
         public OptionsView OptionsView { get; } = new OptionsView();
