@@ -71,12 +71,15 @@ namespace DevExpress.XtraEditors
 
         public SimpleButton()
         {
+            // Focus given to the wrapper goes on to its button (OnGotFocus); Tab stops at the button alone.
+            TabStop = false;
             Controls.Add(button);
             button.Click += (s, e) => OnClick(e);
             Appearance.Host = button;
         }
 
         protected override Size DefaultSize => new Size(75, 23);
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); button.Focus(); }
         public DialogResult DialogResult { get; set; }
 
         public object ImageList

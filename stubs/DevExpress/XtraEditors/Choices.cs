@@ -16,6 +16,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            TabStop = false; // Tab stops at the check box alone; focus given to the editor goes on to it (OnGotFocus)
             Controls.Add(check);
             Controls.Add(radio);
             check.Click += (s, e) => Toggle();
@@ -28,6 +29,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
         protected override RepositoryItem CreateProperties() => new RepositoryItemCheckEdit();
         protected override Size DefaultSize => new Size(75, 19);
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); (IsRadio ? (Control)radio : check).Focus(); }
 
         bool IsRadio => Properties.CheckStyle == CheckStyles.Radio;
 

@@ -92,6 +92,7 @@ namespace DevExpress.XtraEditors
             flow.Width = FlowWidth();
             UpdateText();
             label.Dock = DockStyle.Fill;
+            TabStop = false; // its buttons are no tab stops, so it shows no focus: Tab passes it by
             Controls.Add(label);
             Controls.Add(flow);
         }

@@ -32,6 +32,7 @@ namespace DevExpress.XtraGrid
         public GridControl()
         {
             Grid.Dock = DockStyle.Fill;
+            TabStop = false; // Tab stops at the grid alone; focus given to the control goes on to it (OnGotFocus)
             FilterPanel.Controls.Add(FilterText);
             FilterPanel.Controls.Add(FilterCheck);
             FilterPanel.Controls.Add(FilterClear);
@@ -44,6 +45,7 @@ namespace DevExpress.XtraGrid
         }
 
         public event EventHandler Load;
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Grid.Focus(); }
 
         public object DataSource
         {

@@ -42,11 +42,13 @@ namespace DevExpress.XtraTab
         public XtraTabControl()
         {
             TabPages = new XtraTabPageCollection(this);
+            TabStop = false; // Tab stops at the tab headers alone; focus given to the control goes on to them (OnGotFocus)
             Controls.Add(headers);
             headers.SelectedIndexChanged += (s, e) => { if (!syncing) SelectedTabPage = headers.SelectedTab?.Tag as XtraTabPage; };
         }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); headers.Focus(); }
         public TabButtonShowMode HeaderButtonsShowMode { get; set; }
         public XtraTabPageCollection TabPages { get; }
 

@@ -106,6 +106,7 @@ namespace DevExpress.XtraTreeList
             Nodes = new TreeListNodes(this, null);
             Selection = new TreeListMultiSelection(this);
             Appearance = new TreeListAppearanceCollection(view);
+            TabStop = false; // Tab stops at the tree alone; focus given to the list goes on to it (OnGotFocus)
             Controls.Add(view);
             view.DrawNode += OnDrawNode;
             view.NodeMouseClick += OnNodeMouseClick;
@@ -118,6 +119,7 @@ namespace DevExpress.XtraTreeList
             Size = new Size(200, 200);
         }
 
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); view.Focus(); }
         public event FilterNodeEventHandler FilterNode;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event EventHandler SelectionChanged;
