@@ -28,6 +28,26 @@ namespace DevExpress.XtraEditors
     {
         public XtraUserControl() { Appearance = new AppearanceObject(this); }
         public AppearanceObject Appearance { get; }
+        bool passing;
+
+        // Mono's Tab walk selects a user control with Select(true, true) either way; Shift tells which way it goes.
+        // Entered, the control selects its first stop (its last going back); met going back from a box inside it,
+        // or with no stop to take the focus, it passes the walk on to the field before or after it.
+        protected override void Select(bool directed, bool forward)
+        {
+            if (directed) forward = (ModifierKeys & Keys.Shift) == 0;
+            if (!directed || passing) { base.Select(directed, forward); return; }
+            if ((forward || !ContainsFocus) && SelectNextControl(null, forward, true, true, false)) return;
+            passing = true;
+            try
+            {
+                // Out through the parents, each walk going from the outermost user control below it (not into it again).
+                Control from = this;
+                for (Control p = Parent; p != null && !p.SelectNextControl(from, forward, true, true, p is Form); p = p.Parent)
+                    if (p is ContainerControl) from = p;
+            }
+            finally { passing = false; }
+        }
     }
 
     public static class XtraMessageBox
