@@ -169,6 +169,32 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void TabGoesFromBoxToBoxInTheListingForm()
+        {
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            MethodInfo processTab = typeof(ContainerControl).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<Control> expected = null, walked = new List<Control>();
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                Func<string, Control> box = field => AllControls(f.Controls.Find(field, true)[0]).OfType<TextBox>().First();
+                // Back from ISBN to Title, then on past the read-only Item id to Publisher year.
+                expected = new[] { "PrimaryCreatorEdit", "PrimaryNameEdit", "PrimaryCreatorEdit", "PrimaryIdentEdit", "MfgYearEdit" }.Select(box).ToList();
+                box("PrimaryIdentEdit").Focus();
+                foreach (bool forward in new[] { false, false, true, true, true })
+                {
+                    // As Mono passes a Tab on: to the containers around the focused control, innermost first.
+                    for (Control c = AllControls(f).First(x => x.Focused); !(c is ContainerControl && (bool)processTab.Invoke(c, new object[] { forward })); c = c.Parent) { }
+                    walked.Add(AllControls(f).First(x => x.Focused));
+                }
+                Answer = DialogResult.No;
+                f.Close();
+                Answer = DialogResult.Yes;
+            });
+            panel.AddNewItemClicked();
+            Assert.Equal(expected, walked);
+        }
+
+        [Fact]
         public void CloneListingCopiesFields()
         {
             Listing a = NewListing("Clone source " + NewId(), 7);
