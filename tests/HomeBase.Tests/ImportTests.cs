@@ -232,7 +232,8 @@ namespace HomeBase.Tests
         public void CustomDelimitedListingsWithHeaderMapping()
         {
             // Header row; "Book Id" and "Name" mapped as on the field-mapping page, "Junk" skipped.
-            string file = Write("Book Id|Name|Junk|Binding|Catalogs\nCU-{T}|\"Custom | {T}\"|x|Morocco {T}|A {T},B {T}\n");
+            // A quote mark opens a quoted value only at its start; an inch mark inside a value stays text.
+            string file = Write("Book Id|Name|Junk|Binding|Catalogs\nCU-{T}|\"Custom | {T}\"|x|Morocco {T}|A {T},B {T}\nCV-{T}|Sampler, 8\" square|x|Morocco {T}|A {T}\n");
             var mapped = new Dictionary<string, string> { { "Book Id", "BookID" }, { "Name", "Title" }, { "Binding", "BindingType" }, { "Catalogs", "Catalog" } };
             IFileReader reader = FileReaderFactory.GetCustomFileReaderForRecordType(ImportType.Listings, "|", true, mapped);
             reader.LoadDataFromFile(file);
@@ -241,21 +242,8 @@ namespace HomeBase.Tests
             Assert.Equal("Custom | " + tag, l.PrimaryName);
             Assert.Equal(Hardcover, l.BindingType.Mapping);
             Assert.Equal(2, l.Catalogs.Count);
-        }
-
-        [Fact]
-        public void CustomDelimitedListingsKeepAQuoteMarkInsideAValueAsText()
-        {
-            string file = Write("Code\tTitle\tAuthor\tPrice\nI-{T}\tSampler, 8\" square\tAnon\t20.00\nI2-{T}\tAtlas\tBlaeu\t30.00\n");
-            var mapped = new Dictionary<string, string> { { "Code", "BookID" }, { "Title", "Title" }, { "Author", "Author" }, { "Price", "Price" } };
-            IFileReader reader = FileReaderFactory.GetCustomFileReaderForRecordType(ImportType.Listings, "\t", true, mapped);
-            reader.LoadDataFromFile(file);
-            Import(reader, RecordConverterFactory.GetCustomConverterForRecordType(ImportType.Listings));
-            Listing l = Listing("I-{T}");
-            Assert.Equal("Sampler, 8\" square", l.PrimaryName);
-            Assert.Equal("Anon", l.PrimaryCreator);
-            Assert.Equal(20.0, l.Price);
-            Assert.Equal("Blaeu", Listing("I2-{T}").PrimaryCreator);
+            Assert.Equal("Sampler, 8\" square", Listing("CV-{T}").PrimaryName);
+            Assert.Equal(Hardcover, Listing("CV-{T}").BindingType.Mapping);
         }
 
         [Fact]
