@@ -218,6 +218,7 @@ namespace HomeBase.UI.Invoices
 			this.statisticsTabPage.Name = "statisticsTabPage";
 			this.statisticsTabPage.Controls.Add(this.statisticsLayoutControl);
 			this.mainTabControl.Name = "mainTabControl";
+			this.mainTabControl.TabIndex = 0;
 			this.mainTabControl.Dock = DockStyle.Fill;
 			this.mainTabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] { this.generalTabPage, this.privateNotesTabPage, this.statisticsTabPage });
 			this.mainTabControl.SelectedTabPage = this.generalTabPage;

@@ -22,7 +22,7 @@ namespace HomeBase.UI.MetaModel
 
         protected MetaEditForm()
         {
-            fieldsTable = new TableLayoutPanel { Name = "fieldsTable", Dock = DockStyle.Fill, AutoScroll = true, ColumnCount = 2, Padding = new Padding(6) };
+            fieldsTable = new TableLayoutPanel { Name = "fieldsTable", TabIndex = 0, Dock = DockStyle.Fill, AutoScroll = true, ColumnCount = 2, Padding = new Padding(6) };
             fieldsTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             fieldsTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             Controls.Add(fieldsTable);

@@ -75,7 +75,9 @@ namespace DevExpress.XtraEditors
             box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); OnTextChanged(e); };
             box.KeyPress += (s, e) => OnBoxKeyPress(e);
             box.KeyDown += (s, e) => OnBoxKeyDown(e);
-            box.Enter += (s, e) => { if (showingNull) { SetBoxText(""); } };
+            EventHandler clearNullText = (s, e) => { if (showingNull) { SetBoxText(""); } };
+            box.Enter += clearNullText;
+            box.GotFocus += clearNullText; // on a form's first showing Mono may raise Enter and Leave before the box has the focus
             box.Leave += (s, e) => OnBoxLeave();
             box.Click += (s, e) => OnClick(e);
             box.DoubleClick += (s, e) => OnDoubleClick(e);

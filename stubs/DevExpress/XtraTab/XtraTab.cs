@@ -74,6 +74,7 @@ namespace DevExpress.XtraTab
             page.Header.Text = page.Text;
             page.Visible = false;
             Controls.Add(page);
+            headers.TabIndex = page.TabIndex + 1; // the tab strip comes after the page's boxes in tab order
             if (selected == null) selected = page;
             ShowSelected();
         }
