@@ -121,7 +121,7 @@ namespace DevExpress.XtraSpellChecker
             {
                 Point at = box.GetPositionFromCharIndex(m.Index);
                 int width = TextRenderer.MeasureText(m.Value, box.Font, Size.Empty, TextFormatFlags.NoPadding).Width;
-                box.Controls.Add(new Control { Tag = this, Text = m.Value, BackColor = Color.Red, Bounds = new Rectangle(at.X, at.Y + box.Font.Height, width, 2) });
+                box.Controls.Add(new Control { Tag = this, TabStop = false, Text = m.Value, BackColor = Color.Red, Bounds = new Rectangle(at.X, at.Y + box.Font.Height, width, 2) });
             }
         }
 
