@@ -157,7 +157,7 @@ namespace DevExpress.XtraTreeList
         {
             var node = new TreeListNode(this, nodeData as object[] ?? new[] { nodeData });
             (parentNode?.Nodes ?? Nodes).Add(node);
-            if (updates == 0) Rebuild();
+            Rebuild();
             if (OptionsBehavior.AutoFocusNewNode && node.ViewNode != null) FocusedNode = node;
             return node;
         }
