@@ -169,7 +169,7 @@ namespace HomeBase.Tests
         }
 
         [Fact]
-        public void TabGoesFromBoxToBoxInTheListingForm()
+        public void ListingFormOpensInItsFirstBoxAndTabGoesFromBoxToBoxPastUnderlinedWords()
         {
             ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
             MethodInfo processTab = typeof(ContainerControl).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -177,10 +177,13 @@ namespace HomeBase.Tests
             OnNextForm<ListingsEditForm>(f =>
             {
                 Func<string, Control> box = field => AllControls(f.Controls.Find(field, true)[0]).OfType<TextBox>().First();
-                // Back from ISBN to Title, then on past the read-only Item id to Publisher year.
-                expected = new[] { "PrimaryCreatorEdit", "PrimaryNameEdit", "PrimaryCreatorEdit", "PrimaryIdentEdit", "MfgYearEdit" }.Select(box).ToList();
-                box("PrimaryIdentEdit").Focus();
-                foreach (bool forward in new[] { false, false, true, true, true })
+                walked.Add(AllControls(f).First(x => x.Focused));
+                // Misspelt words, each underlined inside its box.
+                SetField(f, "PrimaryName", "Jhon Smiht");
+                SetField(f, "PrimaryCreator", "Jhon");
+                // From Title on to ISBN, back to Title, then on past the read-only Item id to Publisher year.
+                expected = new[] { "PrimaryNameEdit", "PrimaryCreatorEdit", "PrimaryIdentEdit", "PrimaryCreatorEdit", "PrimaryNameEdit", "PrimaryCreatorEdit", "PrimaryIdentEdit", "MfgYearEdit" }.Select(box).ToList();
+                foreach (bool forward in new[] { true, true, false, false, true, true, true })
                 {
                     // As Mono passes a Tab on: to the containers around the focused control, innermost first.
                     for (Control c = AllControls(f).First(x => x.Focused); !(c is ContainerControl && (bool)processTab.Invoke(c, new object[] { forward })); c = c.Parent) { }
@@ -192,6 +195,39 @@ namespace HomeBase.Tests
             });
             panel.AddNewItemClicked();
             Assert.Equal(expected, walked);
+        }
+
+        [Fact]
+        public void AddedCategoriesShowUnderAssociatedItemsAtOnce()
+        {
+            ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            MethodInfo click = typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> picked = null, shown = null, back = null;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                LookupListItemCollectionEditor editor = AllControls(f).OfType<LookupListItemCollectionEditor>().First(e => HomeBase.DomainModel.LookupListService.IsCategoryListType(e.ListType));
+                TreeView source = Field<TreeView>(Field<LookupListTreeControl>(editor, "treeListSource"), "tree");
+                DevExpress.XtraTreeList.TreeList associated = Field<DevExpress.XtraTreeList.TreeList>(editor, "treeListAssociated");
+                Func<List<string>> associatedShown = () => AllControls(associated).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                picked = new List<string>();
+                for (int i = 0; i < 2; i++)
+                {
+                    TreeNode node = source.Nodes.Cast<TreeNode>().First(n => ((LookupListItem)n.Tag).IsLeaf);
+                    picked.Add(node.Text);
+                    click.Invoke(source, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                    Field<DevExpress.XtraEditors.SimpleButton>(editor, "btnAdd").PerformClick();
+                }
+                shown = associatedShown();
+                associated.FocusedNode = associated.Nodes[0];
+                Field<DevExpress.XtraEditors.SimpleButton>(editor, "btnRemove").PerformClick();
+                back = new List<string> { associatedShown().Single(), source.Nodes.Cast<TreeNode>().Select(n => n.Text).First(t => t == picked[0]) };
+                Answer = DialogResult.No;
+                f.Close();
+                Answer = DialogResult.Yes;
+            });
+            panel.AddNewItemClicked();
+            Assert.Equal(picked, shown);
+            Assert.Equal(new List<string> { picked[1], picked[0] }, back);
         }
 
         [Fact]
