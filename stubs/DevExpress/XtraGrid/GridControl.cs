@@ -96,7 +96,8 @@ namespace DevExpress.XtraGrid
 
         sealed class GridDataView : DataGridView
         {
-            public GridDataView() { DoubleBuffered = true; }
+            // Tab and Shift+Tab pass the focus on to the next or previous control; the arrow keys move between rows and cells.
+            public GridDataView() { DoubleBuffered = true; StandardTab = true; }
 
             // A click takes the keyboard focus as the real grid's does; Mono's click only makes it the active control, keyless after a dialog.
             protected override void OnMouseDown(MouseEventArgs e) { if (!ContainsFocus) Focus(); base.OnMouseDown(e); }
