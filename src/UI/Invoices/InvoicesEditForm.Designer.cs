@@ -92,6 +92,7 @@ namespace HomeBase.UI.Invoices
 			this.layoutControlItem13 = Item("layoutControlItem13", this.billToStateEdit, this.generalLayoutControl);
 			this.layoutControlItem7 = Item("layoutControlItem7", this.billToPostalEdit, this.generalLayoutControl);
 			this.layoutControlItem18 = Item("layoutControlItem18", this.billToCountryDropDown, this.generalLayoutControl);
+			this.layoutControlItem37 = Item("layoutControlItem37", this.copyBillingAddressBtn, this.generalLayoutControl);
 			this.layoutControlItem30 = Item("layoutControlItem30", this.shipToAddress1Edit, this.generalLayoutControl);
 			this.layoutControlItem31 = Item("layoutControlItem31", this.shipToAddress2Edit, this.generalLayoutControl);
 			this.layoutControlItem10 = Item("layoutControlItem10", this.shipToAddress3Edit, this.generalLayoutControl);
@@ -99,7 +100,6 @@ namespace HomeBase.UI.Invoices
 			this.layoutControlItem29 = Item("layoutControlItem29", this.shipToStateEdit, this.generalLayoutControl);
 			this.layoutControlItem32 = Item("layoutControlItem32", this.shipToPostalEdit, this.generalLayoutControl);
 			this.layoutControlItem34 = Item("layoutControlItem34", this.shipToCountryDropDown, this.generalLayoutControl);
-			this.layoutControlItem37 = Item("layoutControlItem37", this.copyBillingAddressBtn, this.generalLayoutControl);
 			this.layoutControlItem15 = Item("layoutControlItem15", this.gridControl1, this.generalLayoutControl);
 			this.layoutControlItem16 = Item("layoutControlItem16", this.addInvoiceItemBtn, this.generalLayoutControl);
 			this.layoutControlItem36 = Item("layoutControlItem36", this.editInvoiceItemBtn, this.generalLayoutControl);
@@ -112,15 +112,15 @@ namespace HomeBase.UI.Invoices
 			this.layoutControlItem26 = Item("layoutControlItem26", this.invoiceTotalEdit, this.generalLayoutControl);
 			this.layoutControlItem19 = Item("layoutControlItem19", this.paymentMethodDropDown, this.generalLayoutControl);
 			this.layoutControlItem35 = Item("layoutControlItem35", this.taxesIncludedCheckEdit, this.generalLayoutControl);
+			this.tax1CheckLayoutControl = Item("tax1CheckLayoutControl", this.tax1IncludedCheck, this.generalLayoutControl);
 			this.tax1EditLayoutControl = Item("tax1EditLayoutControl", this.tax1Edit, this.generalLayoutControl);
 			this.tax1ExemptLayoutControl = Item("tax1ExemptLayoutControl", this.tax1ExemptEdit, this.generalLayoutControl);
-			this.tax1CheckLayoutControl = Item("tax1CheckLayoutControl", this.tax1IncludedCheck, this.generalLayoutControl);
+			this.tax2CheckLayoutControl = Item("tax2CheckLayoutControl", this.tax2IncludedCheck, this.generalLayoutControl);
 			this.tax2EditLayoutControl = Item("tax2EditLayoutControl", this.tax2Edit, this.generalLayoutControl);
 			this.tax2ExemptLayoutControl = Item("tax2ExemptLayoutControl", this.tax2ExemptEdit, this.generalLayoutControl);
-			this.tax2CheckLayoutControl = Item("tax2CheckLayoutControl", this.tax2IncludedCheck, this.generalLayoutControl);
+			this.tax3CheckLayoutControl = Item("tax3CheckLayoutControl", this.tax3IncludedCheck, this.generalLayoutControl);
 			this.tax3EditLayoutControl = Item("tax3EditLayoutControl", this.tax3Edit, this.generalLayoutControl);
 			this.tax3ExemptLayoutControl = Item("tax3ExemptLayoutControl", this.tax3ExemptEdit, this.generalLayoutControl);
-			this.tax3CheckLayoutControl = Item("tax3CheckLayoutControl", this.tax3IncludedCheck, this.generalLayoutControl);
 			this.emptySpaceItem1 = Space("emptySpaceItem1");
 			this.emptySpaceItem2 = Space("emptySpaceItem2");
 			this.emptySpaceItem3 = Space("emptySpaceItem3");
