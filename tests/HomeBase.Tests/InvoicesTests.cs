@@ -210,6 +210,30 @@ namespace HomeBase.Tests
         }
 
         [Fact]
+        public void TabFromTheShippingCountryGoesIntoTheLineItemGridAndOnToItsAddButton()
+        {
+            Control[] walked = null, expected = null;
+            OnNextForm<InvoicesEditForm>(f =>
+            {
+                Field<Control>(f, "shipToCountryDropDown").Focus();
+                expected = new[] { Field<Control>(f, "gridControl1").Controls[0], Field<Control>(f, "addInvoiceItemBtn").Controls[0] };
+                walked = new Control[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    // As Mono hands a key to the focused control: its preprocessing, then its window procedure if left unprocessed.
+                    Control focused = AllControls(f).First(x => x.Focused);
+                    Message key = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                    if (focused.PreProcessControlMessage(ref key) == PreProcessControlState.MessageNotNeeded)
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { key });
+                    walked[i] = AllControls(f).First(x => x.Focused);
+                }
+                f.Close();
+            });
+            main.InvoicesTabPanel.AddNewItemClicked();
+            Assert.Equal(expected, walked);
+        }
+
+        [Fact]
         public void DeletedInvoiceIsRemoved()
         {
             Invoice invoice = NewInvoice(NewListing(5, 1));
