@@ -223,7 +223,7 @@ namespace HomeBase.Tests
                     // As Mono hands a key to the focused control: its preprocessing, then its window procedure if left unprocessed.
                     Control focused = AllControls(f).First(x => x.Focused);
                     Message key = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
-                    if (focused.PreProcessControlMessage(ref key) == PreProcessControlState.MessageNotNeeded)
+                    if (focused.PreProcessControlMessage(ref key) != PreProcessControlState.MessageProcessed)
                         typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { key });
                     walked[i] = AllControls(f).First(x => x.Focused);
                 }
