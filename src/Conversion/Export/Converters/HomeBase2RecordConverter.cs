@@ -84,6 +84,7 @@ namespace HomeBase.Conversion.Export.Converters
             // Without an update stamp the time stays unset.
             if (listing.TrackUpdated.HasValue)
             {
+                retHomeBase2Record.UpdateDate = listing.TrackUpdated.Value.ToString("d");
                 retHomeBase2Record.UpdateTime = listing.TrackUpdated.Value.ToString("t");
             }
 
