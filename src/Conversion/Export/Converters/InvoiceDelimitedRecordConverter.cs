@@ -68,7 +68,7 @@ namespace HomeBase.Conversion.Export.Converters
                 ,PriceIncludesTaxFlag = exportableItem.PriceIncludesTaxFlag.ToString()
                 ,TotalAmt = FixDecimalSeperator(exportableItem.InvoiceTotal.ToString())
 
-                ,PrivateNotes = exportableItem.PrivateNotes
+                ,PrivateNotes = StringUtil.RemoveLineBreaks(exportableItem.PrivateNotes)
                 ,DateAdded = exportableItem.TrackAdded.ToString()
                 ,DateUpdated = exportableItem.TrackUpdated.ToString()
             };
