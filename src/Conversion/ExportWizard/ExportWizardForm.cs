@@ -505,8 +505,20 @@ namespace HomeBase.Conversion.ExportWizard
 
         private void OnExportFileWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // Completion advances to the finish page whether the export succeeded, failed or was
-            // cancelled; nothing here inspects e.Error or e.Cancelled.
+            // Nothing to update once the wizard has been cancelled and the form disposed.
+            if (IsDisposed)
+            {
+                return;
+            }
+            // A failed export stays on the progress page with Back enabled; otherwise completion
+            // advances to the finish page.
+            if (e.Error != null)
+            {
+                log.Error("Export failed", e.Error);
+                XtraMessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                progressPage.AllowMovePrevious = true;
+                return;
+            }
             progressPage.NextPage = finishPage1;
             progressPage.AllowMoveNext = true;
             progressPage.AllowMovePrevious = true;
@@ -554,6 +566,11 @@ namespace HomeBase.Conversion.ExportWizard
         /// </summary>
         private void wizard1_Cancel(object sender, EventArgs e)
         {
+            // A running export is asked to stop before the form goes away.
+            if (_exportFileWorker.IsBusy)
+            {
+                _exportFileWorker.CancelAsync();
+            }
             // Dispose runs before Close; after disposal the form's controls are no longer usable.
             Dispose();
             Close();
