@@ -85,6 +85,7 @@ namespace HomeBase.Conversion.Import.Converters.Listings {
 
 			int unsavedconvertersCount = 0;
 			int counterTotal = 0;
+			int committedTotal = 0;
 			// Lookup items are mapped and the catalog count is read before any record is written,
 			// so the count logged at the end covers only catalogs this import added.
 			ListingHelper.MapAllLookupListItems ();
@@ -113,6 +114,7 @@ namespace HomeBase.Conversion.Import.Converters.Listings {
 						// still leaves a count for the records already committed.
 						HomeBaseApp.Model.ImportStatistics.RegisterImportedListings ( counterTotal );
 						transaction.Commit ();
+						committedTotal = counterTotal;
 						transaction = HomeBaseApp.Model.Listings.StartTransaction ();
 						unsavedconvertersCount = 0;
 					}
@@ -131,9 +133,11 @@ namespace HomeBase.Conversion.Import.Converters.Listings {
 			}
 			catch (Exception importException) {
 				// Only the current batch is rolled back; earlier batches stay committed, and the
-				// exception is logged, not rethrown.
+				// exception is logged and rethrown.
 				transaction.Rollback ();
+				counterTotal = committedTotal;
 				log.Error ("Error occured importing listings", importException);
+				throw;
 			}
 			finally {
 
@@ -145,8 +149,7 @@ namespace HomeBase.Conversion.Import.Converters.Listings {
 				int catalogsCount = HomeBaseApp.Model.Lists.CatalogList.ListItems.Count - initialCatalogCount;
 				log.InfoFormat ( "Imported {0} catalogs.",catalogsCount );
 				HomeBaseApp.Model.ImportStatistics.RegisterImportedCatalogs ( catalogsCount );
-				// This registers the full count even after a rollback, when the last batch was not
-				// kept.
+				// After a rollback this registers only the records in committed batches.
 				HomeBaseApp.Model.ImportStatistics.RegisterImportedListings ( counterTotal );
 
 				// The lists are reversed so that the most recently seen value comes first.
