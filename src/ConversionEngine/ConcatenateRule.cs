@@ -56,7 +56,7 @@ namespace HomeBase.ConversionEngine
 					{
 						// A space always goes before the delimiter; with delimiter "," and values
 						// "A" and "B" the result is "A ,B".
-						val = val + " " + a.getDelimiter() + record.getValue(a.getColumn());
+						val = (StringEval.HasValue(val) ? val + " " + a.getDelimiter() : string.Empty) + record.getValue(a.getColumn());
 					}
 				}
 				// The destination is written even when every part was empty.
