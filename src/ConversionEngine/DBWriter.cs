@@ -140,6 +140,7 @@ namespace HomeBase.ConversionEngine
 		    // catalogs were created.
 		    var catalogsBeforeCount = HomeBaseApp.Model.Lists.CatalogList.ListItems.Count;
 	        var transaction = HomeBaseApp.Model.Listings.StartTransaction();
+            var recordsCommitted = this.recordsWritten;
             try
             {
                 foreach (BookRecord book in records)
@@ -159,6 +160,7 @@ namespace HomeBase.ConversionEngine
                     {
                         HomeBaseApp.Model.ImportStatistics.RegisterImportedListings(this.recordsWritten);
                         transaction.Commit();
+                        recordsCommitted = this.recordsWritten;
                         transaction = HomeBaseApp.Model.Listings.StartTransaction();
                         commitLimit = 0;
                     }
@@ -284,15 +286,14 @@ namespace HomeBase.ConversionEngine
                             if (StringEval.HasValue(price))
                             {
                                 // Dollar signs are stripped. With a comma separator, "$1,25"
-                                // becomes "1.25" before parsing, though double.Parse still uses
-                                // the current culture.
+                                // becomes "1.25" and is parsed with the invariant culture.
                                 price = price.Replace("$", "");
                                 if (numberFormat.Equals(","))
                                 {
                                     price = price.Replace(",", ".");
                                 }
                                 // An unparsable price falls into the catch and becomes 0.
-                                double d = double.Parse(price);
+                                double d = numberFormat.Equals(",") ? double.Parse(price, CultureInfo.InvariantCulture) : double.Parse(price);
                                 if (d > priceLimit)
                                 {
                                     d = priceLimit;
@@ -360,7 +361,7 @@ namespace HomeBase.ConversionEngine
                                 {
                                     cost = cost.Replace(",", ".");
                                 }
-                                var d = double.Parse(cost);
+                                var d = numberFormat.Equals(",") ? double.Parse(cost, CultureInfo.InvariantCulture) : double.Parse(cost);
                                 if (d > priceLimit)
                                 {
                                     d = priceLimit;
@@ -429,7 +430,9 @@ namespace HomeBase.ConversionEngine
                 // An exception rolls back only the batch since the last commit; earlier batches
                 // stay saved.
                 transaction.Rollback();
+                this.recordsWritten = recordsCommitted;
                 log.Error("Error occured importing listings", fe);
+                throw;
             }
 		    finally
 		    {
@@ -485,8 +488,12 @@ namespace HomeBase.ConversionEngine
 				{
 					//found the catalog id, need to get the catalog name it's related to.
 					string catName = this.CatIDCatNameRelation.Get(catID);
-					// A catalog id missing from CatIDCatNameRelation gives a null name, which
-					// makes this split throw.
+					// A catalog id missing from CatIDCatNameRelation gives a null name and is
+					// skipped.
+					if (catName == null)
+					{
+						continue;
+					}
 					string[] catNames = cmRegex.Split(catName);
 
 					foreach (string cat in catNames)
