@@ -276,10 +276,9 @@ namespace HomeBase.ConversionEngine
                                     if (this._fSettings.RecordOrientation.Equals("H"))
                                     {
                                         // With a header row, field i is stored under headers[i]. A
-                                        // record with more fields than headers throws
-                                        // IndexOutOfRangeException. Without one, the key is the
-                                        // position, for example "0", "1", "2".
-                                        if (this._fSettings.hasHeaderRow())
+                                        // field beyond the last header is keyed by its position,
+                                        // as it is without one, for example "0", "1", "2".
+                                        if (this._fSettings.hasHeaderRow() && i < headers.Length)
                                         {
                                             book.addKeyValue(headers[i], cleanFieldArray[i]);
                                         }
@@ -303,6 +302,9 @@ namespace HomeBase.ConversionEngine
                         {
                             return book;
                         }
+
+                        aRecord = new StringBuilder();
+                        isWholeRecord = false;
                         
                     }
                     else
