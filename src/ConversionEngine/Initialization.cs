@@ -345,6 +345,7 @@ namespace HomeBase.ConversionEngine {
             reader.setMappingsEngine(mappingEngine);
 
             //start of read
+            fsSFile = new FileStream(sourceFileLocation, FileMode.Open, FileAccess.Read);
             var records = reader.ReadAllRecords(fsSFile);
 
             //start of write
@@ -406,6 +407,7 @@ namespace HomeBase.ConversionEngine {
             reader.setMappingsEngine(mappingEngine);
 
             log.Debug("reading wants...");
+            fsSFile = new FileStream(sourceFileLocation, FileMode.Open, FileAccess.Read);
             var records = reader.ReadAllRecords(fsSFile);
 
             writer.Write(records);
@@ -766,12 +768,12 @@ namespace HomeBase.ConversionEngine {
          if (StringEval.HasValue(priceString)) {
             try {
                string priceVal = priceString.Replace("$", "");
-               // With a comma decimal separator the comma is turned into a dot before
-               // double.Parse, which itself uses the current culture; the result is rounded to 2
-               // places, e.g. "$12,345" becomes 12.35 only if the culture then reads the dot as
-               // decimal.
+               // With a comma decimal separator the comma is turned into a dot and parsed with the
+               // invariant culture; otherwise double.Parse uses the current culture. The result is
+               // rounded to 2 places, e.g. "$12,345" becomes 12.35.
                if (StringEval.IsEqualNoCase(decimalSeperator, ",")) {
                   priceVal = priceVal.Replace(",", ".");
+                  return Math.Round(double.Parse(priceVal, CultureInfo.InvariantCulture), 2);
                }
                return Math.Round(double.Parse(priceVal), 2);
             } catch (Exception ex) {
