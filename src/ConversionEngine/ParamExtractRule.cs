@@ -37,12 +37,12 @@ namespace HomeBase.ConversionEngine
 							// offset still added below; without one, the offset becomes the start.
 							iPos = sourceData.IndexOf(startDelimiter);
 						} else {
-							iPos = offset;
+							iPos = 0;
 						}
 						if (iPos != -1) {
 							int iOffset = this.calculateOffset(offset, offsetType);
-							// The offset is added again, so with no start delimiter the start is
-							// twice the offset; calculateOffset's result is not used.
+							// The offset is added to the position found above; calculateOffset's
+							// result is not used.
 							newData = findExtractedParameter(sourceData, (iPos + offset));
 						}
 					}
@@ -67,16 +67,17 @@ namespace HomeBase.ConversionEngine
 
 			// if there's an end delimiter defined we ignore all the other properties
 			if (!endDelimiter.Equals("")) {
-				// The search starts at startIndex; a result of 0 counts as not found.
-				iEndPos = source.IndexOf(endDelimiter, startIndex);
+				// The search starts at startIndex, if that lies within the source; a result of 0
+				// counts as not found.
+				iEndPos = startIndex <= source.Length ? source.IndexOf(endDelimiter, startIndex) : -1;
 				if (iEndPos > 0) {
 					if (!includeDelims) {
 						iStartDelimOffset =  startDelimiter.Length;
 						iEndDelimOffset = endDelimiter.Length;
 					}
-					// Keeps one character past the match; e.g. "[abc]" with start 0, end found at
+					// Keeps the whole end delimiter when included; e.g. "[abc]" with start 0, end found at
 					// 4 and delimiters included gives length 5.
-					newData = source.Substring(startIndex + iStartDelimOffset, iEndPos - iEndDelimOffset - startIndex - iStartDelimOffset + 1);
+					newData = source.Substring(startIndex + iStartDelimOffset, iEndPos - iEndDelimOffset - startIndex - iStartDelimOffset + endDelimiter.Length);
 				}
 			} else {
 
@@ -95,7 +96,7 @@ namespace HomeBase.ConversionEngine
                             } else {
                                 newData = source.Substring(startIndex + iStartDelimOffset, source.Length - startIndex - iStartDelimOffset);
                             }
-                        } else {
+                        } else if (startIndex + iStartDelimOffset <= source.Length) {
                             newData = source.Substring(startIndex + iStartDelimOffset, source.Length - startIndex - iStartDelimOffset);
 					    }
 					break;	
