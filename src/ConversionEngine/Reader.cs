@@ -242,10 +242,10 @@ namespace HomeBase.ConversionEngine
 					// only Environment.NewLine pairs are replaced.
 					manifestItem.ShipTo = shipTo.Replace(Environment.NewLine, "[*]");
 				}
-				if (StringEval.HasValue(salesPerson))
+				if (StringEval.HasValue(salesPerson) && users.ContainsKey(salesPerson))
 				{
-					// The indexer throws KeyNotFoundException when SalesPerson names an id missing
-					// from USERID.
+					// When SalesPerson names an id missing from USERID, SalesPerson is left
+					// unset.
 					manifestItem.SalesPerson = users[salesPerson];
 				}
 				
