@@ -334,13 +334,14 @@ namespace HomeBase.ConversionEngine
                 {
                     string temp = priceString.Replace("$", "");
                     // With a comma currency separator, "12,50" becomes "12.50" before double.Parse
-                    // reads it with the current culture.
-                    if (StringEval.IsEqualNoCase(decimalSeperator, ","))
+                    // reads it with the invariant culture; otherwise the current culture is used.
+                    bool commaSeparator = StringEval.IsEqualNoCase(decimalSeperator, ",");
+                    if (commaSeparator)
                     {
                         temp = temp.Replace(",", ".");
                     }
 
-                    price = Math.Round(double.Parse(temp), 2);
+                    price = Math.Round(commaSeparator ? double.Parse(temp, CultureInfo.InvariantCulture) : double.Parse(temp), 2);
                 }
                 catch (Exception e)
                 {
