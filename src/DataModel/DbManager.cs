@@ -286,13 +286,14 @@ namespace HomeBase.DataModel
             }
             try
             {
-                // A failed copy is only logged, so the caller is not told the restore did not
+                // A failed copy is logged and passed on, so the caller knows the restore did not
                 // happen.
                 File.Copy(restoreDBFile, dbFilePath, true);
             }
             catch (Exception ex)
             {
                 log.Error(string.Format("Error occured copying DatabaseFile from {0} to {1}", restoreDBFile, dbFilePath), ex);
+                throw;
             }
         }
 
