@@ -56,8 +56,7 @@ namespace HomeBase.DataModel.FieldValidation
         {
             Dictionary<string, FieldValidationResult> results = new Dictionary<string, FieldValidationResult>();
             bool hasAtLeastOne = false;
-            // The message lists every adapter passed in, including fields that are not part of
-            // this rule.
+            // The message lists every adapter passed in that is part of this rule.
             string message = CreateErrorMessage(fieldAdapters);
 
             foreach (string requiredField in fieldAdapters.Keys)
@@ -94,9 +93,12 @@ namespace HomeBase.DataModel.FieldValidation
         {
             List<string> displayFieldNames = new List<string>();
 
-            foreach (FieldEditorAdapter adapter in fieldAdapters.Values)
+            foreach (KeyValuePair<string, FieldEditorAdapter> adapter in fieldAdapters)
             {
-                displayFieldNames.Add(adapter.Field.DisplayName);
+                if (_requiredFields.ContainsKey(adapter.Key))
+                {
+                    displayFieldNames.Add(adapter.Value.Field.DisplayName);
+                }
             }
 
             return String.Format(ResourceFiles.ErrorMessages.Validation_AtLeastOneRequired,
