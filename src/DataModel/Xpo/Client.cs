@@ -212,9 +212,15 @@ namespace HomeBase.DataModel.Xpo
             get { return _address; }
             set
             {
-                // Unlike the other setters there is no equality check and no OnChanged, so
-                // replacing the address does not notify listeners.
-                _address = value;
+                // Like the other setters, replacing the address notifies listeners.
+                if (!IsSame(value, _address))
+                {
+                    Address old = _address;
+                    _address = value;
+
+                    if (!IsLoading)
+                        OnChanged(FIELD_Address, old, value);
+                }
             }
         }
 
