@@ -21,7 +21,7 @@ namespace HomeBase.DataModel.Xpo
         [Association("LookupListItem-ListItemLabel"), Indexed()]
         public LookupListItem listitem;
 
-        public const string FIELD_LISTITEM = "ListItem";
+        public const string FIELD_LISTITEM = "listitem";
 
         /// <summary>
         /// Language code column, limited to 7 characters and indexed.
