@@ -169,7 +169,7 @@ namespace HomeBase.DataModel.Xpo {
             {
                 // Only the first link per item is tracked, so later duplicates keep their tags and
                 // are never marked Deleted here.
-                if (!uniqueChk.ContainsKey(curItemWrap.Item.AssocListItem.Oid))
+                if (curItemWrap.Item.AssocListItem != null && !uniqueChk.ContainsKey(curItemWrap.Item.AssocListItem.Oid))
                 {
                     uniqueChk.Add(curItemWrap.Item.AssocListItem.Oid, curItemWrap);
                 }
