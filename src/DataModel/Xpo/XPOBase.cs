@@ -64,12 +64,12 @@ namespace HomeBase.DataModel.Xpo {
         /// </summary>
         protected bool IsSame(XPObject value1, XPObject value2)
         {
-            // Two non-null references match only when they are the same instance, so the Session
-            // test cannot change the result. If either is null, they match only when both are
-            // null.
+            // Two non-null references match when they are the same instance, or when they are
+            // saved records of the same type with the same Oid, whatever their Session. If either
+            // is null, they match only when both are null.
             if (value1 != null && value2 != null)
             {
-                if (value1 == value2 && value1.Session == value2.Session)
+                if (value1 == value2 || (value1.GetType() == value2.GetType() && value1.Oid != -1 && value1.Oid == value2.Oid))
                     return true;
                 else
                     return false;
