@@ -79,6 +79,17 @@ namespace HomeBase.DomainModel
 			return StringEval.IsEqual(this.customText, other.customText);
 		}
 
+		public override bool Equals(object obj)
+		{
+			LookupListItemMapping other = obj as LookupListItemMapping;
+			return other != null && Equals(other);
+		}
+
+		public override int GetHashCode()
+		{
+			return (this.customText ?? string.Empty).GetHashCode();
+		}
+
 		public void SetExistingLookupListItem(LookupListItem listItem)
 		{
 			this.existingListItem = listItem;
