@@ -42,10 +42,11 @@ namespace HomeBase.DomainModel
          _securityToken = HomeBaseApp.Model.Settings.GetStringSetting(SettingConstants.SETTING_SOLTEBEX_WEBSERVICE_KEY);
 
          XPCollection<User> users = new XPCollection<User>(_session);
-         // Matches FullName against the Windows account name, but a newly created user only gets
-         // LoginName set, so a user made here is not found by this filter on the next start and
-         // another User is created each launch unless FullName is filled in elsewhere.
-         XPCollection<User> matchedUsers = new XPCollection<User>(users, new BinaryOperator("FullName", Environment.UserName));
+         // Matches LoginName or FullName against the Windows account name; a newly created user gets
+         // LoginName set, so a user made here is found by this filter on the next start.
+         XPCollection<User> matchedUsers = new XPCollection<User>(users, new GroupOperator(GroupOperatorType.Or,
+            new BinaryOperator("LoginName", Environment.UserName),
+            new BinaryOperator("FullName", Environment.UserName)));
          
          if (matchedUsers.Count > 0)
          {
