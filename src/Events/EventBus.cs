@@ -91,7 +91,7 @@ namespace HomeBase.Events
         /// </summary>
         public static void FireEvent(BaseEvent eventToFire)
         {
-            foreach (EventListenerGroup group in _listenGroupsByPriority)
+            foreach (EventListenerGroup group in _listenGroupsByPriority.ToArray())
             {
                 group.FireEvent(eventToFire);
             }
