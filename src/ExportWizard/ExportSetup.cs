@@ -200,8 +200,8 @@ namespace HomeBase.ExportWizard
 		{
 			try
 			{
-				// Any failure while building or writing the XML is logged and not rethrown. The
-				// caller gets no signal that the file was not produced.
+				// Any failure while building or writing the XML is logged and then rethrown, so the
+				// caller learns that the file was not produced.
 				XmlSerializer toXML =
 					new XmlSerializer(typeof(BookListingInventory));
 				BookListingInventory inventory = _xmlHelper.
@@ -214,6 +214,7 @@ namespace HomeBase.ExportWizard
 			catch (Exception e)
 			{
 				log.Error("Export to XML failed", e);
+				throw;
 			}
 		}
 
