@@ -449,7 +449,7 @@ namespace HomeBase.ExportWizard
 
 			log.Debug("Exporting Records");
 			// Back and Next stay disabled while the worker runs. OnExportFileWorkerCompleted turns
-			// them on again.
+			// them on again, or only Back when the export failed.
 			progressPage.AllowMoveNext = false;
 			progressPage.AllowMovePrevious = false;
 			// The export runs off the UI thread so the wizard keeps repainting and the progress
@@ -464,10 +464,17 @@ namespace HomeBase.ExportWizard
 
 		/// <summary>
 		/// Runs on the UI thread once DoWork has finished, and moves on to the finish page by
-		/// itself.
+		/// itself when the export succeeded.
 		/// </summary>
 		private void OnExportFileWorkerCompleted( object sender, RunWorkerCompletedEventArgs e )
 		{
+			if (e.Error != null)
+			{
+				log.Error( "Export failed", e.Error );
+				progressPage.AllowMovePrevious = true;
+				XtraMessageBox.Show( this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				return;
+			}
 			progressPage.NextPage = finishPage1;
 			progressPage.AllowMoveNext = true;
 			progressPage.AllowMovePrevious = true;
