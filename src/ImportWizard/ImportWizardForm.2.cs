@@ -229,10 +229,11 @@ namespace HomeBase.ImportWizard
 			// RunWorkerAsync throws InvalidOperationException if the worker is still busy. This
 			// page must not be shown again before the previous read completes.
 			_readHB2FileWorker.RunWorkerAsync();
-			// Next and Cancel stay disabled while the background read runs.
+			// Next, Back and Cancel stay disabled while the background read runs.
 			// OnReadHB2FileWorkerCompleted turns them back on, so the user cannot leave the page
 			// mid-read.
 			HBFileLocationPage2.AllowMoveNext = false;
+			HBFileLocationPage2.AllowMovePrevious = false;
 			HBFileLocationPage2.AllowCancel = false;
         }
 
@@ -249,6 +250,7 @@ namespace HomeBase.ImportWizard
         private void OnReadHB2FileWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 			HBFileLocationPage2.AllowMoveNext = true;
+			HBFileLocationPage2.AllowMovePrevious = true;
 			HBFileLocationPage2.AllowCancel = true;
 			if (e.Error != null) 
 			{
