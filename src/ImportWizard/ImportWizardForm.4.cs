@@ -358,7 +358,8 @@ namespace HomeBase.ImportWizard
 		}
 
 		/// <summary>
-		/// On cancel the form is disposed before Close is called. Otherwise both next-page links
+		/// On cancel the form is disposed before Close is called. If the import failed, the error
+		/// is logged and shown. Otherwise both next-page links
 		/// are pointed at the finish page and the wizard moves forward automatically.
 		/// </summary>
 		private void OnImportFileWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -367,6 +368,11 @@ namespace HomeBase.ImportWizard
 			{
 				this.Dispose();
 				this.Close();
+			}
+			else if (e.Error != null)
+			{
+				log.Error("Exception occured when trying to import file", e.Error);
+				XtraMessageBox.Show(this, e.Error.Message);
 			}
 			else
 			{
