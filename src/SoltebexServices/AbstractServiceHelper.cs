@@ -98,11 +98,13 @@ namespace HomeBase.SoltebexServices
                     }
                     else
                     {
+                        EnsureStatusFormClosed();
                         _updateResult = BelravelServiceResult.UserCancelled;
                     }
                 }
                 else
                 {
+                    EnsureStatusFormClosed();
                     _updateResult = BelravelServiceResult.ErrorOccured;
                 }
             }
