@@ -58,16 +58,16 @@ namespace HomeBase.SoltebexServices.ListingsWebService
                     }
                     else
                     {
+                        EnsureStatusFormClosed();
                         _updateResult = BelravelServiceResult.UserCancelled;
                     }
                 }
                 else
                 {
+                    EnsureStatusFormClosed();
                     _updateResult = BelravelServiceResult.ErrorOccured;
                 }
 
-                // On error the status window is left unchanged; the caller's finally block closes
-                // it.
                 return;
             }
 
@@ -261,6 +261,7 @@ namespace HomeBase.SoltebexServices.ListingsWebService
             catch (Exception ex)
             {
                 log.Error(ex.Message, ex);
+                throw;
             }
 
             return result;
@@ -300,6 +301,7 @@ namespace HomeBase.SoltebexServices.ListingsWebService
             catch (Exception ex)
             {
                 log.Error(ex.Message, ex);
+                throw;
             }
 
             return result;
