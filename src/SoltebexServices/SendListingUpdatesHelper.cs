@@ -82,9 +82,11 @@ namespace HomeBase.SoltebexServices
                         // The restart is only possible from here because the worker has already
                         // completed; RunWorkerAsync throws while the worker is still busy.
                         SendUpdates();
-                        // Raised without checking for subscribers, so it throws if nobody has
-                        // subscribed to WebServiceWorkerRestarted.
-                        WorkerRestartedEvent(this, null);
+                        // Raised only when something has subscribed to WebServiceWorkerRestarted.
+                        if (WorkerRestartedEvent != null)
+                        {
+                            WorkerRestartedEvent(this, null);
+                        }
                     }
                 }
             }
