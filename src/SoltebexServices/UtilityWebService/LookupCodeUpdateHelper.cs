@@ -111,6 +111,10 @@ namespace HomeBase.SoltebexServices.UtilityWebService
                 {
                     SetParentNodesForUpdates(lookupListType, allUpdates);
                 }
+                else
+                {
+                    stats = new UpdateStatistics();
+                }
 
                 // so that lookups get cached:
                 HomeBaseApp.Model.Lists.ReloadList(lookupListType);
@@ -130,8 +134,7 @@ namespace HomeBase.SoltebexServices.UtilityWebService
 
         /// <summary>
         /// Returns true only if at least one item was created or changed. A failure rolls back the
-        /// whole batch but still returns the flag that was set before the error, so a partly
-        /// applied batch can report true after the rollback.
+        /// whole batch and returns false.
         /// </summary>
         private static bool PerformUpdatesFromDelta(LookupListType lookupListType, List<DeltaPacket> allUpdates, UpdateStatistics statistics)
         {
@@ -187,14 +190,15 @@ namespace HomeBase.SoltebexServices.UtilityWebService
                     }
 
                     // All items in the delta are committed together. An exception in any item
-                    // rolls back every earlier item in the batch, but the counts already added to
-                    // the statistics stay.
+                    // rolls back every earlier item in the batch, and the caller discards the
+                    // counts already added to the statistics.
                     trans.Commit();
                 }
                 catch (Exception e)
                 {
                     log.Error("Error occured applying updates from server", e);
                     trans.Rollback();
+                    ok = false;
                 }
             }
 
