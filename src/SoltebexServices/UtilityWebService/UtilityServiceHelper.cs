@@ -220,6 +220,7 @@ namespace HomeBase.SoltebexServices.UtilityWebService
             // The window must exist before StartUpdateProcess, which reports progress on it and
             // then shows it.
             InitializeStatusWindow();
+            _updateResult = BelravelServiceResult.ErrorOccured;
 
             using (var method_timer = new NamedSelfStopingTimer(Log, "Updating lookup codes from Soltebex"))
             {
