@@ -1,6 +1,8 @@
 #region
 
+using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using HomeBase.Utilities;
 using HomeBase.UI.Shell;
 
@@ -17,6 +19,7 @@ namespace HomeBase.UI.BackgroundWorkers
         private readonly BackgroundWorkerHB _worker;
         private readonly MarqueeWindow _status;
         private readonly ProcessInBackgroundDelegate _workerDelegate;
+        private Exception _workerError;
         private event BackgroundProcessCompletedEventDelegate BackgroundProcessCompletedEvent;
 
         public BackgroundMarqueeWorker(string title, string message, ProcessInBackgroundDelegate workerDelegate)
@@ -47,7 +50,14 @@ namespace HomeBase.UI.BackgroundWorkers
         /// </summary>
         private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            InvokeBackgroundProcessCompleted();
+            if (e.Error != null)
+            {
+                _workerError = e.Error;
+            }
+            else
+            {
+                InvokeBackgroundProcessCompleted();
+            }
             _status.Close();
             _status.Dispose();
         }
@@ -67,6 +77,11 @@ namespace HomeBase.UI.BackgroundWorkers
             _worker.RunWorkerAsync(param);
 
             _status.ShowDialog();
+
+            if (_workerError != null)
+            {
+                ExceptionDispatchInfo.Capture(_workerError).Throw();
+            }
         }
 
         private void InvokeBackgroundProcessCompleted()
