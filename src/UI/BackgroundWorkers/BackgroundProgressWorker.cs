@@ -1,6 +1,8 @@
 #region
 
+using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using HomeBase.ResourceFiles;
 using HomeBase.Utilities;
 using HomeBase.UI.Shell;
@@ -26,6 +28,7 @@ namespace HomeBase.UI.BackgroundWorkers
         /// backwards and repeats are skipped.
         /// </summary>
         private int _lastReportedProgress;
+        private Exception _error;
 
         public BackgroundProgressWorker(string title, string message, ProcessInBackgroundDelegate workerDelegate)
         {
@@ -65,6 +68,11 @@ namespace HomeBase.UI.BackgroundWorkers
             _status.SetTitle(_title);
             _status.UpdateProgress(0, _message);
             _status.ShowDialog();
+
+            if (_error != null)
+            {
+                ExceptionDispatchInfo.Capture(_error).Throw();
+            }
         }
 
         #endregion
@@ -133,6 +141,14 @@ namespace HomeBase.UI.BackgroundWorkers
         /// </summary>
         private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _error = e.Error;
+                _status.Close();
+                _status.Dispose();
+                return;
+            }
+
             _status.UpdateProgress(100, DisplayMessages.Status_Finished);
             InvokeBackgroundProcessCompleted();
             _status.Close();
