@@ -93,11 +93,19 @@ namespace HomeBase.UI.EditControls
 
 		private void TreeListAssociated_OnDoubleClick(object sender, EventArgs e)
 		{
+			if (_readOnly)
+			{
+				return;
+			}
 			btnRemove_Click(sender, e);
 		}
 
 		private void TreeListSource_OnDoubleClickOrEnterKeyPressed(object sender)
 		{
+			if (_readOnly)
+			{
+				return;
+			}
 			btnAdd_Click(sender, null);
 		}
 
