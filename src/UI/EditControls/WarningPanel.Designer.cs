@@ -336,7 +336,7 @@ namespace HomeBase.UI.EditControls {
 
             if (errorLevel != ErrorLevels.NoError) {
                 image = FigureIcon(errorLevel, image);
-                titleTooltip = AddToolTip(titleTooltip, string.Format(errorText, FieldName));
+                titleTooltip = AddToolTip(titleTooltip, string.Format(errorText ?? _customMsg, FieldName));
                 if (StringEval.HasValue(FieldName) && StringEval.HasValue(this._customMsg)) {
                     tooltipError = string.Format(_customMsg, FieldName);
                 }
