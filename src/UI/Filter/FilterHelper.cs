@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using DevExpress.XtraGrid.Views.Base;
@@ -377,6 +378,11 @@ namespace HomeBase.UI.Filter
         /// </summary>
         private void UpdateFilter(MetaField field, GridColumn col, double? minValue, double? maxValue)
         {
+            if (col == null)
+            {
+                return;
+            }
+
             if (minValue == null && maxValue == null)
             {
                 col.ClearFilter();
@@ -389,19 +395,19 @@ namespace HomeBase.UI.Filter
 
                 if ((minValue != null) && (maxValue != null))
                 {
-                    // Bounds go in with the current culture's number format, so a decimal comma
-                    // would end up in the criteria text.
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= {1} AND [{0}] <= {2}", col.FieldName, minValue, maxValue));
+                    // Bounds go into the criteria text with the invariant number format; the
+                    // display text uses the current culture.
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format(CultureInfo.InvariantCulture, "[{0}] >= {1} AND [{0}] <= {2}", col.FieldName, minValue, maxValue));
                     displayFilterString = String.Format("[{0}] >= {1} {3} [{0}] <= {2}", field.DisplayName, minValue, maxValue, UserInterface.Filter_DisplayFilters_And);
                 }
                 else if (minValue != null)
                 {
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= {1}", col.FieldName, minValue));
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format(CultureInfo.InvariantCulture, "[{0}] >= {1}", col.FieldName, minValue));
                     displayFilterString = String.Format("[{0}] >= {1}", field.DisplayName, minValue);
                 }
                 else if (maxValue != null)
                 {
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] <= {1}", col.FieldName, maxValue));
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format(CultureInfo.InvariantCulture, "[{0}] <= {1}", col.FieldName, maxValue));
                     displayFilterString = String.Format("[{0}] <= {1}", field.DisplayName, maxValue);
                 }
 
@@ -417,6 +423,11 @@ namespace HomeBase.UI.Filter
 
         private void UpdateDateFilter(MetaField field, GridColumn col, DateTime? minDate, DateTime? maxDate)
         {
+            if (col == null)
+            {
+                return;
+            }
+
             if (minDate == null && maxDate == null)
             {
                 col.ClearFilter();
@@ -429,19 +440,19 @@ namespace HomeBase.UI.Filter
     
                 if (minDate != null && maxDate != null)
                 {
-                    // Dates use the short "g" format, which drops seconds, so a max of 10:30:45
-                    // filters as 10:30 inclusive.
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= #{1}# AND [{0}] <= #{2}#", col.FieldName, minDate.Value.ToString("g"), maxDate.Value.ToString("g")));
+                    // Criteria dates use an invariant format with seconds; the display text uses
+                    // the short "g" format.
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= #{1}# AND [{0}] <= #{2}#", col.FieldName, minDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), maxDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
                     displayFilterString = String.Format("[{0}] >= {1} {3} [{0}] <= {2}", field.DisplayName, minDate.Value.ToString("g"), maxDate.Value.ToString("g"), UserInterface.Filter_DisplayFilters_And);
                 }
                 else if (minDate != null)
                 {
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= #{1}#", col.FieldName, minDate.Value.ToString("g")));
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] >= #{1}#", col.FieldName, minDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
                     displayFilterString = String.Format("[{0}] >= {1}", field.DisplayName, minDate.Value.ToString("g"));
                 }
                 else if (maxDate != null)
                 {
-                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] <= #{1}#", col.FieldName, maxDate.Value.ToString("g")));
+                    newFilter = new ColumnFilterInfo(ColumnFilterType.Custom, null, String.Format("[{0}] <= #{1}#", col.FieldName, maxDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
                     displayFilterString = String.Format("[{0}] <= {1}", field.DisplayName, maxDate.Value.ToString("g"));
                 }
 
@@ -561,8 +572,8 @@ namespace HomeBase.UI.Filter
                     break;
             }
 
-            string lowerString = "#" + lowerBound.ToString("g") + "#";
-            string upperString = "#" + upperBound.ToString("g") + "#";
+            string lowerString = "#" + lowerBound.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+            string upperString = "#" + upperBound.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "#";
             // Upper bound is exclusive, unlike the range filters typed into the panel.
             string retVal = "([" + columnName + "] >= " + lowerString + " AND [" + columnName + "] < " + upperString + ")";
             return retVal;
