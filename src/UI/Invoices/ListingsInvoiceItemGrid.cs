@@ -72,7 +72,7 @@ namespace HomeBase.UI.Invoices
             GridHitInfo hitInfo = MainGridView.CalcHitInfo(MainGridView.GridControl.PointToClient(Control.MousePosition));
             // Only double-clicks on a row or its indicator add listings; headers, footers and
             // empty space do nothing.
-            if (hitInfo.HitTest == GridHitTest.RowIndicator || hitInfo.HitTest == GridHitTest.Row)
+            if (hitInfo.HitTest == GridHitTest.RowIndicator || hitInfo.HitTest == GridHitTest.Row || hitInfo.HitTest == GridHitTest.RowCell)
             {
                 if (_addListingsToInvoiceClicked != null)
                 {
