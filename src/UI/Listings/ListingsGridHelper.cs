@@ -116,6 +116,11 @@ namespace HomeBase.UI.Listings {
         }
       } catch (Exception ex) {
         log.Error("Error occured marking the listings as sold.", ex);
+        HomeBaseApp.ReportErrorToUser(ex);
+        // Discard the unsaved quantity changes so the grid shows the stored values again.
+        foreach (XPObject obj in selectedListings) {
+          obj.Reload();
+        }
       }
     }
 
