@@ -182,10 +182,11 @@ namespace HomeBase.UI.Listings
             }
             catch (Exception exp)
             {
-                // The error is logged and not rethrown, so the caller gets no sign that the change
+                // The error is logged and rethrown, so the caller learns that the change
                 // failed.
                 trans.Rollback();
                 log.Error("Error occured applying pricing changes to Listings", exp);
+                throw;
             }
         }
             
