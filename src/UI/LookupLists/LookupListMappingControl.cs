@@ -71,9 +71,9 @@ namespace HomeBase.UI.LookupLists {
         }
         public bool AreAllListItemsMapped()
         {
-            // Returns false when mapping is not required.
+            // Returns true when mapping is not required.
             if (!_listType.IsMappingRequired)
-                return false;
+                return true;
 
             foreach(LookupListItemMapping item in _customBookAttributeList)
             {
