@@ -32,7 +32,7 @@ namespace HomeBase.Conversion.Export.Converters
                 ,MustHaveSignatureFlag = exportableItem.MustHaveSignature.ToString()
                 ,PriceMax = FixDecimalSeperator(exportableItem.PriceMax.ToString())
                 ,PriceMin = FixDecimalSeperator(exportableItem.PriceMin.ToString())
-                ,PrivateNotes = exportableItem.PrivateNotes
+                ,PrivateNotes = StringUtil.RemoveLineBreaks(exportableItem.PrivateNotes)
                 ,Publisher = exportableItem.MfgName
                 ,PublisherCountry = exportableItem.MfgCountryText
                 ,PublisherYearMax = exportableItem.MfgYearMax.ToString()
