@@ -19,8 +19,7 @@ namespace HomeBase.Conversion.Export.Writers
     public event ExportStatusChanged ExportStatusChangedEvent;
 
     /// <summary>
-    /// Failures are logged and swallowed, so the caller gets no exception and may find no file or a
-    /// partial one.
+    /// Failures are logged and rethrown, so the caller learns that the file was not produced.
     /// </summary>
     public void ExportRecords(ICollection<Listing> exportRecords, string fileLocation)
     {
@@ -40,6 +39,7 @@ namespace HomeBase.Conversion.Export.Writers
       catch (Exception e)
       {
         log.Error("Export to XML failed", e);
+        throw;
       }
     }
   }

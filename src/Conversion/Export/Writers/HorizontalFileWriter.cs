@@ -40,8 +40,7 @@ namespace HomeBase.Conversion.Export.Writers
 
     public override void ExportRecords( ICollection<T> listingsToExport, string fileLocation )
     {
-      // Conversion runs outside the try, so a converter failure reaches the caller, while a write
-      // failure is only logged.
+      // A converter or write failure reaches the caller; a write failure is logged first.
       List<U> recordsToExport = RecordConverter.ConvertRecordsForExport( listingsToExport );
       try
       {
@@ -55,6 +54,7 @@ namespace HomeBase.Conversion.Export.Writers
       catch (Exception ex)
       {
         log.Error( "Export of Listings failed for file: " + fileLocation, ex );
+        throw;
       }
     }
 

@@ -32,13 +32,14 @@ namespace HomeBase.Conversion.Export.Writers
         TextWriter writer = CreateStreamWriter( fileLocation );
         WriteHeader( writer, fileLocation );
         WriteRecords( recordsToExport, writer );
-        // Runs after all records, inside the try, so a failure in the footer is also only logged.
+        // Runs after all records, inside the try, so a failure in the footer is also logged.
         WriteFooter( writer, fileLocation );
         writer.Close();
       }
       catch (Exception ex)
       {
         log.Error( "Export of records failed for file: " + fileLocation, ex );
+        throw;
       }
     }
 
