@@ -438,11 +438,12 @@ namespace HomeBase.ExportWizard
 				oneRecord.addKeyValue(BookFields.ABLEFlag.ToString(),
 					"1");
 
-				// UpdateDate is taken from TrackAdded, not TrackUpdated, in the current culture's
-				// short date pattern. UpdateTime uses the short time pattern and is added only
-				// when TrackUpdated has a value, so some records carry no UpdateTime key at all.
+				// UpdateDate is taken from TrackUpdated, or TrackAdded when there is none, in the
+				// current culture's short date pattern. UpdateTime uses the short time pattern and
+				// is added only when TrackUpdated has a value, so some records carry no UpdateTime
+				// key at all.
 				oneRecord.addKeyValue(STR_UpdateDate,
-					oneListing.TrackAdded.ToString("d"));
+					(oneListing.TrackUpdated ?? oneListing.TrackAdded).ToString("d"));
 				if (oneListing.TrackUpdated.HasValue)
 				{
 					oneRecord.addKeyValue(STR_UpdateTime,
