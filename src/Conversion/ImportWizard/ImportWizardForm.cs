@@ -1418,7 +1418,8 @@ namespace HomeBase.Conversion.ImportWizard
         }
 
         /// <summary>
-        /// A cancelled import closes the wizard. A completed import moves on to the finish page.
+        /// A cancelled import closes the wizard. A failed import is logged and shown. A completed
+        /// import moves on to the finish page.
         /// </summary>
         private void OnImportFileWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -1426,6 +1427,11 @@ namespace HomeBase.Conversion.ImportWizard
             {
                 Dispose();
                 Close();
+            }
+            else if (e.Error != null)
+            {
+                log.Error("Exception occured when trying to import file", e.Error);
+                XtraMessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
