@@ -497,8 +497,8 @@ namespace HomeBase.Conversion.ImportWizard
         }
 
         /// <summary>
-        /// Starting the read on display makes the page advance by itself. Next and Cancel stay off
-        /// until OnReadHB2FileWorkerCompleted runs.
+        /// Starting the read on display makes the page advance by itself. Next, Back and Cancel stay
+        /// off until OnReadHB2FileWorkerCompleted runs.
         /// </summary>
         private void HBFileLocationPage2_BeforeDisplay(object sender, EventArgs e)
         {
@@ -506,6 +506,7 @@ namespace HomeBase.Conversion.ImportWizard
             _importHelper.SourceFile = SelectedHB2DataFile;
             _readHB2FileWorker.RunWorkerAsync();
             HBFileLocationPage2.AllowMoveNext = false;
+            HBFileLocationPage2.AllowMovePrevious = false;
             HBFileLocationPage2.AllowCancel = false;
         }
 
@@ -522,6 +523,7 @@ namespace HomeBase.Conversion.ImportWizard
         private void OnReadHB2FileWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             HBFileLocationPage2.AllowMoveNext = true;
+            HBFileLocationPage2.AllowMovePrevious = true;
             HBFileLocationPage2.AllowCancel = true;
             if (e.Error != null)
             {
