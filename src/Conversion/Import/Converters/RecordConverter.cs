@@ -42,14 +42,14 @@ namespace HomeBase.Conversion.Import.Converters
 
         /// <summary>
         /// Converts every record inside transactions of at most 1000 records; a failure rolls back
-        /// the open batch only and is logged.
+        /// the open batch only, is logged and rethrown, and counts only the committed records.
         /// </summary>
         public virtual void ConvertRecords(List<ImportRecord> importRecords)
         {
             if (CancellationRequested) return;
             if (PurgeRecords) DoRecordPurge();
             UpdateImportStatus(0);
-            int converted = 0, inBatch = 0;
+            int converted = 0, inBatch = 0, committed = 0;
             HBTransaction transaction = HomeBaseApp.Model.StartCommonTransaction();
             try
             {
@@ -59,6 +59,7 @@ namespace HomeBase.Conversion.Import.Converters
                     if (inBatch >= 1000)
                     {
                         transaction.Commit();
+                        committed = converted;
                         transaction = HomeBaseApp.Model.StartCommonTransaction();
                         inBatch = 0;
                     }
@@ -72,7 +73,9 @@ namespace HomeBase.Conversion.Import.Converters
             catch (Exception ex)
             {
                 transaction.Rollback();
+                converted = committed;
                 log.Error(String.Format("Error occured importing records with {0}", GetType().Name), ex);
+                throw;
             }
             finally
             {
