@@ -153,6 +153,7 @@ namespace HomeBase.Tests
                 Assert.Contains(e.Value, text);
                 Assert.Contains(e.Key == ExportFileFormat.CommaDelimited ? "\"A \"\"fine\"\" copy | tight\"" : e.Key == ExportFileFormat.PipeDelimited ? "|A \"fine\" copy  tight|" : "A \"fine\" copy | tight", text);
             }
+            Assert.Throws<DirectoryNotFoundException>(() => Export(ExportFileFormat.TabDelimited, null, (s, f) => s.exportBooksToFile(Path.Combine(f, "listings.txt"))));
         }
 
         [Fact]
@@ -183,7 +184,7 @@ namespace HomeBase.Tests
             c.ClientId = "C-" + tag; c.ClientName = "Jane Doe"; c.CompanyName = "Doe, Books"; c.City = "Boston"; c.Notes = "line1\nline2";
             c.Save();
             Invoice inv = app.Model.Invoices.CreateNew();
-            inv.InvoiceId = "I-" + tag; inv.Client = c; inv.ShippingAmt = 4.5; inv.PrivateNotes = "paid";
+            inv.InvoiceId = "I-" + tag; inv.Client = c; inv.ShippingAmt = 4.5; inv.PrivateNotes = "paid\nin full";
             inv.Save();
             tx.Commit();
             Listing sold = NewListing("INV", 0, "Rare");
@@ -200,7 +201,7 @@ namespace HomeBase.Tests
             Assert.Contains(inv.InvoiceId + "\t", invoices);
             Assert.Contains("\t" + sold.InventoryId + "\t1\t", invoices);
             Assert.Contains("\t4.5\t", invoices);
-            Assert.Contains("\tpaid\t", invoices);
+            Assert.Contains("\tpaid in full\t", invoices);
         }
     }
 }
