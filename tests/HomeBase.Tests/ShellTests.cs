@@ -127,6 +127,8 @@ namespace HomeBase.Tests
             Assert.NotEqual(File.ReadAllBytes(backup), File.ReadAllBytes(database));
             DbManager.RestoreDatabase(backup);
             Assert.Equal(File.ReadAllBytes(backup), File.ReadAllBytes(database));
+            // A backup that cannot be copied is reported, not taken as restored.
+            Assert.Throws<FileNotFoundException>(() => DbManager.RestoreDatabase(backup + ".missing"));
         }
 
         [Fact]

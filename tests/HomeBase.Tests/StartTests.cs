@@ -68,6 +68,9 @@ namespace HomeBase.Tests
         {
             Assert.True(File.Exists(Path.Combine(app.DataFolder, "homebase.sqlite.db")));
             Assert.NotNull(app.Model.Lists.GetItemByBelravelCode(LookupListService.LOOKUPLIST_ABETYPECODE_BINDING, 36));
+            // The next start finds the Windows user made by this one instead of adding another.
+            User user = app.Model.SecurityService.CurrentUser;
+            Assert.Equal(user.Oid, new SecurityService(user.Session).CurrentUser.Oid);
         }
 
         [Fact]
