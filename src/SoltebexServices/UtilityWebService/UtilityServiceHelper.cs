@@ -304,17 +304,19 @@ namespace HomeBase.SoltebexServices.UtilityWebService
         }
 
         /// <summary>
-        /// An authentication failure and an error inside the list statistics both throw. Only a
-        /// clean step's counts are added to the running totals.
+        /// An authentication failure and an error inside the list statistics both close the status
+        /// window and throw. Only a clean step's counts are added to the running totals.
         /// </summary>
         private void RecordStatsAndCheckForErrors(AuthenticationError result, UpdateStatistics stats)
         {
             if (result != AuthenticationError.NoError)
             {
+                EnsureStatusFormClosed();
                 throw new SoltebexServiceException(result);
             }
             if (stats.ErrorOccured)
             {
+                EnsureStatusFormClosed();
                 throw new SoltebexServiceException(stats.ErrorCode);
             }
             _statistics.Inc(stats);
