@@ -35,17 +35,22 @@ namespace HomeBase.Tests
             server = Process.Start(new ProcessStartInfo("mono", "\"" + FindStandIn("SoltebexServer") + "\" " + Port) { UseShellExecute = false, RedirectStandardOutput = true });
             for (int i = 0; i < 100 && GetState() == null; i++) Thread.Sleep(100);
 
-            // The WCF clients read their endpoints from this section: move them to the server's port.
-            foreach (object endpoint in (System.Collections.IEnumerable)System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client").GetType().GetProperty("Endpoints").GetValue(System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client")))
-            {
-                var address = endpoint.GetType().GetProperty("Address");
-                address.SetValue(endpoint, new UriBuilder((Uri)address.GetValue(endpoint)) { Port = Port }.Uri);
-            }
+            PointEndpointsAt(Port);
             var settings = (System.Configuration.SettingsBase)typeof(HomeBaseApp).Assembly.GetType("HomeBase.Properties.Settings").GetProperty("Default").GetValue(null);
             settings["UpdateUrl_English"] = "http://127.0.0.1:" + Port + "/updates.txt";
         }
 
         public int Port { get; private set; }
+
+        /// <summary>The WCF clients read their endpoints from this section: move them to the port.</summary>
+        public static void PointEndpointsAt(int port)
+        {
+            foreach (object endpoint in (System.Collections.IEnumerable)System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client").GetType().GetProperty("Endpoints").GetValue(System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client")))
+            {
+                var address = endpoint.GetType().GetProperty("Address");
+                address.SetValue(endpoint, new UriBuilder((Uri)address.GetValue(endpoint)) { Port = port }.Uri);
+            }
+        }
 
         public XElement GetState()
         {
@@ -156,6 +161,25 @@ namespace HomeBase.Tests
             Assert.Equal(XPOUploadableBase.BelravelUploadStates.Success, want.BelravelUploadLastStatus);
             XElement held = server.GetState().Element("wants").Elements().Single(w => (string)w.Element("vendorWantId") == want.WantId);
             Assert.Equal((long)held.Attribute("id"), want.BelravelWantId);
+
+            // A delete that cannot reach the server closes the status window and is reported.
+            want.LogicalDelete = true;
+            want.Save();
+            bool stuck = false;
+            var guard = new System.Windows.Forms.Timer { Interval = 15000 };
+            guard.Tick += (s, e) => { guard.Stop(); foreach (StatusWindow w in Application.OpenForms.OfType<StatusWindow>().ToList()) { stuck = true; w.Close(); } };
+            SoltebexServerFixture.PointEndpointsAt(1);
+            try
+            {
+                guard.Start();
+                Assert.Equal(BelravelServiceResult.ErrorOccured, RunClosingStatusWindow(SoltebexService.SendWantUpdatesToSolteBex));
+                Assert.False(stuck);
+            }
+            finally
+            {
+                guard.Dispose();
+                SoltebexServerFixture.PointEndpointsAt(server.Port);
+            }
         }
 
         [Fact]
