@@ -133,6 +133,8 @@ namespace HomeBase.Tests
         {
             string title = "Browse " + NewId();
             Listing listing = NewListing(title, 5);
+            listing.BelravelTrackUpdated = new DateTime(2020, 5, 1, 10, 30, 20);
+            listing.Save();
             ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
             GridView view = Grid(panel).MainGridView;
             Assert.Contains(listing, Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, "This")));
@@ -140,6 +142,11 @@ namespace HomeBase.Tests
             DevExpress.XtraEditors.TextEdit titleFilter = (DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0];
             titleFilter.EditValue = title;
             Assert.Equal(1, view.RowCount);
+            // A date range's bounds keep their seconds.
+            DateMinMaxEdit updated = (DateMinMaxEdit)panel.Controls.Find("BelravelTrackUpdatedFilter", true)[0];
+            updated.MaxValue = new DateTime(2020, 5, 1, 10, 30, 45);
+            Assert.Equal(1, view.RowCount);
+            updated.ClearMinMax();
             // The quantity status is picked from its statuses; the listing has stock, so it is not sold out.
             ListingStatusDropDownEdit status = (ListingStatusDropDownEdit)panel.Controls.Find("QuantityStatusFilter", true)[0];
             status.EditValue = Res("Listings_SoldOut");

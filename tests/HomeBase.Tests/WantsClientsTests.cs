@@ -133,6 +133,11 @@ namespace HomeBase.Tests
 
             ((DevExpress.XtraEditors.TextEdit)panel.Controls.Find("PrimaryNameFilter", true)[0]).EditValue = title;
             Assert.Equal(2, view.RowCount);
+            // A date range whose column the grid does not show filters nothing.
+            DateMinMaxEdit updated = (DateMinMaxEdit)panel.Controls.Find("BelravelTrackUpdatedFilter", true)[0];
+            updated.MaxValue = DateTime.Today;
+            Assert.Equal(2, view.RowCount);
+            updated.ClearMinMax();
             MinMaxEdit years = (MinMaxEdit)panel.Controls.Find("MfgYearMinFilter", true)[0];
             years.MinValue = "2000";
             Assert.Equal(new object[] { recent }, Rows(view));
