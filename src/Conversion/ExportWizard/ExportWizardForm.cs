@@ -410,8 +410,8 @@ namespace HomeBase.Conversion.ExportWizard
                 // The catalog set is rebuilt from the current selection rather than added to, so
                 // deselected catalogs drop out.
                 _setup.ClearCatalogs();
-                BaseListBoxControl.SelectedItemCollection tuddys = catalogListBox.SelectedItems;
-                foreach (LookupListItem i in tuddys)
+                BaseListBoxControl.SelectedItemCollection selectedCatalogs = catalogListBox.SelectedItems;
+                foreach (LookupListItem i in selectedCatalogs)
                 {
                     _setup.AddCatalog(i.Oid);
                 }
@@ -431,8 +431,8 @@ namespace HomeBase.Conversion.ExportWizard
             if (byCatalogButton.Checked)
             {
                 _setup.ClearCatalogs();
-                BaseListBoxControl.SelectedItemCollection tuddys = catalogListBox.SelectedItems;
-                foreach (LookupListItem i in tuddys)
+                BaseListBoxControl.SelectedItemCollection selectedCatalogs = catalogListBox.SelectedItems;
+                foreach (LookupListItem i in selectedCatalogs)
                 {
                     _setup.AddCatalog(i.Oid);
                 }
