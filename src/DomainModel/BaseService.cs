@@ -228,8 +228,8 @@ namespace HomeBase.DomainModel
         /// </summary>
         protected void DeleteAll()
         {
-            CriteriaOperator someT = new BinaryOperator("LogicalDelete", false);
-            List<T> allItems = new List<T>(new XPCollection<T>(Session, _fullItemList, someT));
+            CriteriaOperator filterDeleted = new BinaryOperator("LogicalDelete", false);
+            List<T> allItems = new List<T>(new XPCollection<T>(Session, _fullItemList, filterDeleted));
             foreach (T i in allItems)
             {
                 Delete(i);
