@@ -782,9 +782,8 @@ namespace HomeBase.DomainModel
                 // Writes sequences 0, 10, 20 and so on in the chosen label order. The gaps of
                 // ITEM_SEQUENCE_INCREMENT leave room between neighbours.
                 int unspecifiedInSortOrder = 0;
-                foreach (LookupListItem xo in reordered)
+                foreach (LookupListItem item in reordered)
                 {
-                    LookupListItem item = xo;
                     item.UserSortSequence = unspecifiedInSortOrder;
                     item.Save();
                     unspecifiedInSortOrder += ITEM_SEQUENCE_INCREMENT;
