@@ -375,7 +375,7 @@ namespace HomeBase.UI.EditControls
 
             lookupListItemEdit1.SetInitialListType( _currentType, false );
 
-            // Fix Bug 348 (Home: Use Correct Label Size based on List Type)
+            // Use the label size for the list type
             if (HomeBaseApp.Model.Lists.SizeList.Equals(_currentType))
                 editListItemLabel.Properties.MaxLength = 50;
             else
@@ -441,7 +441,7 @@ namespace HomeBase.UI.EditControls
                 // duplicate of itself.
                 existingNameConflict = LookupListService.DoesListItemNameExistAlready( _currentType, _currentItem, editListItemLabel.Text );
 
-                // Fix Bug 127 (Edit Custom Attribute Mapping).  Now check the mapping field.
+                // Now check the mapping field.
                 if (_currentItem.ListType.IsMappingRequired)
                 {
                     // Items with the IsBelravelOwned flag are never flagged for a missing mapping,
@@ -464,7 +464,7 @@ namespace HomeBase.UI.EditControls
                 this.btnListItemRevert.Enabled = false;
             }
 
-            // Fix Bug 127 (Edit Custom Attribute Mapping).  Show the mapping warning.
+            // Show the mapping warning.
             if (missingMapping)
                 ShowMappingWarning();
             else
@@ -507,7 +507,7 @@ namespace HomeBase.UI.EditControls
                     _currentItem.Mapping = this.lookupListItemEdit1.EditValue;
                 }
 
-                // Fix Bug 221.  We need to manually Save() or we won't see our items in the label editor.
+                // We need to manually Save() or we won't see our items in the label editor.
                 _currentItem.Save();
                 // New items are added to the cached list so they show up in the other list views.
                 if( saveIsNewItem )
@@ -539,7 +539,7 @@ namespace HomeBase.UI.EditControls
                 }
             }
 
-            //Fix Bug 235.  The label and mapping changes the 'name' and attribute make up of any wants or listings that use this item.
+            // The label and mapping changes the 'name' and attribute make up of any wants or listings that use this item.
             if (_currentType == HomeBaseApp.Model.Lists.SizeList)
             {
                 // For the size list the label is what matters to listings, so only a label change
@@ -604,7 +604,7 @@ namespace HomeBase.UI.EditControls
             if (this.CurrentItem == null || CurrentItem.IsBelravelOwned)
                 return false;
             
-            // Fix Bug 388 (Cannot Delete Unused Custom Attribute)
+            // An unused custom attribute can be deleted
             int iListings = HomeBaseApp.Model.Listings.GetNumberOfItemsForLookupListItem(CurrentItem);
             int iClients = HomeBaseApp.Model.Clients.GetNumberOfItemsForLookupListItem(CurrentItem);
             int iWants = HomeBaseApp.Model.Wants.GetNumberOfItemsForLookupListItem(CurrentItem);

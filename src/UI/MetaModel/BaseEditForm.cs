@@ -1328,8 +1328,7 @@ namespace HomeBase.UI.MetaModel
         /// </summary>
         private void OnCancelBtnClicked(object sender, EventArgs e)
         {
-            // Issue: OGH-162, make sure dismissing the form through the 
-            // close button is a cancel
+            // Make sure dismissing the form through the close button is a cancel
             DialogResult = DialogResult.Cancel;
         }
 
