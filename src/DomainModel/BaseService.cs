@@ -39,7 +39,7 @@ namespace HomeBase.DomainModel
 
             // Subscribes to data events for this service's key; Dispose removes the listener
             // again.
-            EventBus.AddListener(200, _eventKey, DataEventListener);
+            EventBus.AddListener(EventBus.PRIORITY_HIGHEST, _eventKey, DataEventListener);
 
             _fullItemList = new XPCollection<T>(Session);
             _fullItemList.BindingBehavior = CollectionBindingBehavior.AllowNone;

@@ -133,9 +133,7 @@ namespace HomeBase.DomainModel
                 MakeFakeItem(session);
             }
 
-            // MAX_LENGTH_LOOKUPITEM_LABEL is passed as the first argument to AddListener as it
-            // stands.
-            EventBus.AddListener(MAX_LENGTH_LOOKUPITEM_LABEL, "LISTITEM", NewListener);
+            EventBus.AddListener(EventBus.PRIORITY_HIGHEST, EventBus.EVENT_KEY_LISTITEM, NewListener);
         }
 
         public XPCollection ListTypes

@@ -92,7 +92,7 @@ namespace HomeBase.UI.Filter
             ResultsGridView.CustomRowFilter += new RowFilterEventHandler(this.OnCustomRowFilter);
             // The listener is removed in Dispose; skipping Dispose leaves the event bus holding
             // this helper.
-            EventBus.AddListener(100, "LISTITEM", NewListItemListener);
+            EventBus.AddListener(EventBus.PRIORITY_MEDIUM, EventBus.EVENT_KEY_LISTITEM, NewListItemListener);
             
             
             // Runs after the grid events are hooked, so adapters exist before any filter value can

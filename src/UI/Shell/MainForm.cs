@@ -359,7 +359,7 @@ namespace HomeBase.UI.Shell
 			_categoryTree.Parent = splitContainerControl1.Panel1;
 			_categoryTree.Visible = false;
 
-			EventBus.AddListener(100, "LISTITEM", NewListItemListener);
+			EventBus.AddListener(EventBus.PRIORITY_MEDIUM, EventBus.EVENT_KEY_LISTITEM, NewListItemListener);
 			_editPanel.AssociateListingsToLookupItem += OnAssociateListingsToLookupItem;
 			HomeBaseApp.Model.Lists.UpdateCatalogListEvent += OnCatalogListUpdatedEvent;
 			}
@@ -740,7 +740,7 @@ namespace HomeBase.UI.Shell
 
 			Visible = true;
 
-			EventBus.AddListener(0, "*", NewEventBusListener);
+			EventBus.AddListener(EventBus.PRIORITY_LOWEST, EventBus.KEY_ALL, NewEventBusListener);
 			SetupCatalogCategoryTrees();
 			HomeBaseApp.Model.SecurityService.ObtainNewToken += OnObtainNewToken;
 
