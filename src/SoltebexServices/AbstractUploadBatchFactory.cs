@@ -22,7 +22,7 @@ namespace HomeBase.SoltebexServices
             {
                 // The full batch is closed before the next item is added, so no batch ever holds
                 // more than 100 items.
-                if (objectsForCurrentBatch.Count >= 100)
+                if (objectsForCurrentBatch.Count >= UploadHelper.MAX_PER_UPLOAD)
                 {
                     UploadBatch batch = new UploadBatch(objectsForCurrentBatch, allUploadables.Count);
                     batches.Add(batch);
