@@ -76,7 +76,7 @@ namespace HomeBase.UI.EditControls
             
             // Stays at 200 until a type is set; LoadNewType then replaces it with 50 for the size
             // list.
-            this.editListItemLabel.Properties.MaxLength = 200;
+            this.editListItemLabel.Properties.MaxLength = LookupListService.MAX_LENGTH_LOOKUPITEM_LABEL;
         }
 
         private void InitializeLocalizedText()
@@ -377,9 +377,9 @@ namespace HomeBase.UI.EditControls
 
             // Use the label size for the list type
             if (HomeBaseApp.Model.Lists.SizeList.Equals(_currentType))
-                editListItemLabel.Properties.MaxLength = 50;
+                editListItemLabel.Properties.MaxLength = LookupListService.MAX_LENGTH_SIZE_LABEL;
             else
-                editListItemLabel.Properties.MaxLength = 200;
+                editListItemLabel.Properties.MaxLength = LookupListService.MAX_LENGTH_LOOKUPITEM_LABEL;
         }
 
         private void LoadNewItem()
