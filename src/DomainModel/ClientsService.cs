@@ -68,10 +68,10 @@ namespace HomeBase.DomainModel
 
             switch (lookupListType.ListTypeBelravelCode.Value)
             {
-                case -20:
+                case LookupListService.LOOKUPLIST_ABETYPECODE_CLIENTTYPE:
                     return "ClientType";
 
-                case -2:
+                case LookupListService.LOOKUPLIST_ABETYPECODE_COUNTRY:
                     return "Country";
 
                 default:

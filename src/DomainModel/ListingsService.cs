@@ -404,11 +404,11 @@ namespace HomeBase.DomainModel
 
 					switch (assoc.AssocListItem.ListType.ListTypeBelravelCode.GetValueOrDefault() )
 					{
-						case -10:
+						case LookupListService.LOOKUPLIST_ABETYPECODE_CATALOG:
 							assoc.AssocListing.AddCatalog(assoc);
 							break;
 
-						case -4:
+						case LookupListService.LOOKUPLIST_ABETYPECODE_CATEGORY:
 							assoc.AssocListing.AddCategory(assoc);
 							break;
 
@@ -747,37 +747,37 @@ namespace HomeBase.DomainModel
 
 			switch ((int)lookupListType.ListTypeBelravelCode)
 			{
-				case 6:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_BINDING:
 					return "BindingType";
 
-				case 3:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_BOOK_CONDITION:
 					return "ItemCondition";
                 
-				case 5:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_EDITION:
 					return "Edition";
 				
-				case 2:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_JACKET_CONDITION:
 					return "CoverCondition";
 
-				case -1:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_LANGUAGE:
 					return "Language";
 
-				case -5:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_LISTINGTYPE:
 					return "ListingType";
 
-				case -12:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_LOCATION:
 					return "InventoryLocation";
 
-				case 4:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_PRINTING:
 					return "Printing";
 
-				case 1:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_SIGNATURE:
 					return "SignatureType";
 
-				case -13:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_SIZE:
 					return "Size";
 
-				case -11:
+				case LookupListService.LOOKUPLIST_ABETYPECODE_WEIGHTUNITS:
 					return "WeightUnits";
 
 
