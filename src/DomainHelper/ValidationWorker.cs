@@ -91,11 +91,11 @@ namespace HomeBase.DomainHelper
         /// </summary>
         protected void ReportProgress()
         {
-            double processed = (double)_processedSoFar;
-            double totalT = (double)_totalNumberOfListings;
+            double processed = _processedSoFar;
+            double totalT = _totalNumberOfListings;
 
             // With no items the loop never runs, so this division by zero is not reached.
-            double dfrac = (double)processed / (double)totalT;
+            double dfrac = processed / totalT;
             int pct = (int)(dfrac * 100.0);
             if (pct > 100) _worker.ReportProgress(100);
 
@@ -230,8 +230,8 @@ namespace HomeBase.DomainHelper
 
         protected void ReportProgress()
         {
-            double done = (double)_processedSoFar;
-            double total = (double)_totalNumberOfWants;
+            double done = _processedSoFar;
+            double total = _totalNumberOfWants;
 
             int percent = (int)((done / total) * 100.0);
             // Integer truncation means small steps are only reported once they reach the next

@@ -1104,7 +1104,7 @@ namespace HomeBase.DomainModel
             // Reads the label field for the current UI language. Any language without its own
             // field falls back to the English field. When that label is empty, the other known
             // languages are tried in a fixed order.
-            string rtEquiv = ((XPBaseObject)listItem).GetMemberValue(GetListItemLabelFieldForISO(currentLanguage)).GetStringOrNull();
+            string rtEquiv = listItem.GetMemberValue(GetListItemLabelFieldForISO(currentLanguage)).GetStringOrNull();
             if (StringEval.IsEmpty(rtEquiv))
             {
                 rtEquiv = TryGettingLabelInOtherLanguages(listItem);
@@ -1122,7 +1122,7 @@ namespace HomeBase.DomainModel
 
             foreach (string potentialLabelSource in _potentialLabelSources)
             {
-                string luckyGuess = ((XPBaseObject)listItem).GetMemberValue(potentialLabelSource).GetStringOrNull();
+                string luckyGuess = listItem.GetMemberValue(potentialLabelSource).GetStringOrNull();
                 if (StringEval.HasValue(luckyGuess))
                 {
                     return luckyGuess;
@@ -1140,7 +1140,7 @@ namespace HomeBase.DomainModel
         {
             string twoLetterISOLanguageName = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
-            ((XPBaseObject) listItem).SetMemberValue(GetListItemLabelFieldForISO(twoLetterISOLanguageName), newValue);
+            listItem.SetMemberValue(GetListItemLabelFieldForISO(twoLetterISOLanguageName), newValue);
         }
 
 
@@ -1149,7 +1149,7 @@ namespace HomeBase.DomainModel
             // CreateSpecificCulture throws on an unknown culture name. Only the two-letter
             // language part selects the field.
             var langcode = System.Globalization.CultureInfo.CreateSpecificCulture(languageCode);
-            ((XPBaseObject) listItem).SetMemberValue(GetListItemLabelFieldForISO(langcode.TwoLetterISOLanguageName),
+            listItem.SetMemberValue(GetListItemLabelFieldForISO(langcode.TwoLetterISOLanguageName),
                 newLabel);
         }
 

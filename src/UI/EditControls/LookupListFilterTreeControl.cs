@@ -242,7 +242,7 @@ namespace HomeBase.UI.EditControls
             while (itemIter != null)
             {
                 hasKnownInactiveParent = hasKnownInactiveParent || !itemIter.IsBelravelActive;
-                itemIter = (LookupListItem) itemIter.Parent;
+                itemIter = itemIter.Parent;
             }
             if (hasKnownInactiveParent)
             {

@@ -43,7 +43,7 @@ namespace HomeBase.UI.Invoices
                 // up across openings.
                 menuItem.Click+=new EventHandler(OnAddListingToInvoiceClicked);
 
-                ((DevExpress.Utils.Menu.DXSubMenuItem)e.Menu).Items.Add(menuItem);
+                e.Menu.Items.Add(menuItem);
 
                 e.Allow = true;
             }

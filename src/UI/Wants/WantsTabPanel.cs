@@ -30,7 +30,7 @@ namespace HomeBase.UI.Wants
         {
             InitializeComponent();
 
-            ((BaseLayoutItem)this.resultsGridLayoutGroup).Text = ResourceFiles.UserInterface.Wants_AllWants;
+            this.resultsGridLayoutGroup.Text = ResourceFiles.UserInterface.Wants_AllWants;
         }
 
 
@@ -193,7 +193,7 @@ namespace HomeBase.UI.Wants
                 textSuffix = String.Format(ResourceFiles.UserInterface.ResultsGrid_Filtered, textSuffix, filterByCriteria);
             }
 
-            ((BaseLayoutItem)this.resultsGridLayoutGroup).Text = textSuffix;
+            this.resultsGridLayoutGroup.Text = textSuffix;
         }
 
         //================================================================================================
