@@ -204,8 +204,7 @@ namespace HomeBase.DataModel.Xpo {
             // mark anything not still being referenced as being deleted
             foreach (ListingToLookupItemWrap listingItem in uniqueChk.Values)
             {
-                ListingToLookupItemWrap foundItem = listingItem;
-                foundItem.ItemStatus = ListingToLookupItemWrap.Status.Deleted;
+                listingItem.ItemStatus = ListingToLookupItemWrap.Status.Deleted;
             }
         }
 
@@ -286,15 +285,12 @@ namespace HomeBase.DataModel.Xpo {
             int i=0;
             while (i<_items.Count)
             {
-                ListingToLookupItemWrap foundItem;
                 if (_items[i].ItemStatus == ListingToLookupItemWrap.Status.Deleted)
                 {
-                    foundItem = _items[i];
                     _items.RemoveAt(i);
                 }
                 else if (_items[i].ItemStatus == ListingToLookupItemWrap.Status.Added)
                 {
-                    foundItem = _items[i];
                     i++;
                 }
                 else
