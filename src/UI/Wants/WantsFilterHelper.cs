@@ -31,7 +31,7 @@ namespace HomeBase.UI.Wants
         }
         //==================================================================================================
 
-        #region Killem
+        #region Filter popup
 
         //==================================================================================================
         protected override bool ShowFilterPopupListBox(object sender, FilterPopupListBoxEventArgs e)
@@ -116,6 +116,6 @@ namespace HomeBase.UI.Wants
         }
         //==================================================================================================
 
-        #endregion Killem
+        #endregion Filter popup
     }
 }
