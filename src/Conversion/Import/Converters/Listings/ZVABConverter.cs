@@ -78,7 +78,7 @@ namespace HomeBase.Conversion.Import.Converters.Listings
         listing.WeightUnits = HomeBaseApp.Model.Lists.GetItemByBelravelCode((int)LISTTYPE.LISTTYPE_WEIGHT_UNITS, (int)BOOK_UNITS_TYPE.GRAMS);
       }
       listing.Price = RecordConverter.GetDoubleValue(oneRecord["Price1"], LIMIT_PRICE);
-      listing.Description = RecordConverter.CombineMultipleFields(oneRecord, "Description", "Comments");
+      listing.Description = StringUtil.Trim(RecordConverter.CombineMultipleFields(oneRecord, "Description", "Comments"), LIMIT_DESCRIPTION);
       listing.Quantity = GetQuantityForStatus(oneRecord["Availability"]);
       // A yes on the first-edition flag overrides the free-text Edition column.
       if (IsValueEqualToYes(oneRecord["1st Edition"]))
