@@ -154,8 +154,16 @@ namespace HomeBase.Tests
             want.PrimaryName = "Uploaded want";
             want.PrimaryCreator = "Anon";
             want.Save();
+            // A found want that was never sent is not sent as a delete, and stays.
+            Want found = app.Model.Wants.CreateNew();
+            found.WantId = "WSF-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            found.PrimaryName = "Found want";
+            found.PrimaryCreator = "Anon";
+            found.IsWantFound = true;
+            found.Save();
 
             Assert.Equal(BelravelServiceResult.NoError, RunClosingStatusWindow(SoltebexService.SendWantUpdatesToSolteBex));
+            Assert.False(found.IsDeleted || found.LogicalDelete);
             want.Reload();
             Assert.Equal(XPOUploadableBase.BelravelUploadLastActions.Added, want.BelravelUploadLastAction);
             Assert.Equal(XPOUploadableBase.BelravelUploadStates.Success, want.BelravelUploadLastStatus);

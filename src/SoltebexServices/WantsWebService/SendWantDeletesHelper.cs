@@ -13,7 +13,7 @@ namespace HomeBase.SoltebexServices.WantsWebService
 {
 	/// <summary>
 	/// Sends removed wants to the marketplace in batches; wants that never got a marketplace id are
-	/// deleted locally and counted as ignored instead of being sent.
+	/// counted as ignored instead of being sent, and those logically deleted are deleted locally.
 	/// </summary>
 	public class SendWantDeletesHelper : AbstractSendItemHelper<Want>
 	{
@@ -43,9 +43,6 @@ namespace HomeBase.SoltebexServices.WantsWebService
 
             //Delete from the local DB all the wants that have not yet been sent to belravel (no belravel id) and has been deleted
 			DeleteLogicalDeletedWantsNotOnline(ignoredWants);
-            // Every ignored want is removed here, not just the logically deleted ones, so found
-            // wants without a marketplace id are dropped too.
-            HomeBaseApp.Model.Wants.DeleteItems(new List<Want>(ignoredWants));
 
 			
 			WantsUploadBatchFactory factory = new WantsUploadBatchFactory();
@@ -66,8 +63,7 @@ namespace HomeBase.SoltebexServices.WantsWebService
 		}
 
         /// <summary>
-        /// Deletes only the subset flagged LogicalDelete; this runs before the broader delete of
-        /// all ignored wants.
+        /// Deletes only the subset flagged LogicalDelete; found wants stay.
         /// </summary>
         private static void DeleteLogicalDeletedWantsNotOnline(XPCollection<Want> ignoredWants)
 		{
