@@ -1,4 +1,4 @@
--- Starter database of HomeBase: the lookup list types and items the program needs to start.
+-- Starter database of HomeBase: the lookup list types and items the program needs to start, and its data version.
 -- The build turns this file into init/homebase.sqlite.db (sqlite3); the ORM adds the other tables and columns.
 CREATE TABLE LookupListType (OID INTEGER PRIMARY KEY AUTOINCREMENT, OptimisticLockField INTEGER, GCRecord INTEGER,
   isExtendableByUser INTEGER, isMappingRequired INTEGER, listTypeBelravelCode INTEGER);
@@ -113,3 +113,7 @@ INSERT INTO LookupListItem VALUES (4424, 0, NULL, 0, 9, 1, 1, 0, 1, NULL, NULL, 
 INSERT INTO LookupListItem VALUES (4425, 0, NULL, 0, 9, 1, 1, 0, 1, NULL, NULL, NULL, 10, '32mo');
 INSERT INTO LookupListItem VALUES (4426, 0, NULL, 0, 9, 1, 1, 0, 1, NULL, NULL, NULL, 11, '24mo');
 INSERT INTO LookupListItem VALUES (4427, 0, NULL, 0, 9, 1, 1, 0, 1, NULL, NULL, NULL, 12, 'Folio');
+
+-- A new database is at the current data version (SettingConstants.DATAVERSION_CURRENT), so no upgrade from an older release runs on it.
+CREATE TABLE Setting (OID INTEGER PRIMARY KEY AUTOINCREMENT, OptimisticLockField INTEGER, GCRecord INTEGER, name TEXT, intValue INT);
+INSERT INTO Setting (OID, OptimisticLockField, name, intValue) VALUES (1, 0, 'data.version', 1);

@@ -102,6 +102,22 @@ namespace HomeBase.Tests
             Assert.Equal(1, Query("select intValue from Setting where name = @name", SettingConstants.SETTING_DATAVERSION));
             Assert.Equal("Frankreich", Query("select label_de from LookupListItem where OID = 203", null));
             Assert.Equal("3 Boston, United States", Query("select quantity || ' ' || mfgPlace from Listing where OID = @name", listing.Oid.ToString()));
+
+            // A row that fails stops the upgrade: the error reaches the caller, the open transaction
+            // is rolled back and the data version stays, so the upgrade runs again on the next start.
+            Query("insert into ListItemLabel (listitem, language, label) values (NULL, 'de', @name)", "Kaputt");
+            app.Model.Settings.SetIntSetting(SettingConstants.SETTING_DATAVERSION, 0);
+            try
+            {
+                Assert.IsType<InvalidCastException>(Assert.Throws<TargetInvocationException>(() => CallMain("UpgradeData")).InnerException);
+                Assert.Equal(0, app.Model.Settings.GetIntValueOrDefault(SettingConstants.SETTING_DATAVERSION, 1));
+                Assert.False(listing.Session.InTransaction);
+            }
+            finally
+            {
+                Query("delete from ListItemLabel where label = @name", "Kaputt");
+                app.Model.Settings.SetIntSetting(SettingConstants.SETTING_DATAVERSION, 1);
+            }
         }
 
         [Fact]

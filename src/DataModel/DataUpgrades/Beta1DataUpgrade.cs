@@ -37,8 +37,8 @@ namespace HomeBase.DataModel.DataUpgrades
             // Reads the database file through plain SQLite so columns no longer mapped by the
             // object model can still be read.
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + defaultDBFilename);
-            // Any failure is logged rather than rethrown, so the upgrade sequence carries on and a
-            // half-finished upgrade leaves only a log entry.
+            // A failure is logged and rethrown, so the stored data version stays and the upgrade
+            // runs again on the next start.
             try
             {
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter("select listitem, label, summary, language from ListItemLabel", conn);
@@ -59,6 +59,7 @@ namespace HomeBase.DataModel.DataUpgrades
             catch (Exception ex)
             {
                 Log.Error("Error upgrading data from Beta 1 release of HomeBase 3", ex);
+                throw;
             }
             finally
             {
@@ -83,56 +84,64 @@ namespace HomeBase.DataModel.DataUpgrades
                 int maxCount = table.Rows.Count;
 
                 HBTransaction t = HomeBaseApp.Model.Lists.StartTransaction();
-                int counter = 0;
-                int transCounter = 0;
-                foreach (DataRow row in table.Rows)
+                // A row that fails rolls back the open transaction before the error is passed on.
+                try
                 {
-                    // Committing every 500 rows keeps each transaction small; for example, 1200
-                    // rows give commits after rows 500, 1000 and the final 200.
-                    if (transCounter >= 500)
+                    int counter = 0;
+                    int transCounter = 0;
+                    foreach (DataRow row in table.Rows)
                     {
-                        t.Commit();
-                        t = HomeBaseApp.Model.Lists.StartTransaction();
-                        transCounter = 0;
-                    }
-
-                    // Get column data
-                    int listItemOid = (int)row["listitem"];
-                    string label = row["label"] as string;
-                    string language = row["language"] as string;
-                    string summary = row["summary"] as string;
-
-                    // Update label in language
-                    LookupListItem listItem = HomeBaseApp.Model.Lists.GetByOid(listItemOid);
-                    if (listItem != null)
-                    {
-                        LookupListService.SetLabelForLanguage(listItem, label, language);
-
-                        // Need to update the summary if the summary data was from the current culture or if the language is the current culture two-letter ISO
-                        // language name or the full culture name.
-                        if (StringEval.IsEqualNoCase(language, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName) ||
-                            StringEval.IsEqualNoCase(language, CultureInfo.CurrentUICulture.Name))
+                        // Committing every 500 rows keeps each transaction small; for example, 1200
+                        // rows give commits after rows 500, 1000 and the final 200.
+                        if (transCounter >= 500)
                         {
-                            listItem.Summary = summary;
+                            t.Commit();
+                            t = HomeBaseApp.Model.Lists.StartTransaction();
+                            transCounter = 0;
                         }
 
-                        // Saves without updating the modified date, so the upgrade does not make
-                        // records look edited by the user.
-                        listItem.SaveWithoutDateUpdate();
+                        // Get column data
+                        int listItemOid = (int)row["listitem"];
+                        string label = row["label"] as string;
+                        string language = row["language"] as string;
+                        string summary = row["summary"] as string;
+
+                        // Update label in language
+                        LookupListItem listItem = HomeBaseApp.Model.Lists.GetByOid(listItemOid);
+                        if (listItem != null)
+                        {
+                            LookupListService.SetLabelForLanguage(listItem, label, language);
+
+                            // Need to update the summary if the summary data was from the current culture or if the language is the current culture two-letter ISO
+                            // language name or the full culture name.
+                            if (StringEval.IsEqualNoCase(language, CultureInfo.CurrentUICulture.TwoLetterISOLanguageName) ||
+                                StringEval.IsEqualNoCase(language, CultureInfo.CurrentUICulture.Name))
+                            {
+                                listItem.Summary = summary;
+                            }
+
+                            // Saves without updating the modified date, so the upgrade does not make
+                            // records look edited by the user.
+                            listItem.SaveWithoutDateUpdate();
+                        }
+
+                        // The counter is read before it is incremented, so the last reported value is
+                        // maxCount-1, not 100 percent.
+                        worker.CalculateAndUpdateProgress(maxCount, counter, String.Format("{0}...{1}{2}",
+                            DisplayMessages.Status_Upgrading_ListItems,
+                            BackgroundProgressWorker.CalculatePercent(maxCount, counter),
+                            UserInterface.PercentComplete
+                            ));
+                        counter++;
+                        transCounter++;
                     }
 
-                    // The counter is read before it is incremented, so the last reported value is
-                    // maxCount-1, not 100 percent.
-                    worker.CalculateAndUpdateProgress(maxCount, counter, String.Format("{0}...{1}{2}",
-                        DisplayMessages.Status_Upgrading_ListItems,
-                        BackgroundProgressWorker.CalculatePercent(maxCount, counter),
-                        UserInterface.PercentComplete
-                        ));
-                    counter++;
-                    transCounter++;
+                    t.Commit();
                 }
-
-                t.Commit();
+                finally
+                {
+                    t.Dispose();
+                }
             }
         }
 
@@ -149,38 +158,46 @@ namespace HomeBase.DataModel.DataUpgrades
                 int maxCount = table.Rows.Count;
 
                 HBTransaction t = HomeBaseApp.Model.Listings.StartTransaction();
-                int counter = 0;
-                int transCounter = 0;
-                foreach (DataRow row in table.Rows)
+                // A row that fails rolls back the open transaction before the error is passed on.
+                try
                 {
-                    if (transCounter >= 500)
+                    int counter = 0;
+                    int transCounter = 0;
+                    foreach (DataRow row in table.Rows)
                     {
-                        t.Commit();
-                        t = HomeBaseApp.Model.Listings.StartTransaction();
-                        transCounter = 0;
+                        if (transCounter >= 500)
+                        {
+                            t.Commit();
+                            t = HomeBaseApp.Model.Listings.StartTransaction();
+                            transCounter = 0;
+                        }
+
+                        // Get the oid and load the listing
+                        Int64 oid = (Int64)row["Oid"];
+                        Listing listing = HomeBaseApp.Model.Listings.GetByOid((int)oid);
+                        if (listing != null)
+                        {
+                            SetListingQuantity(listing, row);
+                            SetPublisherPlace(listing, row);
+
+                            listing.SaveWithoutDateUpdate();
+                        }
+
+                        worker.CalculateAndUpdateProgress(maxCount, counter, String.Format("{0}...{1}{2}",
+                            DisplayMessages.Status_Upgrading_Listings,
+                            BackgroundProgressWorker.CalculatePercent(maxCount, counter),
+                            UserInterface.PercentComplete
+                            ));
+                        counter++;
+                        transCounter++;
                     }
 
-                    // Get the oid and load the listing
-                    Int64 oid = (Int64)row["Oid"];
-                    Listing listing = HomeBaseApp.Model.Listings.GetByOid((int)oid);
-                    if (listing != null)
-                    {
-                        SetListingQuantity(listing, row);
-                        SetPublisherPlace(listing, row);
-
-                        listing.SaveWithoutDateUpdate();
-                    }
-
-                    worker.CalculateAndUpdateProgress(maxCount, counter, String.Format("{0}...{1}{2}",
-                        DisplayMessages.Status_Upgrading_Listings,
-                        BackgroundProgressWorker.CalculatePercent(maxCount, counter),
-                        UserInterface.PercentComplete
-                        ));
-                    counter++;
-                    transCounter++;
+                    t.Commit();
                 }
-
-                t.Commit();
+                finally
+                {
+                    t.Dispose();
+                }
             }
         }
 
