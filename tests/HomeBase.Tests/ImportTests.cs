@@ -170,8 +170,9 @@ namespace HomeBase.Tests
         [Fact]
         public void ZvabListings()
         {
-            string file = Write("Product Number\tTitle\tAuthor\tBook Cover\t1st Edition\tPrice1\tPlace of Publication/publishing press/year of publication\tAvailability\n" +
-                                "ZV-{T}\tZvab {T}\tGoethe\t5000\tyes\t20,50\tBerlin/Verlag/1950\tverkauft\n");
+            // Description and comments are joined, and cut to the description's limit.
+            string file = Write("Product Number\tTitle\tAuthor\tBook Cover\t1st Edition\tPrice1\tPlace of Publication/publishing press/year of publication\tAvailability\tDescription\tComments\n" +
+                                "ZV-{T}\tZvab {T}\tGoethe\t5000\tyes\t20,50\tBerlin/Verlag/1950\tverkauft\t" + new string('d', 3000) + "\t" + new string('c', 2000) + "\n");
             Import(ImportFileType.ZVAB, ImportType.Listings, file);
             Listing l = Listing("ZV-{T}");
             Assert.Equal(20.5, l.Price);
@@ -180,6 +181,7 @@ namespace HomeBase.Tests
             Assert.Equal("Verlag", l.MfgName);
             Assert.Equal(1950, l.MfgYear);
             Assert.Equal(0, l.Quantity);
+            Assert.Equal(new string('d', 3000) + " " + new string('c', 999), l.Description);
         }
 
         [Fact]
@@ -312,6 +314,32 @@ namespace HomeBase.Tests
                 // Mono's OleDbConnection throws NotImplementedException from its constructor and
                 // again from its finalizer, which ends the program (the test host ignores that one).
                 Assert.IsType<NotSupportedException>(error.InnerException);
+            }
+        }
+
+        [Fact]
+        public void FileTheReaderCannotOpenShowsTheReadersErrorAndGoesBackToTheFormatChoice()
+        {
+            using (var wizard = new ImportWizardForm())
+            {
+                string missing = Path.Combine(app.DataFolder, "missing-" + tag + ".txt");
+                Field<ImportWizardHelper>(wizard, "_importHelper").SourceFile = missing;
+                string shown = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    timer.Dispose();
+                    shown = Field<string>(box, "msgbox_text");
+                    box.DialogResult = System.Windows.Forms.DialogResult.OK;
+                };
+                timer.Start();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                Field<System.ComponentModel.BackgroundWorker>(wizard, "_readFileWorker").RunWorkerAsync(ImportFileType.UIEE);
+                for (DateTime end = DateTime.Now.AddSeconds(20); shown == null && DateTime.Now < end; ) System.Windows.Forms.Application.DoEvents();
+                Assert.Contains(missing, shown);
+                Assert.Same(Field<object>(wizard, "formattoImportPage"), Field<Divelements.WizardFramework.WizardPage>(wizard, "formatPage2").NextPage);
             }
         }
 

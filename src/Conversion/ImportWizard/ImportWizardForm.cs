@@ -1081,10 +1081,15 @@ namespace HomeBase.Conversion.ImportWizard
         /// </summary>
         private void OnReadFileWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // When no reader was created, the data is treated as valid and the wizard moves on.
-            if (_fileReader != null && !_fileReader.IsLoadedDataValid())
+            // When no reader was created, the data is treated as valid and the wizard moves on. A
+            // reader that failed is logged and its error shown in place of the format message.
+            if (e.Error != null)
             {
-                var result = MessageBox.Show(Localization.ImportWizard_MessageBox_IncorrectFormat, "", MessageBoxButtons.OK,
+                log.Error("Error occured reading the import file", e.Error);
+            }
+            if (e.Error != null || (_fileReader != null && !_fileReader.IsLoadedDataValid()))
+            {
+                var result = MessageBox.Show(e.Error != null ? e.Error.Message : Localization.ImportWizard_MessageBox_IncorrectFormat, "", MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
                 if (result == DialogResult.OK)
                 {
