@@ -143,8 +143,11 @@ namespace HomeBase.Tests
             client.City = "Lyon";
             client.Save();
             string id = NewId();
+            bool untouchedSaveEnabled = true;
             OnNextForm<InvoicesEditForm>(f =>
             {
+                // A new invoice left untouched has nothing to save.
+                untouchedSaveEnabled = f.Controls.Find("btnSave", true).Single().Enabled;
                 Field<HBEditControl>(f, "invoiceIdEdit").EditValue = id;
                 Field<HBEditControl>(f, "clientLookupEdit").EditValue = client;
                 AddLine(f, listing);
@@ -164,6 +167,7 @@ namespace HomeBase.Tests
             });
             main.InvoicesTabPanel.AddNewItemClicked();
 
+            Assert.False(untouchedSaveEnabled);
             Invoice saved = app.Model.Invoices.GetInvoiceByInvoiceID(id);
             Assert.Same(client, saved.Client);
             Assert.Equal("Lyon", saved.BillingCity);

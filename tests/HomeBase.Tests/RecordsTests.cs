@@ -162,6 +162,18 @@ namespace HomeBase.Tests
         public void AddListingFromPanelSavesIt()
         {
                         ListingsTabPanel panel = ShowPanel(HomeBaseApp.MainApplicationWindow.ListingsTabPanel);
+            // A new listing left untouched has nothing to save and closes without asking.
+            int asked = Messages.Count;
+            bool saveEnabled = true;
+            OnNextForm<ListingsEditForm>(f =>
+            {
+                saveEnabled = f.Controls.Find("btnSave", true).Single().Enabled;
+                f.Close();
+            });
+            panel.AddNewItemClicked();
+            Assert.False(saveEnabled);
+            Assert.Equal(asked, Messages.Count);
+
             string id = NewId();
             OnNextForm<ListingsEditForm>(f =>
             {

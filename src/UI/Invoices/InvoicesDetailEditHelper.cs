@@ -38,9 +38,9 @@ namespace HomeBase.UI.Invoices {
         }
 
         public override bool AreDefaultValuesUnchanged(Dictionary<string, FieldEditorAdapter> adaptersByFieldName) {
-            // Always reports that defaults were changed, so a new invoice is never treated as
-            // untouched.
-            return false;
+            // Always reports the defaults as unchanged, so a new invoice counts as untouched until
+            // a field or line item changes.
+            return true;
         }
 
         public override void AddNewObjectToMasterCollection(DevExpress.Xpo.XPObject newObject) {

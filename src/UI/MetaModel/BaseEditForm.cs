@@ -772,12 +772,12 @@ namespace HomeBase.UI.MetaModel
         {
             bool dirty = false;
 
-            // A new record starts out dirty according to the helper's default-value check, so a
-            // brand-new item can prompt on close before any field is touched. Field flags and the
-            // subclass check can only add dirtiness, never clear it.
+            // A new record starts out dirty only when the helper finds its default values changed,
+            // so a brand-new item closes without a prompt until a field is touched. Field flags and
+            // the subclass check can only add dirtiness, never clear it.
             if (_currentMode == EditMode.New)
             {
-                dirty = CurrentEditHelper.AreDefaultValuesUnchanged(_editorsByFieldName);
+                dirty = !CurrentEditHelper.AreDefaultValuesUnchanged(_editorsByFieldName);
             }
 
             foreach (FieldEditorAdapter fea in _editorsByFieldName.Values)
