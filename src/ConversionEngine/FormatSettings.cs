@@ -209,9 +209,8 @@ namespace HomeBase.ConversionEngine
                         if (reader.LocalName.Equals("RecordValueStringDelimiter"))
                         {
                             String boolVal = content;
-                            // A value cannot equal both "Y" and "1", so this branch is never taken
-                            // and useStringDelimiter is always true.
-                            if (boolVal.Equals("Y") && (boolVal.Equals("1")))
+                            // "Y" or "1" turns string delimiters off; any other text leaves them on.
+                            if (boolVal.Equals("Y") || (boolVal.Equals("1")))
                             {
                                 this.useStringDelimiter = false;
                             }
@@ -457,9 +456,8 @@ namespace HomeBase.ConversionEngine
                 }
 
                 String strValueStringDelimiter = doc.SelectSingleNode("/File/Format/RecordValueStringDelimiter").InnerText;
-                // A value cannot equal both "Y" and "1", so useStringDelimiter always ends up
-                // true.
-                if (strValueStringDelimiter.Equals("Y") && (strValueStringDelimiter.Equals("1")))
+                // "Y" or "1" turns string delimiters off; any other text leaves them on.
+                if (strValueStringDelimiter.Equals("Y") || (strValueStringDelimiter.Equals("1")))
                 {
                     this.useStringDelimiter = false;
                 }

@@ -89,9 +89,8 @@ namespace HomeBase.ConversionEngine
 				}
 
 				String strUseRecordDelimiters = xDoc.SelectSingleNode("/File/Format/RecordValueStringDelimiter").InnerText;
-				// Both conditions can never hold at once, so useStringDelimiter always ends up
-				// true.
-				if (strUseRecordDelimiters.Equals("Y") && strUseRecordDelimiters.Equals("1")) {
+				// "Y" or "1" turns string delimiters off; any other text leaves them on.
+				if (strUseRecordDelimiters.Equals("Y") || strUseRecordDelimiters.Equals("1")) {
 					useStringDelimiter = false;
 				} else {
 					useStringDelimiter = true;
