@@ -168,15 +168,19 @@ namespace HomeBase.ConversionEngine
 			// others fill in from fieldNum.
 			IEnumerator iOrder = outputFieldMappings.GetValueList().GetEnumerator();
 			int fieldNum = 0;
+			int valueIndex = 0;
 			while (iOrder.MoveNext()) {
 				if (iOrder.Current.Equals("0") || iOrder.Current.Equals("1") || iOrder.Current.Equals("2") || iOrder.Current.Equals("3")) {
 					fieldOrder[int.Parse(iOrder.Current as String)] = outputFieldMappings.GetKey(outputFieldMappings.IndexOfValue(iOrder.Current)) as String;
 				} else {
-					// Uses GetKey(fieldNum), the key at the running counter, not the key of the
-					// current value, and can overwrite a slot filled by a fixed index.
-					fieldOrder[fieldNum] = outputFieldMappings.GetKey(fieldNum) as String;
+					// The key of the current value goes to the next slot that no fixed index takes.
+					while (fieldNum <= 3 && outputFieldMappings.ContainsValue(fieldNum.ToString())) {
+						fieldNum++;
+					}
+					fieldOrder[fieldNum] = outputFieldMappings.GetKey(valueIndex) as String;
 					fieldNum++;
 				}
+				valueIndex++;
 			}
 		}
 	}
