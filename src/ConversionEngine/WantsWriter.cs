@@ -74,6 +74,7 @@ namespace HomeBase.ConversionEngine
             // Read once per import so every price in the batch is parsed with the same separator.
             string decimalSeperator = NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator;
             recordsWritten = 0;
+            int recordsCommitted = 0;
 
             // Records are saved in transactions of at most 1000 wants; each full batch is
             // committed before the next starts.
@@ -97,6 +98,7 @@ namespace HomeBase.ConversionEngine
                         // grows with each commit.
                         HomeBaseApp.Model.ImportStatistics.RegisterImportedWants(recordsWritten);
                         trans.Commit();
+                        recordsCommitted = recordsWritten;
                         commitCount = 0;
                         trans = HomeBaseApp.Model.Listings.StartTransaction();
                     }
@@ -225,14 +227,15 @@ namespace HomeBase.ConversionEngine
             catch (Exception e)
             {
                 // One failing record rolls back only the current batch; batches already committed
-                // stay saved and the remaining records are skipped.
+                // stay saved, and the error is passed on so the caller sees the import failed.
                 trans.Rollback();
+                recordsWritten = recordsCommitted;
                 log.Error("Error occured while importing Wants", e);
+                throw;
             }
             finally
             {
-                // Runs even after an error, so the count includes records from the rolled-back
-                // batch.
+                // Runs even after an error, and then counts only the committed records.
                 HomeBaseApp.Model.ImportStatistics.RegisterImportedWants(recordsWritten);
             }
 
