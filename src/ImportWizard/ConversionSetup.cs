@@ -220,18 +220,22 @@ namespace HomeBase.ImportWizard
 
 		public void processFile()
 		{
-			// Errors are logged and swallowed, so the caller never sees an import failure from
-			// this method.
+			// Errors are logged and passed on, and an import that could not load its files throws,
+			// so the caller sees the import failed.
 			try
 			{
 				using (NamedSelfStopingTimer timer = new NamedSelfStopingTimer(log, "Importing"))
 				{
-					import(sourceFile, formatFile);
+					if (!import(sourceFile, formatFile))
+					{
+						throw new InvalidDataException(HomeBase.ResourceFiles.Localization.ImportWizard_MessageBox_IncorrectFormat);
+					}
 				}
 			}
 			catch (Exception e)
 			{
 				log.Error("Error occured while importing", e);
+				throw;
 			}
 		}
 
