@@ -403,11 +403,16 @@ namespace HomeBase.ImportWizard
         {
             CustomFormatPage4.AllowMovePrevious = true;
             CustomFormatPage4.AllowMoveNext = true;
-            // An invalid file sends the user back to the format selection page. A valid one goes
-            // on to the data options.
-            if (!_setup.isFileValid())
+            // An invalid file, or a read that failed, sends the user back to the format selection
+            // page; a failed read is logged and its error shown. A valid one goes on to the data
+            // options.
+            if (e.Error != null)
             {
-                if (MessageBox.Show(Localization.ImportWizard_MessageBox_IncorrectFormat, "", MessageBoxButtons.OK, MessageBoxIcon.Error) == DialogResult.OK)
+                log.Error("Error occured reading the import file", e.Error);
+            }
+            if (e.Error != null || !_setup.isFileValid())
+            {
+                if (MessageBox.Show(e.Error != null ? e.Error.Message : Localization.ImportWizard_MessageBox_IncorrectFormat, "", MessageBoxButtons.OK, MessageBoxIcon.Error) == DialogResult.OK)
                 {
                     // The next page is set before GoNext so the wizard follows the chosen branch.
                     formatPage2.NextPage = formattoImportPage;
